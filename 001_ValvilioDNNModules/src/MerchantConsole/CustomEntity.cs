@@ -1,0 +1,7 @@
+namespace Valvilio.DNN.Modules.MerchantConsole
+{
+    public class CustomEntity
+    {
+        public string Whatever { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Valvilio.Modules.Common
+{
+	public partial class CartItems
+	{
+		protected global::System.Web.UI.WebControls.GridView gvCart;
+	}
+}

@@ -1,0 +1,151 @@
+namespace Valvilio.Modules.Gateway.FirstDataGlobalLive {
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System;
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1038.0")]
+    public delegate void FDGGWSApiOrderCompletedEventHandler(object sender, FDGGWSApiOrderCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1038.0")]
+    public delegate void FDGGWSApiActionCompletedEventHandler(object sender, FDGGWSApiActionCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/v1")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum TransactionDetailsTransactionOrigin {
+        
+        /// <remarks/>
+        ECI,
+        
+        /// <remarks/>
+        MOTO,
+        
+        /// <remarks/>
+        RETAIL,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true ,Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/a1")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum RecurringPaymentInformationInstallmentPeriod {
+        
+        /// <remarks/>
+        day,
+        
+        /// <remarks/>
+        week,
+        
+        /// <remarks/>
+        month,
+        
+        /// <remarks/>
+        year,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/v1", IncludeInSchema=false)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum ItemsChoiceType {
+        
+        /// <remarks/>
+        CardCodeIndicator,
+        
+        /// <remarks/>
+        CardCodeValue,
+        
+        /// <remarks/>
+        CardNumber,
+        
+        /// <remarks/>
+        ExpMonth,
+        
+        /// <remarks/>
+        ExpYear,
+        
+        /// <remarks/>
+        TrackData,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true ,Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/v1")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum Recurring {
+        
+        /// <remarks/>
+        Yes,
+        
+        /// <remarks/>
+        No,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/v1")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum TerminalType {
+        
+        /// <remarks/>
+        Standalone,
+        
+        /// <remarks/>
+        Unspecified,
+        
+        /// <remarks/>
+        POS,
+        
+        /// <remarks/>
+        Unattended,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/v1")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum TaxExempt {
+        
+        /// <remarks/>
+        Yes,
+        
+        /// <remarks/>
+        No,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/a1")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum RecurringPaymentFunction {
+        
+        /// <remarks/>
+        cancel,
+        
+        /// <remarks/>
+        install,
+        
+        /// <remarks/>
+        modify,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://secure.linkpt.net/fdggwsapi/schemas_us/v1")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    public enum TeleCheckTxTypeType {
+        
+        /// <remarks/>
+        @return,
+        
+        /// <remarks/>
+        sale,
+        
+        /// <remarks/>
+        @void,
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrilaRen
+{
+	public interface IDecryptor
+	{
+		string DecipherText(byte[] ciphertext, byte[] nonce);
+	}
+}

@@ -1,0 +1,7 @@
+namespace PrilaRen
+{
+	public interface IEncryptor
+	{
+		byte[] EncipherText(string plaintext, byte[] nonce);
+	}
+}

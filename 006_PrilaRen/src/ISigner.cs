@@ -1,0 +1,7 @@
+namespace PrilaRen
+{
+	public interface ISigner
+	{
+		byte[] SignData(byte[] data, string key);
+	}
+}

@@ -1,0 +1,7 @@
+namespace PrilaRen
+{
+	public interface IVerifier
+	{
+		bool VerifyData(byte[] data, byte[] signature, string key);
+	}
+}

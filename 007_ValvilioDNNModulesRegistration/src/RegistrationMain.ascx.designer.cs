@@ -1,0 +1,7 @@
+namespace Valvilio.DNN.Modules.Registration
+{
+    public partial class RegistrationMain
+    {
+        protected global::System.Web.UI.WebControls.PlaceHolder plhControl;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Valvilio.DNN.Modules.Registration {
+    
+    
+    public partial class Invoice {
+    }
+}
