@@ -10,16 +10,16 @@ namespace Valvilio.Modules.Common
 #pragma warning disable CA1056
     public sealed class ValvilioAmazonS3
     {
-        private AmazonS3 s3;
+        private IAmazonS3 s3;
 
         public string AWSAccessKeyId { get; set; }
 
         public string AWSSecretKey { get; set; }
 
-        private AmazonS3 CreateClient()
+        private IAmazonS3 CreateClient()
         {
 #pragma warning disable CA2000
-            return AWSClientFactory.CreateAmazonS3Client(this.AWSAccessKeyId, this.AWSSecretKey);
+            return new AmazonS3Client(this.AWSAccessKeyId, this.AWSSecretKey, RegionEndpoint.USEast1);
         }
 
         public IEnumerable<string> ListObjects(string bucket)
@@ -28,12 +28,10 @@ namespace Valvilio.Modules.Common
             {
                 var request = new ListObjectsRequest() { BucketName = bucket };
                 
-                using (var response = this.s3.ListObjects(request))
+                var response = this.s3.ListObjects(request);
+                foreach (var obj in response.S3Objects)
                 {
-                    foreach (var obj in response.S3Objects)
-                    {
-                        yield return obj.Key;
-                    }
+                    yield return obj.Key;
                 }
             }
         }
@@ -44,10 +42,8 @@ namespace Valvilio.Modules.Common
             {
                 var request = new ListObjectsRequest() { BucketName = bucket, Prefix = key, MaxKeys = 1 };
                 
-                using (var response = this.s3.ListObjects(request))
-                {
-                    return response.S3Objects[0].Size;
-                }
+                var response = this.s3.ListObjects(request);
+                return response.S3Objects[0].Size;
             }
         }
 

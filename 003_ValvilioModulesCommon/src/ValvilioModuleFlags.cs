@@ -37,5 +37,6 @@ namespace Valvilio.Modules.Common
         /// The long base type leaves room for bits well beyond this one.
         /// </summary>
         BusinessDirectory = 8388608L,
+        BusinessControl = 16777216L,
     }
 }

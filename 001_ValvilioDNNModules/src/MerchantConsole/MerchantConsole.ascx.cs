@@ -32,7 +32,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
         {
             get
             {
-                return ValvilioModuleFlags.MgrModule | base.ModuleFlags;
+                return ValvilioModuleFlags.BillingManager | base.ModuleFlags;
             }
         }
 

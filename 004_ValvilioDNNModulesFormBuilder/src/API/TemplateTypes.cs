@@ -9,6 +9,14 @@ namespace Valvilio.DNN.Modules.FormBuilder.API
         /// <summary>
         /// The sample project named ValvilioProductDetail
         /// </summary>
-        ValvilioProductDetail
+        ValvilioProductDetail,
+        /// <summary>
+        /// The invoice templates of the Registration module
+        /// </summary>
+        Invoice,
+        /// <summary>
+        /// The form template editor of the Registration module
+        /// </summary>
+        TemplateEditor
     }
 }

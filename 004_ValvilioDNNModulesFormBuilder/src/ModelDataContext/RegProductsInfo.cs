@@ -1,5 +1,3 @@
-using DotNetNuke.ComponentModel.DataAnnotations;
-
 namespace Valvilio.DNN.Modules.FormBuilder.ModelDataContext
 {
     /// <summary>

@@ -1,0 +1,66 @@
+// Stand-in for DotNetNuke (DotNetNuke.Entities.Users): the site's users, read from the host's Users table.
+using System.Linq;
+using System.Web;
+using DotNetNuke.Data;
+
+namespace DotNetNuke.Entities.Users
+{
+    public class UserInfo
+    {
+        public int UserID { get; set; } = -1;
+
+        public int PortalID { get; set; }
+
+        public string Username { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public string Email { get; set; }
+
+        public bool IsSuperUser { get; set; }
+
+        /// <summary>Names of the roles the user holds now.</summary>
+        public string[] Roles
+        {
+            get
+            {
+                if (UserID < 0) return new string[0];
+                return HostData.Query<string>(
+                    "SELECT r.RoleName FROM UserRoles ur JOIN Roles r ON r.RoleID = ur.RoleID WHERE ur.UserID = @0 " +
+                    "AND (ur.EffectiveDate IS NULL OR ur.EffectiveDate <= NOW()) AND (ur.ExpiryDate IS NULL OR ur.ExpiryDate > NOW())", UserID).ToArray();
+            }
+            set
+            {
+            }
+        }
+
+        public bool IsInRole(string role)
+        {
+            return IsSuperUser || (UserID >= 0 && (role == "Registered Users" || Roles.Contains(role)));
+        }
+    }
+
+    public class UserController
+    {
+        public static UserController Instance { get; } = new UserController();
+
+        public UserInfo GetCurrentUserInfo()
+        {
+            var context = HttpContext.Current;
+            if (context == null || context.User == null || !context.User.Identity.IsAuthenticated)
+            {
+                return new UserInfo();
+            }
+            if (!(context.Items["UserInfo"] is UserInfo user))
+            {
+                user = HostData.Single<UserInfo>("SELECT * FROM Users WHERE Username = @0", context.User.Identity.Name) ?? new UserInfo();
+                context.Items["UserInfo"] = user;
+            }
+            return user;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+// Stand-in for DotNetNuke (DotNetNuke.UI.*): client script helpers.
+using System.Web.UI;
+
+namespace DotNetNuke.UI.Utilities
+{
+    public class ClientAPI
+    {
+        public static void RegisterClientScriptBlock(Page objPage, string key, string strScript)
+        {
+            objPage?.ClientScript.RegisterClientScriptBlock(typeof(ClientAPI), key, strScript, false);
+        }
+    }
+}
+
+namespace DotNetNuke.UI.UserControls
+{
+    using System.Web.UI.WebControls;
+    using DotNetNuke.Services.Localization;
+
+    /// <summary>A field label; its text comes from the module's resource file by ResourceKey when that key is present.</summary>
+    public class LabelControl : WebControl
+    {
+        public LabelControl()
+            : base(HtmlTextWriterTag.Label)
+        {
+        }
+
+        public string Text { get; set; }
+
+        public string ResourceKey { get; set; }
+
+        public string ControlName { get; set; }
+
+        public string Suffix { get; set; }
+
+        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        {
+            var target = string.IsNullOrEmpty(ControlName) ? null : NamingContainer?.FindControl(ControlName);
+            if (target != null) writer.AddAttribute(HtmlTextWriterAttribute.For, target.ClientID);
+            base.AddAttributesToRender(writer);
+        }
+
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            var module = FindModule(this);
+            var text = string.IsNullOrEmpty(ResourceKey) || module == null ? null : Localization.GetString(ResourceKey, module.LocalResourceFile);
+            writer.WriteEncodedText((text ?? Text) + Suffix);
+        }
+
+        internal static Entities.Modules.PortalModuleBase FindModule(Control control)
+        {
+            while (control != null && !(control is Entities.Modules.PortalModuleBase)) control = control.Parent;
+            return control as Entities.Modules.PortalModuleBase;
+        }
+    }
+
+    /// <summary>The rich-text editor of the host: a plain multi-line text box holding HTML.</summary>
+    [ValidationProperty("Text")]
+    public class TextEditor : CompositeControl
+    {
+        private readonly TextBox textBox = new TextBox { ID = "Text", TextMode = TextBoxMode.MultiLine, Rows = 20, Columns = 80 };
+
+        public string Text
+        {
+            get => textBox.Text;
+            set => textBox.Text = value;
+        }
+
+        protected override void CreateChildControls()
+        {
+            Controls.Add(textBox);
+        }
+
+        protected override void OnInit(System.EventArgs e)
+        {
+            EnsureChildControls();
+            base.OnInit(e);
+        }
+    }
+}
