@@ -155,4 +155,12 @@ namespace DotNetNuke.Common.Utilities
             keys.ForEach(key => HttpRuntime.Cache.Remove(key));
         }
     }
+
+    public static class JsonExtensionsWeb
+    {
+        public static string ToJson(this object value)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(value);
+        }
+    }
 }

@@ -48,20 +48,22 @@ namespace DotNetNuke.Services.Localization
 
 namespace DotNetNuke.Services.Log.EventLog
 {
-    public enum EventLogType
-    {
-        ADMIN_ALERT,
-        HOST_ALERT
-    }
-
     public interface IEventLogController
     {
-        void AddLog(string name, string value, EventLogType logType);
+        void AddLog(string name, string value, EventLogController.EventLogType logType);
     }
 
     /// <summary>The site's event log: entries go to the trace listeners of the host.</summary>
-    public class EventLogController : IEventLogController
+    public class EventLogController : Framework.ServiceLocator<IEventLogController, EventLogController>, IEventLogController
     {
+        public enum EventLogType
+        {
+            ADMIN_ALERT,
+            HOST_ALERT
+        }
+
+        protected override Func<IEventLogController> GetFactory() => () => new EventLogController();
+
         public void AddLog(string name, string value, EventLogType logType)
         {
             Trace.TraceInformation("{0} {1}: {2}", logType, name, value);
