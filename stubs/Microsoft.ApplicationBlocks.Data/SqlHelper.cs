@@ -72,7 +72,8 @@ namespace Microsoft.ApplicationBlocks.Data
             {
                 return Procedure(commandText, (parameters ?? new SqlParameter[0]).Select(p => p.Value).ToArray());
             }
-            var command = new MySqlCommand(commandText);
+            // Given text SQL is SQL Server's: it runs in MariaDB's MSSQL mode ([name] quoting) for its session.
+            var command = new MySqlCommand("SET SESSION sql_mode = CONCAT(@@SESSION.sql_mode, ',MSSQL'); " + commandText);
             foreach (var parameter in parameters ?? new SqlParameter[0])
             {
                 command.Parameters.AddWithValue(parameter.ParameterName, parameter.Value ?? DBNull.Value);

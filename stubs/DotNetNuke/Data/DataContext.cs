@@ -63,6 +63,9 @@ namespace DotNetNuke.Data
             connection.Dispose();
         }
 
+        /// <summary>Given text SQL is SQL Server's: it runs in MariaDB's MSSQL mode ([name] quoting) for its session.</summary>
+        internal const string MssqlMode = "SET SESSION sql_mode = CONCAT(@@SESSION.sql_mode, ',MSSQL'); ";
+
         /// <summary>A procedure call takes its values by position as @p0..; text takes them as @0.. as DAL2 numbers them.</summary>
         internal static MySqlCommand CreateCommand(MySqlConnection connection, CommandType type, string sql, object[] args)
         {
@@ -71,7 +74,7 @@ namespace DotNetNuke.Data
             var prefix = type == CommandType.StoredProcedure ? "@p" : "@";
             command.CommandText = type == CommandType.StoredProcedure
                 ? "CALL " + sql + "(" + string.Join(",", args.Select((a, i) => prefix + i)) + ")"
-                : sql;
+                : MssqlMode + sql;
             for (var i = 0; i < args.Length; i++)
             {
                 command.Parameters.AddWithValue(prefix + i, args[i] ?? DBNull.Value);

@@ -1,0 +1,31 @@
+// Stand-in for DotNetNuke: the host application of the site (Global.asax). At start it installs the modules'
+// manifests and maps the Web API routes of every IServiceRouteMapper; each request gets its portal settings.
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Http;
+using DotNetNuke.Entities.Portals;
+using DotNetNuke.Entities.Tabs;
+
+namespace DotNetNuke.HostSite
+{
+    public class HostApplication : HttpApplication
+    {
+        protected void Application_Start(object sender, EventArgs e)
+        {
+            ManifestInstaller.InstallAll(Server.MapPath("~/DesktopModules"));
+            GlobalConfiguration.Configure(ServiceRouteMapper.MapAll);
+        }
+
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+            var settings = new PortalSettings(0);
+            var tabId = Request.QueryString["tabid"] ?? Request.Headers["TabId"];
+            if (int.TryParse(tabId, out var id))
+            {
+                settings.ActiveTab = new TabController().GetTab(id, settings.PortalId) ?? settings.ActiveTab;
+            }
+            Context.Items["PortalSettings"] = settings;
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Inherits="DotNetNuke.HostSite.HostApplication" Language="C#" %>
