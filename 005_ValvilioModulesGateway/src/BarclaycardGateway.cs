@@ -79,7 +79,7 @@ namespace Valvilio.Modules.Gateway
             string strRawOut = respReader.ReadToEnd();
 
             string temp;
-            double temp2;
+            decimal temp2;
 
             temp2 = ShoppingCart.ShippingTotal + ShoppingCart.HandlingTotal;
             temp = Convert.ToString(Math.Round(temp2));

@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Reflection;
 using System.Text;
 using Valvilio.Modules.Common;
-using DotNetNuke.Services.ModuleCache;
 using System.Net;
 
 namespace Valvilio.Modules.Gateway

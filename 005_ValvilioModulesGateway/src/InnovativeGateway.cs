@@ -23,7 +23,7 @@ namespace Valvilio.Modules.Gateway
                 var cardtypes = new Dictionary<Common.CreditCardType, string>() {
 					{Common.CreditCardType.Visa, "visa"},
 					{Common.CreditCardType.MasterCard, "mc"},
-					{Common.CreditCardType.AmericanExpress, "amex"},
+					{Common.CreditCardType.Amex, "amex"},
 					{Common.CreditCardType.Discover, "discover"} };
                 vals["cardtype"] = cardtypes[cardtype];
                 vals["ccname"] = account.NameOnAccount;

@@ -277,7 +277,7 @@ namespace Valvilio.Modules.Gateway
             Dictionary<CreditCardType, string> dicCreditTypes = new Dictionary<CreditCardType, string>();
             dicCreditTypes.Add(CreditCardType.Visa, "Visa");
             dicCreditTypes.Add(CreditCardType.MasterCard, "MasterCard");
-            dicCreditTypes.Add(CreditCardType.AmericanExpress, "Amex");
+            dicCreditTypes.Add(CreditCardType.Amex, "Amex");
             dicCreditTypes.Add(CreditCardType.Discover, "Discover");
 
             string strNVPServer = "https://api-3t.paypal.com/nvp";

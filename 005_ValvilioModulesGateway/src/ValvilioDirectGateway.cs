@@ -10,7 +10,7 @@ namespace Valvilio.Modules.Gateway
     /// <summary>
     /// Summary description for ValvilioDirectGateway.
     /// </summary>
-    public abstract class ValvilioDirectGateway : ZenvaZa
+    public abstract class ValvilioDirectGateway : ValvilioGateway
     {
         /// <summary>
         /// Abstract method to be overridden to process all payment processing operations
@@ -25,6 +25,7 @@ namespace Valvilio.Modules.Gateway
             return new PaymentStatus();
         }
 
+#if GATEWAY_FACTORIES // defined in the csproj once issues 6, 7 and 8 bring in the gateway classes that Create names
         /// <summary>
         /// Factory method for creating a Direct gateway object
         /// </summary>
@@ -168,6 +169,7 @@ namespace Valvilio.Modules.Gateway
 
             throw new NotImplementedException(gatewayCode);
         }
+#endif
 
         /// <summary>
         /// Returns the cdata wrapped error message from an xml response

@@ -8,7 +8,7 @@ namespace Valvilio.Modules.Gateway
     /// <summary>
     /// Summary description for ValvilioHostedGateway.
     /// </summary>
-    public abstract class ValvilioHostedGateway : ZenvaZa
+    public abstract class ValvilioHostedGateway : ValvilioGateway
     {
         /// <summary>
         /// Abstract method called when we are to process the completion of a hosted
@@ -22,6 +22,7 @@ namespace Valvilio.Modules.Gateway
         /// </summary>
         public abstract void HostedRedirect(ICustomer customer);
 
+#if GATEWAY_FACTORIES // defined in the csproj once issues 6, 7 and 8 bring in the gateway classes that Create names
         /// <summary>
         /// Factory method called to create the required ValvilioHostedGateway object
         /// </summary>
@@ -103,5 +104,6 @@ namespace Valvilio.Modules.Gateway
 
             throw new NotImplementedException(gatewayCode);
         }
+#endif
     }
 }

@@ -11,7 +11,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Valvilio.Modules.Gateway.Kiva;
 using EvvaRioLic.Licensing;
 
 namespace Valvilio.DNN.Modules.Registration

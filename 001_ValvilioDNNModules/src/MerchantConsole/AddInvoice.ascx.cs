@@ -1461,8 +1461,8 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				{
 				case "CreditCard":
 					// With no Gateway module setting, the gateway is created under the name
-					// "Manual".
-					string sGateway = "Manual";
+					// "MANUAL".
+					string sGateway = "MANUAL";
 
 					if (Settings["Gateway"] != null)
 						{

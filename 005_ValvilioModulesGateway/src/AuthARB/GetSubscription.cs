@@ -5,7 +5,6 @@ using AuthorizeNet.Api.Contracts.V1;
 using AuthorizeNet.Api.Controllers;
 using AuthorizeNet.Api.Controllers.Bases;
 using Valvilio.Modules.Common;
-using Valvilio.Modules.Data;
 using Valvilio.Modules.Gateway.Auth;
 
 namespace Valvilio.Modules.Gateway.AuthARB

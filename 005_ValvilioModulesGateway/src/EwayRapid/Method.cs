@@ -1,0 +1,10 @@
+namespace Valvilio.Modules.Gateway.EwayRapid
+{
+	/// <summary>
+	/// What the Rapid API does with the card details it collects
+	/// </summary>
+	public enum Method
+	{
+		ProcessPayment
+	}
+}
