@@ -167,11 +167,12 @@ namespace Valvilio.Modules.Gateway.ARB
             XElement reply;
             try
             {
+                // The reply may start with a byte order mark, which XElement.Parse does not take.
                 using (ValvilioWebClient client = new ValvilioWebClient())
                 {
                     client.ContentType = "text/xml";
                     reply = XElement.Parse(client.Post(testMode ? "https://apitest.authorize.net/xml/v1/request.api" : "https://api.authorize.net/xml/v1/request.api",
-                        request.ToString(SaveOptions.DisableFormatting)));
+                        request.ToString(SaveOptions.DisableFormatting)).TrimStart('\uFEFF'));
                 }
             }
             catch (Exception e)
