@@ -872,7 +872,7 @@ namespace Valvilio.DNN.Modules.Registration
         /// <summary>
         /// Add ClientActivityLog.
         /// </summary>
-        public abstract int AddClientActivityLog(ActivityLogInfo activityLog);
+        public abstract int AddClientActivityLog(BillingMgr.ActivityLogInfo activityLog);
 
         /// <summary>
         /// List par Credit Categories.

@@ -925,7 +925,7 @@ namespace Valvilio.DNN.Modules.Registration
 
         #region Activity Log
 
-        public static int AddClientActivityLog(ActivityLogInfo activityLog)
+        public static int AddClientActivityLog(BillingMgr.ActivityLogInfo activityLog)
         {
             return DataProvider.Instance().AddClientActivityLog(activityLog);
         }

@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using DotNetNuke.Entities.Content;
-using DotNetNuke.Entities.Content.Common;
 
 namespace Valvilio.DNN.Modules.BillingMgr
 {

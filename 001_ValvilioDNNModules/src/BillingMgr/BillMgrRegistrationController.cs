@@ -353,7 +353,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
         /// Static, so it can log activity without a controller instance. It returns the provider's
         /// result for the insert.
         /// </summary>
-        public static int AddClientActivityLog(BillMgrActivityLog activityLog)
+        public static int AddClientActivityLog(ActivityLogInfo activityLog)
         {
 
             return DataProvider.Instance().AddClientActivityLog(activityLog);

@@ -225,7 +225,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
 		public abstract void DeleteLicense( int LicenseKeyID );
  public abstract DataSet GetCountry();
 		public abstract DataSet GetStates(string countryCode);
-        public abstract int AddClientActivityLog(BillMgrActivityLog activityLog);
+        public abstract int AddClientActivityLog(ActivityLogInfo activityLog);
 		#endregion
 	}
 

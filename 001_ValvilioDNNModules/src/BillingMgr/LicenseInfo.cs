@@ -68,7 +68,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
         /// </summary>
         public string Modules
         {
-            get { return new PrilaRen(Hostname, new[] { LicenseKey }).ToString(); }
+            get { return new Valvilio.Modules.Common.PrilaRen(Hostname, new[] { LicenseKey }).ToString(); }
         }
 
         #endregion

@@ -18,7 +18,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
             TextReader reader = new StringReader(htmlText);
 
             // step 1: creation of a document-object
-            Document document = new Document(PageSize.LETTER);
+            Document document = new Document(PageSize.Letter);
 
             // step 2:
             // we create a writer that listens to the document

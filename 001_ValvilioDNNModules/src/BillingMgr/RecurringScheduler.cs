@@ -1,9 +1,7 @@
 using System;
 using DotNetNuke.Services.Scheduling;
-using ValvilioCommon;
 using System.IO;
 using System.Data;
-using DotNetNuke.Entities.Controllers;
 using System.Data.SqlClient;
 using DotNetNuke.Entities.Portals;
 using Newtonsoft.Json;
@@ -65,7 +63,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
                 // Loads the merchant's sender address and template folder. If several rows come
                 // back, the values from the last row read win. If none come back, the default
                 // sender and an empty folder are used.
-                SqlDataReader dr = (SqlDataReader)new SqlDataProvider().BillMgrListMerchant(oPortalSettings.PortalId);
+                IDataReader dr = new SqlDataProvider().BillMgrListMerchant(PortalSettings.PortalId);
 
                 string emailFrom = "admin@myDomain.com";
                 string emailTemplateFolder = "";

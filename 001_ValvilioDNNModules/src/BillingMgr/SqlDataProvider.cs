@@ -803,7 +803,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
             return SqlHelper.ExecuteDataset(ConnectionString, GetFullyQualifiedName("GetStates"), countryCode);
         }
 
-        public override int AddClientActivityLog(BillMgrActivityLog activityLog)
+        public override int AddClientActivityLog(ActivityLogInfo activityLog)
         {
             // Parameter order must match AddClientActivityLog. The new log ID is read through its
             // string form, as in AddEmailTemplate.

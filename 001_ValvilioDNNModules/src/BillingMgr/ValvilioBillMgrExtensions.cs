@@ -73,7 +73,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
             return result.ToString();
         }
 
-        public static string MaskAccountNumber(string acctNo)
+        public static string MaskAccountNumber(this string acctNo)
         {
             string ccMask = string.Empty;
             if (acctNo != null)
@@ -96,7 +96,7 @@ namespace Valvilio.DNN.Modules.BillingMgr
         /// Must use the same key composition as DecryptMyData for values to round-trip; null or
         /// empty yields an empty string.
         /// </summary>
-        public static string EncryptAcctNo(string AcctNo)
+        public static string EncryptAcctNo(this string AcctNo)
         {
             string ccEncrypt = string.Empty;
             if (!string.IsNullOrEmpty(AcctNo))

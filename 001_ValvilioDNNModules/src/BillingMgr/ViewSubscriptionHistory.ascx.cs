@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Valvilio.DNN.Modules.BillingMgr.Entities;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Entities.Portals;
 

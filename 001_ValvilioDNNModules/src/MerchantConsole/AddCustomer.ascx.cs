@@ -6,11 +6,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.IO;
-using DotNetNuke.Security.Membership;
 using DotNetNuke.Entities.Users;
 using Valvilio.DNN.Modules.BillingMgr;
 using DotNetNuke.Entities.Modules;
-using Valvilio.DNN.Modules.BillingMgr.Entities;
 using DotNetNuke.Web.Razor;
 namespace Valvilio.DNN.Modules.MerchantConsole
 {

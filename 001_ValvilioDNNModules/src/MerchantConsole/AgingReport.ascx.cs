@@ -601,7 +601,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
         #region ACTIVITY LOGS
         private void AddActivityLog(string dnnLogin, string logDesc, string action = "Edit", string category = "Admin")
         {
-            BillMgrActivityLog al = new BillMgrActivityLog();
+            ActivityLogInfo al = new ActivityLogInfo();
 
             var agentID = UserId;
             if (HttpContext.Current.Request.Cookies["ImpersonationCookie"] != null)

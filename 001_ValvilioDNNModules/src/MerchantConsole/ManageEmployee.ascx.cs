@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using DotNetNuke.Common.Utilities;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Localization;
-using DotNetNuke.Web.UI.WebControls;
 using DotNetNuke.Entities.Users;
 using DotNetNuke.Security.Roles;
 using System.Web.UI.HtmlControls;
@@ -18,7 +17,6 @@ using NCsv = CsvExtensionMethods.CsvExtensions;
 using DotNetNuke.Entities.Tabs;
 using DotNetNuke.Security;
 using DotNetNuke.Framework;
-using ValvilioCommon;
 using DotNetNuke.Services.Log.EventLog;
 
 namespace Valvilio.DNN.Modules.MerchantConsole

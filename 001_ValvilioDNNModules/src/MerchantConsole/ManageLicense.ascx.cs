@@ -4,7 +4,6 @@ using System;
 using DotNetNuke.Common.Utilities;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Localization;
-using DotNetNuke.Web.UI.WebControls;
 using DotNetNuke.Security.Roles;
 using System.Web.UI;
 using System.Web.UI.WebControls;

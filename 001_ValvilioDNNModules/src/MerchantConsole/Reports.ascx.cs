@@ -1,7 +1,6 @@
 using DotNetNuke.Common;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Localization;
-using DotNetNuke.UI.WebControls;
 using DotNetNuke.Web.Razor;
 using Newtonsoft.Json;
 using Valvilio.DNN.Modules.BillingMgr;

@@ -130,6 +130,29 @@ namespace DotNetNuke.Entities.Modules
             get => localResourceFile ?? ControlPath + "App_LocalResources/" + Path.GetFileName(AppRelativeVirtualPath);
             set => localResourceFile = value;
         }
+
+        /// <summary>The URL that loads the module's control of that key on the current page (Default.aspx?tabid=..&amp;ctl=..&amp;mid=..).</summary>
+        public string EditUrl(string controlKey)
+        {
+            return Common.Globals.NavigateURL(TabId, controlKey, "mid=" + ModuleId);
+        }
+
+        /// <summary>As EditUrl(controlKey), with keyName=keyValue and further "name=value" parameters in the query.</summary>
+        public string EditUrl(string keyName, string keyValue, string controlKey, params string[] additionalParameters)
+        {
+            var parameters = new System.Collections.Generic.List<string> { "mid=" + ModuleId };
+            if (!string.IsNullOrEmpty(keyName)) parameters.Add(keyName + "=" + System.Web.HttpUtility.UrlEncode(keyValue));
+            parameters.AddRange(additionalParameters ?? new string[0]);
+            return Common.Globals.NavigateURL(TabId, controlKey, parameters.ToArray());
+        }
+
+        private int nextActionId;
+
+        /// <summary>A new ID for each action the control adds to its menu.</summary>
+        public int GetNextActionID()
+        {
+            return ++nextActionId;
+        }
     }
 
     public class DesktopModuleInfo

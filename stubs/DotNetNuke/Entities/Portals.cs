@@ -100,6 +100,11 @@ namespace DotNetNuke.Entities.Portals
     {
         protected override System.Func<IPortalController> GetFactory() => () => new PortalController();
 
+        public static PortalSettings GetCurrentPortalSettings()
+        {
+            return PortalSettings.Current;
+        }
+
         public PortalInfo GetPortal(int portalId)
         {
             return HostData.Single<PortalInfo>(

@@ -48,6 +48,12 @@ namespace DotNetNuke.Entities.Users
     {
         public static UserController Instance { get; } = new UserController();
 
+        /// <summary>The user of that name; null when there is none.</summary>
+        public static UserInfo GetUserByName(string userName)
+        {
+            return HostData.Single<UserInfo>("SELECT * FROM Users WHERE Username = @0", userName);
+        }
+
         public UserInfo GetCurrentUserInfo()
         {
             var context = HttpContext.Current;

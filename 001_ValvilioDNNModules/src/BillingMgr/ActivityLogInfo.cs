@@ -3,7 +3,7 @@ using DotNetNuke.Entities.Users;
 using System.ComponentModel;
 using DotNetNuke.Common.Utilities;
 
-namespace Valvilio.DNN.Modules.Registration
+namespace Valvilio.DNN.Modules.BillingMgr
 {
 	/// <summary>
 	/// ActivityMonitor data class

@@ -1,0 +1,47 @@
+// Stand-in for DotNetNuke (DotNetNuke.Services.Scheduling): the base of the modules' scheduler tasks and the record of one run.
+using System;
+using System.Text;
+
+namespace DotNetNuke.Services.Scheduling
+{
+    /// <summary>One run of a scheduled task: whether it succeeded and the notes it wrote.</summary>
+    public class ScheduleHistoryItem
+    {
+        private readonly StringBuilder logNotes = new StringBuilder();
+
+        public int ScheduleID { get; set; }
+
+        public string TypeFullName { get; set; }
+
+        public DateTime StartDate { get; set; } = DateTime.Now;
+
+        public DateTime EndDate { get; set; }
+
+        public bool Succeeded { get; set; }
+
+        public string LogNotes => logNotes.ToString();
+
+        public void AddLogNote(string notes)
+        {
+            logNotes.Append(notes).Append(Environment.NewLine);
+        }
+    }
+
+    /// <summary>A scheduled task: the host makes it with its ScheduleHistoryItem and calls DoWork on the task's interval.</summary>
+    public abstract class SchedulerClient
+    {
+        public ScheduleHistoryItem ScheduleHistoryItem { get; set; }
+
+        public Exception Exception { get; private set; }
+
+        public abstract void DoWork();
+
+        /// <summary>Records that the run failed with that error.</summary>
+        public void Errored(ref Exception objException)
+        {
+            Exception = objException;
+            ScheduleHistoryItem.Succeeded = false;
+            Exceptions.Exceptions.LogException(objException);
+        }
+    }
+}
