@@ -4,14 +4,10 @@ namespace DotNetNuke.Security
     /// <summary>Who may use a module action: the host shows an action only to users at that level.</summary>
     public enum SecurityAccessLevel
     {
-        ControlPanel = -3,
-        SkinObject = -2,
-        Anonymous = -1,
         View = 0,
         Edit = 1,
         Admin = 2,
-        Host = 3,
-        ViewPermissions = 4
+        Host = 3
     }
 }
 

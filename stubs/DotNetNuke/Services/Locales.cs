@@ -9,8 +9,6 @@ namespace DotNetNuke.Services.Localization
     public class Locale
     {
         public string Code { get; set; }
-
-        public string Text { get; set; }
     }
 
     public class LocaleController
@@ -22,7 +20,7 @@ namespace DotNetNuke.Services.Localization
             foreach (var code in Entities.Host.Host.GetString("Locales", "en-US").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 var culture = CultureInfo.GetCultureInfo(code.Trim());
-                locales[culture.Name] = new Locale { Code = culture.Name, Text = culture.NativeName };
+                locales[culture.Name] = new Locale { Code = culture.Name };
             }
             return locales;
         }

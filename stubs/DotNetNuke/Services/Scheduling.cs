@@ -9,14 +9,6 @@ namespace DotNetNuke.Services.Scheduling
     {
         private readonly StringBuilder logNotes = new StringBuilder();
 
-        public int ScheduleID { get; set; }
-
-        public string TypeFullName { get; set; }
-
-        public DateTime StartDate { get; set; } = DateTime.Now;
-
-        public DateTime EndDate { get; set; }
-
         public bool Succeeded { get; set; }
 
         public string LogNotes => logNotes.ToString();
@@ -32,14 +24,11 @@ namespace DotNetNuke.Services.Scheduling
     {
         public ScheduleHistoryItem ScheduleHistoryItem { get; set; }
 
-        public Exception Exception { get; private set; }
-
         public abstract void DoWork();
 
         /// <summary>Records that the run failed with that error.</summary>
         public void Errored(ref Exception objException)
         {
-            Exception = objException;
             ScheduleHistoryItem.Succeeded = false;
             Exceptions.Exceptions.LogException(objException);
         }

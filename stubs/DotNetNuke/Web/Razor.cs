@@ -233,10 +233,6 @@ namespace DotNetNuke.Web.Razor
         {
             return part.Item2.Item1;
         }
-
-        public virtual void DefineSection(string name, Action action)
-        {
-        }
     }
 
     /// <summary>A script whose model is of type TModel (@inherits DotNetNuke.Web.Razor.DotNetNukeWebPage&lt;TModel&gt;).</summary>
