@@ -3,6 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# The tests of the modules' data use the database (MariaDB on VALVILIO_DB_PORT).
+bash scripts/db.sh
 dotnet build Valvilio.sln
 # The tests of screens and services drive the running site; it is stopped again at the end.
 trap 'bash scripts/stop.sh' EXIT

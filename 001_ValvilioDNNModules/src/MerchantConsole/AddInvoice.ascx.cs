@@ -1574,7 +1574,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 					Quantity = decimal.One,
 					PortalId = PortalId
 					});
-			cart = new SelsaVan
+			cart = new BillingMgr.SelsaVan
 				{
 				product
 				};
