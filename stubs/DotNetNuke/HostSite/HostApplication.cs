@@ -1,5 +1,6 @@
 // Stand-in for DotNetNuke: the host application of the site (Global.asax). At start it installs the modules'
-// manifests and maps the Web API routes of every IServiceRouteMapper; each request gets its portal settings.
+// manifests, maps the Web API routes of every IServiceRouteMapper and starts the scheduler; each request gets its portal
+// settings.
 using System;
 using System.Linq;
 using System.Web;
@@ -15,6 +16,7 @@ namespace DotNetNuke.HostSite
         {
             ManifestInstaller.InstallAll(Server.MapPath("~/DesktopModules"));
             GlobalConfiguration.Configure(ServiceRouteMapper.MapAll);
+            Scheduler.Start();
         }
 
         protected void Application_BeginRequest(object sender, EventArgs e)
