@@ -18,6 +18,7 @@ namespace Valvilio.Modules.Gateway.CyberSource {
     public partial class runTransactionRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:schemas-cybersource-com:transaction-data-1.123", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:schemas-cybersource-com:transaction-data-1.123")]
         public RequestMessage requestMessage;
     }
     
@@ -28,6 +29,7 @@ namespace Valvilio.Modules.Gateway.CyberSource {
     public partial class runTransactionResponse {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:schemas-cybersource-com:transaction-data-1.123", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:schemas-cybersource-com:transaction-data-1.123")]
         public ReplyMessage replyMessage;
     }
     

@@ -28,6 +28,12 @@ namespace Valvilio.Modules.Gateway.TransFirstCheckVerify {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.paymentresource.com/webservices/")]
     public enum BillingCycles {
+        
+        Weekly,
+        
+        Monthly,
+        
+        Yearly,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

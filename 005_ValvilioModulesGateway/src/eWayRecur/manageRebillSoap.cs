@@ -53,6 +53,7 @@ namespace Valvilio.Modules.Gateway.eWayRecur {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.eway.com.au/gateway/rebill/manageRebill")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.eway.com.au/gateway/rebill/manageRebill", IsNullable=false)]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.eway.com.au/gateway/rebill/manageRebill")]
     public partial class eWAYHeader {
@@ -64,6 +65,7 @@ namespace Valvilio.Modules.Gateway.eWayRecur {
         private string passwordField;
         
         /// <remarks/>
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
         public string eWAYCustomerID {
             get {
                 return this.eWAYCustomerIDField;
@@ -74,6 +76,7 @@ namespace Valvilio.Modules.Gateway.eWayRecur {
         }
         
         /// <remarks/>
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
         public string Username {
             get {
                 return this.usernameField;
@@ -84,6 +87,7 @@ namespace Valvilio.Modules.Gateway.eWayRecur {
         }
         
         /// <remarks/>
+        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
         public string Password {
             get {
                 return this.passwordField;
@@ -198,6 +202,14 @@ namespace Valvilio.Modules.Gateway.eWayRecur {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.eway.com.au/gateway/rebill/manageRebill")]
     public enum TransactionStatus {
+        
+        Future,
+        
+        Successful,
+        
+        Failed,
+        
+        Pending,
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
