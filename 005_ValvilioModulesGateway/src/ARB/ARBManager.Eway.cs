@@ -1,3 +1,4 @@
+using System;
 using Valvilio.Modules.Common;
 using Valvilio.Modules.Gateway.eWayRecur;
 
@@ -12,7 +13,16 @@ namespace Valvilio.Modules.Gateway.ARB
             header.Username = userName;
             header.Password = password;
 
-            RebillEventDetails result = new manageRebillSoapClient("manageRebillSoap12").DeleteRebillEvent(ref header, rebillCustomerId, rebillId);
+            RebillEventDetails result;
+            try
+            {
+                result = new manageRebillSoapClient("manageRebillSoap12").DeleteRebillEvent(ref header, rebillCustomerId, rebillId);
+            }
+            catch (Exception e)
+            {
+                status = Failed("eWAY DeleteRebillEvent Error", e);
+                return;
+            }
             status = result.Result == "Success"
                 ? new PaymentStatus { Success = true, Status = "APPROVED", TransID = rebillId, AuthCode = rebillId, Notes = "Subscription cancelled" }
                 : Declined(result.ErrorDetails);

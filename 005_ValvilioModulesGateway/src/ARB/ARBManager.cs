@@ -154,7 +154,7 @@ namespace Valvilio.Modules.Gateway.ARB
 
         /// <summary>
         /// Deletes the eWAY rebill event rebillId of rebill customer rebillCustomerId
-        /// (ARBManager.Eway.cs); until that part is built, an eWAY cancel stays declined.
+        /// (ARBManager.Eway.cs); a call that fails answers declined.
         /// </summary>
         partial void CancelEwayRebill(string rebillCustomerId, string rebillId, string customerId, string userName, string password, ref PaymentStatus status);
 

@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Xml.Linq;
+using Valvilio.Modules.Common;
+using Valvilio.Modules.Gateway;
+using Xunit;
+
+namespace Valvilio.Tests
+{
+	/// <summary>
+	/// Gateways that talk to their service through a generated SOAP proxy whose address is one of 005's settings:
+	/// the test points the setting at a small SOAP responder on 127.0.0.1 and reads what the gateway made of the reply.
+	/// </summary>
+	public class GatewayProxyTests : IDisposable
+	{
+		private const string Envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soapenc=\"http://schemas.xmlsoap.org/soap/encoding/\"><soap:Body soap:encodingStyle=\"http://schemas.xmlsoap.org/soap/encoding/\">{0}</soap:Body></soap:Envelope>";
+
+		private readonly HttpListener listener = new HttpListener();
+		private readonly string address;
+		private string reply;
+		private string request;
+
+		public GatewayProxyTests()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+			probe.Stop();
+			listener.Prefixes.Add(address);
+			listener.Start();
+			new Thread(Respond) { IsBackground = true }.Start();
+		}
+
+		public void Dispose()
+		{
+			listener.Close();
+			HttpContext.Current = null;
+		}
+
+		[Fact]
+		public void ExactSaleSendsTheCardAndMapsTheApproval()
+		{
+			reply = ExactReply("00", "Transaction Normal", "ET1234", "1001");
+
+			var status = Exact().Process(new Customer { Email = "ann@example.com" }, Card());
+
+			Assert.True(status.Success);
+			Assert.Equal("Approved", status.Status);
+			Assert.Equal("ET1234", status.AuthCode);
+			Assert.Equal("1001", status.TransID);
+			Assert.Equal("Transaction Normal", status.Notes);
+			Assert.Equal("A00001-01", Sent("ExactID"));
+			Assert.Equal("00", Sent("Transaction_Type"));
+			Assert.Equal("25.50", Sent("DollarAmount"));
+			Assert.Equal("4111111111111111", Sent("Card_Number"));
+			Assert.Equal("1230", Sent("Expiry_Date"));
+			Assert.Equal("ann@example.com", Sent("Client_Email"));
+		}
+
+		[Fact]
+		public void ExactErrorReplyGivesAFailedStatus()
+		{
+			reply = ExactReply("22", "Invalid Credit Card Number", "", "");
+
+			var status = Exact().Process(new Customer { Email = "ann@example.com" }, Card());
+
+			Assert.False(status.Success);
+			Assert.Equal("Declined", status.Status);
+			Assert.Equal("Invalid Credit Card Number", status.Notes);
+			Assert.Null(status.TransID);
+		}
+
+		[Fact]
+		public void UGSPayAuthorizeOnlyAsksForAnAuthorizationAndMapsItsReply()
+		{
+			var gateway = Gateway("UGSPayGateway", "ZenvaZa_UGSPay_Interface");
+			// Mono's XML serializer reads the web configuration while a request is current: map the proxy before there is one.
+			new Modules.Gateway.UGSPay.Interface().Dispose();
+			HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
+			gateway.DefaultCountry = "US";
+			gateway.AuthorizeOnly = true;
+
+			reply = UGSPayReply("AuthorizeTransaction", 5150, "Authorized", "");
+			var authorized = gateway.Process(new Customer { Email = "ann@example.com", HomePhone = "555-0100" }, Card());
+			var askedForAuthorization = XDocument.Parse(request).Descendants().Any(e => e.Name.LocalName == "AuthorizeTransaction");
+
+			reply = UGSPayReply("AuthorizeTransaction", 5151, "Declined", "Card refused");
+			var declined = gateway.Process(new Customer { Email = "ann@example.com" }, Card());
+
+			Assert.True(askedForAuthorization);
+			Assert.Equal("1234", Sent("websiteID"));
+			Assert.Equal("USD", Sent("currency"));
+			Assert.Equal("2030", Sent("cardExpireYear"));
+			Assert.True(authorized.Success);
+			Assert.Equal("Authorized", authorized.Status);
+			Assert.Equal("5150", authorized.TransID);
+			Assert.False(declined.Success);
+			Assert.Equal("Declined", declined.Status);
+			Assert.Equal("Card refused", declined.Notes);
+		}
+
+		private ValvilioDirectGateway Exact()
+		{
+			var gateway = Gateway("EXactGateway", "ZenvaZa_EXact_Service");
+			gateway.MerchantId = "A00001-01";
+			return gateway;
+		}
+
+		/// <summary>Makes the internal gateway class and points the proxy's address setting at the responder.</summary>
+		private ValvilioDirectGateway Gateway(string className, string setting)
+		{
+			var assembly = typeof(ValvilioDirectGateway).Assembly;
+			var settings = (ApplicationSettingsBase)assembly.GetType("Valvilio.Modules.Gateway.Properties.Settings", true).GetProperty("Default").GetValue(null);
+			settings[setting] = address;
+			var gateway = (ValvilioDirectGateway)Activator.CreateInstance(assembly.GetType("Valvilio.Modules.Gateway." + className, true), true);
+			gateway.MerchantId = "1234";
+			gateway.MerchantKey = "secret";
+			gateway.ShoppingCart = new Cart { Total = 25.50m };
+			return gateway;
+		}
+
+		private string Sent(string element)
+		{
+			return XDocument.Parse(request).Descendants().First(e => e.Name.LocalName == element).Value;
+		}
+
+		private static Account Card()
+		{
+			return new Account { AccountNumber = "4111111111111111", ExpireDate = "1230", CVV2 = "123", NameOnAccount = "Ann Lee", CardHolderZip = "62701", CardHolderCountry = "US" };
+		}
+
+		private static string ExactReply(string code, string message, string authorization, string sequence)
+		{
+			return string.Format(Envelope,
+				"<tns:SendAndCommitResponse xmlns:tns=\"http://secure2.e-xact.com/vplug-in/transaction/rpc-enc/Response\"><SendAndCommitResult href=\"#id1\"/></tns:SendAndCommitResponse>" +
+				"<types:TransactionResult id=\"id1\" xsi:type=\"types:TransactionResult\" xmlns:types=\"http://secure2.e-xact.com/vplug-in/transaction/rpc-enc/encodedTypes\">" +
+				"<Authorization_Num xsi:type=\"xsd:string\">" + authorization + "</Authorization_Num><EXact_Resp_Code xsi:type=\"xsd:string\">" + code + "</EXact_Resp_Code>" +
+				"<EXact_Message xsi:type=\"xsd:string\">" + message + "</EXact_Message><SequenceNo xsi:type=\"xsd:string\">" + sequence + "</SequenceNo></types:TransactionResult>");
+		}
+
+		private static string UGSPayReply(string method, int transactionId, string state, string error)
+		{
+			return string.Format(Envelope,
+				"<ns1:" + method + "Response xmlns:ns1=\"urn:Interface\"><return xsi:type=\"ns1:AuthorizationResponse\">" +
+				"<transactionID xsi:type=\"xsd:int\">" + transactionId + "</transactionID><orderID xsi:type=\"xsd:string\">o-1</orderID>" +
+				"<status xsi:type=\"xsd:string\">" + state + "</status><errorcode xsi:type=\"xsd:string\"></errorcode>" +
+				"<errormessage xsi:type=\"xsd:string\">" + error + "</errormessage></return></ns1:" + method + "Response>");
+		}
+
+		private void Respond()
+		{
+			while (listener.IsListening)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = listener.GetContext();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				using (var reader = new StreamReader(context.Request.InputStream))
+				{
+					request = reader.ReadToEnd();
+				}
+				var bytes = Encoding.UTF8.GetBytes(reply);
+				context.Response.ContentType = "text/xml; charset=utf-8";
+				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				context.Response.Close();
+			}
+		}
+
+		private sealed class Cart : List<IProduct>, IShoppingCart
+		{
+			public decimal Total { get; set; }
+			public decimal Subtotal { get; set; }
+			public decimal TaxTotal { get; set; }
+			public decimal ShippingTotal { get; set; }
+			public decimal HandlingTotal { get; set; }
+			public decimal CouponTotal { get; set; }
+			public bool IsEmpty { get { return Count == 0; } }
+			public bool IsRecurring { get; set; }
+			public string Summary { get; set; }
+			public string ShippingMethod { get; set; }
+			public double TaxRate { get; set; }
+			public decimal QuantityTotal { get; set; }
+			public int OrderID { get; set; }
+			public string OrderStatus { get; set; }
+		}
+
+		private sealed class Customer : ICustomer
+		{
+			public int CustomerID { get; set; }
+			public string StateText { get; set; }
+			public string CountryText { get; set; }
+			public string FirstName { get; set; }
+			public string LastName { get; set; }
+			public string Address1 { get; set; }
+			public string Address2 { get; set; }
+			public string City { get; set; }
+			public string State { get; set; }
+			public string Country { get; set; }
+			public string Zip { get; set; }
+			public string HomePhone { get; set; }
+			public string CellPhone { get; set; }
+			public string WorkPhone { get; set; }
+			public string Email { get; set; }
+			public string CompanyName { get; set; }
+			public string IPAddress { get; set; }
+			public DateTime AnniversaryDate { get; set; }
+			public string DNNLogin { get; set; }
+			public string CreditTerms { get; set; }
+			public string AuthCustomerID { get; set; }
+		}
+
+		private sealed class Account : IAccount
+		{
+			public bool BillMeLater { get; set; }
+			public string PaymentTypeText { get; set; }
+			public string PaymentType { get; set; }
+			public string TransType { get; set; }
+			public string AccountNumber { get; set; }
+			public string NameOnAccount { get; set; }
+			public string Amount { get; set; }
+			public string ProcessDate { get; set; }
+			public string ExpireDate { get; set; }
+			public string CVV2 { get; set; }
+			public string CardHolderAddress { get; set; }
+			public string CardHolderCity { get; set; }
+			public string CardHolderState { get; set; }
+			public string CardHolderZip { get; set; }
+			public string CardHolderCountry { get; set; }
+			public string CardHolderCountryText { get; set; }
+			public string ACHDescription { get; set; }
+			public string ACHDescriptionDate { get; set; }
+			public string ACHRoutingNumber { get; set; }
+			public string RefID { get; set; }
+			public string PONumber { get; set; }
+			public string InvoiceNo { get; set; }
+			public string RecurringDate { get; set; }
+			public string AuthCustomerPayID { get; set; }
+		}
+	}
+}
