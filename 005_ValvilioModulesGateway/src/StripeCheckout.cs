@@ -33,7 +33,7 @@ namespace Valvilio.Modules.Gateway
         public override PaymentStatus Process(ICustomer customer, IAccount account)
         {
             PaymentStatus status = new PaymentStatus();
-            StripeToken token = HttpContext.Current.Session["StripeCheckoutToken"] as StripeToken;
+            StripeToken token = HttpContext.Current?.Session?["StripeCheckoutToken"] as StripeToken;
             if (token == null || string.IsNullOrEmpty(token.Id))
             {
                 status.Success = false;
