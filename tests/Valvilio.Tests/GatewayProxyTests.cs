@@ -107,6 +107,38 @@ namespace Valvilio.Tests
 			Assert.Equal("Card refused", declined.Notes);
 		}
 
+		[Fact]
+		public void Check2PaySendsTheCheckToTheServiceAndMapsItsReply()
+		{
+			reply = string.Format(Envelope, "<SendTransactionsActionResponse xmlns=\"http://tempuri.org/\"><SendTransactionsActionResult>Success: transaction saved</SendTransactionsActionResult></SendTransactionsActionResponse>");
+			var gateway = Gateway("Check2PayGateway", "ZenvaZa_Check2Pay_SaveTransactions");
+			gateway.GatewayKey = "sk-9";
+			var account = new Account { AccountNumber = "000123456789", ACHRoutingNumber = "011000015", ACHDescription = "First Bank", NameOnAccount = "Ann Marie Lee", CardHolderAddress = "12 Main St", CardHolderCity = "Town", CardHolderState = "IL", CardHolderZip = "62701" };
+
+			var approved = gateway.Process(new Customer { Email = "ann@example.com", HomePhone = "555" }, account);
+
+			Assert.True(approved.Success);
+			Assert.Equal("Approved", approved.Status);
+			Assert.Equal("Success: transaction saved", approved.Notes);
+			Assert.Equal("1234", Sent("strUserName"));
+			Assert.Equal("secret", Sent("strPassword"));
+			Assert.Equal("sk-9", Sent("strSecureKey"));
+			Assert.Equal("Ann", Sent("strFirstName"));
+			Assert.Equal("Marie Lee", Sent("strLastName"));
+			Assert.Equal("12", Sent("strStreetNumber"));
+			Assert.Equal("Main St", Sent("strStreetName"));
+			Assert.Equal("011000015", Sent("strRoutingNo"));
+			Assert.Equal("000123456789", Sent("strAccountNumber"));
+			Assert.Equal("25.50", Sent("strAmount"));
+
+			reply = string.Format(Envelope, "<SendTransactionsActionResponse xmlns=\"http://tempuri.org/\"><SendTransactionsActionResult>Invalid routing number</SendTransactionsActionResult></SendTransactionsActionResponse>");
+			var declined = gateway.Process(new Customer(), account);
+
+			Assert.False(declined.Success);
+			Assert.Equal("Declined", declined.Status);
+			Assert.Equal("Invalid routing number", declined.Notes);
+		}
+
 		private ValvilioDirectGateway Exact()
 		{
 			var gateway = Gateway("EXactGateway", "ZenvaZa_EXact_Service");
