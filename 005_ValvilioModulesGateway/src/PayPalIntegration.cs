@@ -240,6 +240,15 @@ namespace Valvilio.Modules.Gateway
         }
 
         #endregion
+
+        #region Public Functions
+
+        public override PaymentStatus Process(ICustomer customer, IAccount account)
+        {
+            return new PaymentStatus();
+        }
+
+        #endregion
     }
 
     #endregion

@@ -92,6 +92,9 @@ namespace Valvilio.Modules.Gateway
                 case "SAGEPAYHOSTED":
                     return new SagePayHostedGateway();
 
+                case "SPANISHCONFEDERATION":
+                    return new SpanishConfederationGateway();
+
                 case "SQUAREHOSTED":
                     return new SquareHostedGateway();
 
