@@ -42,7 +42,7 @@ namespace Valvilio.Modules.Gateway
             List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
             fields.Add(new KeyValuePair<string, string>("VendorTxCode", ShoppingCart.OrderID + "-" + DateTime.Now.ToString("yyyyMMddHHmmss")));
             fields.Add(new KeyValuePair<string, string>("Amount", Math.Round(ShoppingCart.Total, 2).ToString("0.00", CultureInfo.InvariantCulture)));
-            fields.Add(new KeyValuePair<string, string>("Currency", GetCurrency(StoreCulture ?? "en-GB")));
+            fields.Add(new KeyValuePair<string, string>("Currency", GetCurrency(string.IsNullOrEmpty(StoreCulture) ? "en-GB" : StoreCulture)));
             fields.Add(new KeyValuePair<string, string>("Description", "Order " + ShoppingCart.OrderID));
             fields.Add(new KeyValuePair<string, string>("SuccessURL", HostedReturnUrl));
             fields.Add(new KeyValuePair<string, string>("FailureURL", HostedReturnUrl));

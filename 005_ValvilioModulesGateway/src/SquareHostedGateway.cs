@@ -49,7 +49,7 @@ namespace Valvilio.Modules.Gateway
                 new JProperty("quantity", "1"),
                 new JProperty("base_price_money", new JObject(
                     new JProperty("amount", Convert.ToInt64(Math.Round(ShoppingCart.Total, 2) * 100)),
-                    new JProperty("currency", GetCurrency(StoreCulture ?? "en-US")))));
+                    new JProperty("currency", GetCurrency(string.IsNullOrEmpty(StoreCulture) ? "en-US" : StoreCulture)))));
             JObject checkout = new JObject(
                 new JProperty("idempotency_key", Guid.NewGuid().ToString()),
                 new JProperty("order", new JObject(

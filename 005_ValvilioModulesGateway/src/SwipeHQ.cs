@@ -45,7 +45,7 @@ namespace Valvilio.Modules.Gateway
             parameters.Add("td_amount", Math.Round(ShoppingCart.Total, 2).ToString("0.00", CultureInfo.InvariantCulture));
             parameters.Add("td_default_quantity", "1");
             parameters.Add("td_user_data", ShoppingCart.OrderID.ToString());
-            parameters.Add("td_currency", GetCurrency(StoreCulture ?? "en-NZ"));
+            parameters.Add("td_currency", GetCurrency(string.IsNullOrEmpty(StoreCulture) ? "en-NZ" : StoreCulture));
             parameters.Add("td_callback_url", HostedReturnUrl);
 
             JObject response;
