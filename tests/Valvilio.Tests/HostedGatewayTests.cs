@@ -16,8 +16,10 @@ namespace Valvilio.Tests
 	/// The hosted gateways of issue 8: the request each posts to the provider's page and how each
 	/// maps the provider's answer. Expected signatures were computed outside .NET (openssl, Python).
 	/// </summary>
-	public class HostedGatewayTests
+	public class HostedGatewayTests : IDisposable
 	{
+		public void Dispose() => HttpContext.Current = null;
+
 		private sealed class Cart : List<IProduct>, IShoppingCart
 		{
 			public decimal Total { get; set; }
