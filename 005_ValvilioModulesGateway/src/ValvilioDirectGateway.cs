@@ -25,7 +25,6 @@ namespace Valvilio.Modules.Gateway
             return new PaymentStatus();
         }
 
-#if GATEWAY_FACTORIES // defined in the csproj once issues 6, 7 and 8 bring in the gateway classes that Create names
         /// <summary>
         /// Factory method for creating a Direct gateway object
         /// </summary>
@@ -169,7 +168,6 @@ namespace Valvilio.Modules.Gateway
 
             throw new NotImplementedException(gatewayCode);
         }
-#endif
 
         /// <summary>
         /// Returns the cdata wrapped error message from an xml response

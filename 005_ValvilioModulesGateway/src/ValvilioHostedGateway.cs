@@ -22,7 +22,6 @@ namespace Valvilio.Modules.Gateway
         /// </summary>
         public abstract void HostedRedirect(ICustomer customer);
 
-#if GATEWAY_FACTORIES // defined in the csproj once issues 6, 7 and 8 bring in the gateway classes that Create names
         /// <summary>
         /// Factory method called to create the required ValvilioHostedGateway object
         /// </summary>
@@ -107,6 +106,5 @@ namespace Valvilio.Modules.Gateway
 
             throw new NotImplementedException(gatewayCode);
         }
-#endif
     }
 }

@@ -22,7 +22,6 @@ namespace Valvilio.Modules.Gateway
             return null;
         }
 
-#if GATEWAY_FACTORIES // defined in the csproj once issues 6 and 7 bring in the gateway classes that Create names
         /// <summary>
         /// Factory method called to create the third party hosted gateway implementation
         /// </summary>
@@ -49,6 +48,5 @@ namespace Valvilio.Modules.Gateway
                     throw new NotImplementedException();
             }
         }
-#endif
     }
 }

@@ -25,10 +25,20 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void FactoriesMakeTheGatewayOfTheCodeAndRefuseAnUnknownCode()
+		{
+			Assert.Equal("SagePayDirect3dSecureGateway", ValvilioDirectGateway.Create("SAGEPAYDIRECT3DSECURE").GetType().Name);
+			Assert.Equal("SpanishConfederationGateway", ValvilioHostedGateway.Create("SPANISHCONFEDERATION").GetType().Name);
+			Assert.Equal("PayPalStandardGateway", ValvilioHostedIPNGateway.Create("PAYPALSTD").GetType().Name);
+			Assert.Throws<NotImplementedException>(() => ValvilioDirectGateway.Create("Manual"));
+			Assert.Equal("PayPalStandardGateway", ValvilioHostedGateway.Create("PAYPALSTD").GetType().Name);
+			Assert.Throws<NotImplementedException>(() => ValvilioHostedGateway.Create("GOOGLECHECKOUT"));
+		}
+
+		[Fact]
 		public void ManualGatewayLeavesThePaymentPending()
 		{
-			var type = typeof(ValvilioDirectGateway).Assembly.GetType("Valvilio.Modules.Gateway.ManualGateway");
-			var gateway = (ValvilioDirectGateway)Activator.CreateInstance(type, true);
+			var gateway = ValvilioDirectGateway.Create("MANUAL");
 
 			var status = gateway.Process(null, null);
 
