@@ -17,16 +17,7 @@ using System.Net.Mail;
 using System.Globalization;
 using System.Net.Security;
 using DotNetNuke.Services.Localization;
-using Valvilio.DNN.Gateway;
-using Valvilio.DNN.Modules.CommonUtil;
-using EvvaRio;
 using Valvilio.DNN.Modules.BillingMgr;
-using Valvilio.DNN.Modules.BillingMgr.ViewModel;
-using Valvilio.Modules.Registration.ViewModel;
-using Valvilio.Modules.Registration.Service;
-using Valvilio.Modules.Registration.Models;
-using Valvilio.Modules.Registration;
-using Valvilio.Modules.Registration.Forms;
 using System.Web;
 using Valvilio.Modules.Common;
 using Newtonsoft.Json;
@@ -36,7 +27,6 @@ namespace Valvilio.DNN.Modules.Registration
     using DNNEntities = DotNetNuke.Entities.Modules;
     using DNNServices = DotNetNuke.Services;
     using FormBuilder;
-    using Valvilio.DNN.Modules.Registration.Models;
     using Recaptcha;
 
     public partial class ConfirmStatus : DNNEntities.PortalModuleBase

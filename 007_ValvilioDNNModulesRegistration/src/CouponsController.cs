@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using DotNetNuke.Common.Utilities;
 using Microsoft.ApplicationBlocks.Data;
-using Valvilio.DNN.Common;
 
 namespace Valvilio.DNN.Modules.Registration
 {

@@ -9,7 +9,7 @@ namespace Valvilio.DNN.Modules.Registration
     /// DataProvider Base class for Registration Modules
     /// </summary>
 
-    public abstract class DataProvider
+    public abstract partial class DataProvider
     {
 
         #region Private Members

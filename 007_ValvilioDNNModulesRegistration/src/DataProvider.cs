@@ -7,11 +7,9 @@ using System.Data.Common;
 
 namespace Valvilio.DNN.Modules.Registration
 {
-    public abstract class DataProvider
+    public abstract partial class DataProvider
     {
         #region Private Members
-
-        private static DataProvider objProvider = null;
 
         #endregion
 

@@ -4,7 +4,6 @@ using DotNetNuke.Entities.Users;
 using System.IO;
 using System.Text;
 using Valvilio.DNN.Modules.Registration;
-using Valvilio.ValvilioConfigCode;
 
 /// <summary>
 /// Posts an eWAY XML payment and exposes the parsed reply through Response. The XML is

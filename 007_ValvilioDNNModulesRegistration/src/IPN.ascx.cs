@@ -12,7 +12,6 @@ using DotNetNuke.Services.Localization;
 using Valvilio.Modules.Gateway;
 using Valvilio.Modules.Common;
 using DotNetNuke.Services.Log.EventLog;
-using EvvaRio;
 
 namespace Valvilio.DNN.Modules.Registration
 {

@@ -574,7 +574,7 @@ namespace Valvilio.DNN.Modules.Registration
 			if (AccNo != null && AccNo != "" && AccNo != string.Empty)
 			{
 				Encryption objSecurity = new Encryption();
-				string passKey = System.Configuration.ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "ENCRYPTION_KEY_SUFFIX";
+				string passKey = System.Configuration.ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "ENCRYPTION_KEY_PLACEHOLDER";
 				return (objSecurity.DecryptData(passKey, AccNo));
 			}
 			else

@@ -19,8 +19,6 @@ using DotNetNuke.Services.Log.EventLog;
 using DotNetNuke.Entities.Modules;
 using System.Linq;
 using System.Security.Cryptography;
-using Valvilio.DNN.Common;
-using Valvilio.SqlProvider;
 using DotNetNuke.Web.Razor;
 
 namespace Valvilio.DNN.Modules.Registration
@@ -607,7 +605,7 @@ namespace Valvilio.DNN.Modules.Registration
             if ((AccNo != null) && (AccNo != "") && (AccNo != string.Empty))
             {
                 Encryption objEnc = new Encryption();
-                string EncryptionKey = ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "ENCRYPTION_KEY_SUFFIX";
+                string EncryptionKey = ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "ENCRYPTION_KEY_PLACEHOLDER";
                 result = objEnc.DecryptData(EncryptionKey, AccNo);
             }
             else

@@ -3,7 +3,6 @@ using DotNetNuke.Common;
 using System.Data;
 using System.Web.Caching;
 using DotNetNuke.Common.Utilities;
-using Valvilio.Modules.Common.Helpers;
 using DotNetNuke.Data;
 using System.Data.SqlClient;
 using CBO = DotNetNuke.Common.Utilities.CBO;

@@ -5,7 +5,6 @@ using DotNetNuke.Entities.Host;
 using DotNetNuke.Entities.Portals;
 using DotNetNuke.Services.Scheduling;
 using DotNetNuke.Common.Utilities;
-using Valvilio.DNN.Modules.Rad.Gateway;
 using Valvilio.DNN.Modules.Registration.gava;
 using Valvilio.DNN.Modules.BillingMgr;
 using DotNetNuke.Entities.Modules;

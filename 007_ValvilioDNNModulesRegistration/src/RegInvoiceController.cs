@@ -3,7 +3,6 @@ using DotNetNuke.Common.Utilities;
 
 using DotNetNuke;
 using DotNetNuke.Common;
-using Valvilio.Modules.Common.Helpers;
 
 namespace Valvilio.DNN.Modules.Registration
 {

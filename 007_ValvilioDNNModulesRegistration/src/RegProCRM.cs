@@ -2,8 +2,6 @@ using System.Web;
 using System.Xml.Serialization;
 
 using Valvilio.Modules.Common;
-using Valvilio.Utility;
-using Valvilio.Utility.CMToERP;
 
 namespace Valvilio.DNN.Modules.Registration
 {

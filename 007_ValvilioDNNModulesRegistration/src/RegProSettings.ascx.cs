@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Valvilio.DNN.Modules.Registration.Helpers;
 using System.Web.UI.WebControls;
 using DotNetNuke.Security.Roles;
 using DotNetNuke.Common;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DotNetNuke.Services.Log.EventLog;
 using DotNetNuke.Services.Localization;
-using Valvilio.DNN.Modules.Registration.Components;
 using System.Globalization;
 using System.Net;
 using System.IO;
@@ -11,8 +10,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Valvilio.Modules.Gateway.Kiva;
-using EvvaRioLic.Licensing;
 
 namespace Valvilio.DNN.Modules.Registration
 {

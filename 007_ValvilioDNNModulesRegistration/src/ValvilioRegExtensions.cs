@@ -80,7 +80,7 @@ namespace Valvilio.DNN.Modules.Registration
             return sb.ToString();
         }
 
-        public static string MaskAccountNumber(string acctNo)
+        public static string MaskAccountNumber(this string acctNo)
         {
 
             string maskedAcctNo = string.Empty;
@@ -104,7 +104,7 @@ namespace Valvilio.DNN.Modules.Registration
         /// Gets the next recurring date of a recurring transactions by using the current date
         /// and the subscription interval
         /// </summary>
-        public static DateTime GetNextRecurDate(DateTime recurStartDate,
+        public static DateTime GetNextRecurDate(this DateTime recurStartDate,
                                                   string interval)
         {
             DateTime nextRecurDate;
@@ -148,7 +148,7 @@ namespace Valvilio.DNN.Modules.Registration
         /// Get the last potential charge date that will be a recurring transaction
         /// has.
         /// </summary>
-        public static DateTime GetLastRecurDate(RegProductsInfo regCart,
+        public static DateTime GetLastRecurDate(this RegProductsInfo regCart,
                                                         DateTime recurStartDate)
         {
             // Unknown intervals return the current time rather than a date based on the start.
@@ -198,7 +198,7 @@ namespace Valvilio.DNN.Modules.Registration
             }
             return lastPayment;
         }
-        public static DateTime GetRecurStartDate(RegProductsInfo regCart)
+        public static DateTime GetRecurStartDate(this RegProductsInfo regCart)
         {
             DateTime recurStartDate;
 
@@ -234,7 +234,7 @@ namespace Valvilio.DNN.Modules.Registration
         /// <summary>
         /// Adds an invoice to the Valvilio Billing Manager
         /// </summary>
-        public static void AddInvoice(RegCustomerInfo customer, RegBillingAccountInfo account,
+        public static void AddInvoice(this RegCustomerInfo customer, RegBillingAccountInfo account,
                                                         RegProductsInfo regCart, string invoiceNo, string moderateType,
                                                         int PortalId)
         {

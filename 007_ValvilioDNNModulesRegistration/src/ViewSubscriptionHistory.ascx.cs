@@ -667,7 +667,7 @@ namespace Valvilio.DNN.Modules.Registration
             else
             {
                 Encryption objSecurity = new Encryption();
-                string key = System.Configuration.ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "KEY_SUFFIX_PLACEHOLDER";
+                string key = System.Configuration.ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "ENCRYPTION_KEY_PLACEHOLDER";
                 return objSecurity.DecryptData(key, AccNo).MaskAccountNumber();
             }
         }

@@ -20,7 +20,6 @@ using DotNetNuke.Web.UI.WebControls;
 using DotNetNuke.Entities.Portals;
 using DotNetNuke.Entities.Modules.Actions;
 using DotNetNuke.Framework.JavaScriptLibraries;
-using DotNetNuke_RennoNo;
 
 using DotNetNuke.UI.Utilities;
 using DotNetNuke.UI.Skins;
