@@ -16,10 +16,16 @@ namespace Valvilio.DNN.Modules.Registration
         private const string ProviderType = "data";
         private const string ModuleQualifier = "Valvilio_";
 
-        private readonly Provider _provider = GetDefaultProvider();
+        private Provider _provider;
         #endregion
 
         #region Properties
+        /// <summary>The default provider of the DNN "data" section, read on first use.</summary>
+        private Provider DefaultProvider
+        {
+            get { return _provider ?? (_provider = GetDefaultProvider()); }
+        }
+
         /// <summary>
         /// The portal's "SiteSqlServer" connection string when the provider names one, else the
         /// provider's own connectionString attribute.
@@ -28,17 +34,17 @@ namespace Valvilio.DNN.Modules.Registration
         {
             get
             {
-                if (_provider.Attributes["connectionStringName"] != "" && ConfigurationManager.ConnectionStrings["SiteSqlServer"].ConnectionString != "")
+                if (DefaultProvider.Attributes["connectionStringName"] != "" && ConfigurationManager.ConnectionStrings["SiteSqlServer"].ConnectionString != "")
                 {
                     return ConfigurationManager.ConnectionStrings["SiteSqlServer"].ConnectionString;
                 }
-                return _provider.Attributes["connectionString"];
+                return DefaultProvider.Attributes["connectionString"];
             }
         }
 
         public string ProviderPath
         {
-            get { return _provider.Attributes["providerPath"]; }
+            get { return DefaultProvider.Attributes["providerPath"]; }
         }
 
         /// <summary>Table and procedure prefix, with its trailing "_".</summary>
@@ -46,7 +52,7 @@ namespace Valvilio.DNN.Modules.Registration
         {
             get
             {
-                string objectQualifier = _provider.Attributes["objectQualifier"];
+                string objectQualifier = DefaultProvider.Attributes["objectQualifier"];
                 if (objectQualifier != "" & objectQualifier.EndsWith("_") == false)
                 {
                     objectQualifier += "_";
@@ -60,7 +66,7 @@ namespace Valvilio.DNN.Modules.Registration
         {
             get
             {
-                string databaseOwner = _provider.Attributes["databaseOwner"];
+                string databaseOwner = DefaultProvider.Attributes["databaseOwner"];
                 if (databaseOwner != "" & databaseOwner.EndsWith(".") == false)
                 {
                     databaseOwner += ".";
