@@ -6,12 +6,10 @@ using System.Web.UI.HtmlControls;
 
 using DotNetNuke.Entities;
 using DotNetNuke.Entities.Users;
-using DotNetNuke.Entities.Profile;
 using DotNetNuke.Common;
 using DotNetNuke.Security.Roles;
 using System.Collections.Generic;
 using System.Data;
-using DotNetNuke.Services.Personalization;
 using System.Web.Configuration;
 using System.Net.Mail;
 using System.Globalization;

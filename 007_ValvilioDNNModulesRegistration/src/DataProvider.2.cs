@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using DotNetNuke.Framework;
 using Microsoft.ApplicationBlocks.Data;
+using Valvilio.DNN.Modules.BillingMgr;
 
 namespace Valvilio.DNN.Modules.Registration
 {

@@ -4,6 +4,7 @@ using DotNetNuke.Entities.Users;
 using System.IO;
 using System.Text;
 using Valvilio.DNN.Modules.Registration;
+using Valvilio.Modules.Gateway.Eway;
 
 /// <summary>
 /// Posts an eWAY XML payment and exposes the parsed reply through Response. The XML is

@@ -10,13 +10,10 @@ using Valvilio.DNN.Modules.BillingMgr;
 using DotNetNuke.Entities.Modules;
 using Valvilio.Modules.Gateway.ARB;
 using Valvilio.Modules.Common;
-using Valvilio.Modules.Gateway.Reporting;
 using System.Net.Mail;
 using DotNetNuke.Entities.Users;
 using DotNetNuke.Services.Exceptions;
-using DotNetNuke.Security.Permissions;
 using System.Security.Authentication;
-using Valvilio.Modules.Common.ARB;
 using System.Net.Cache;
 using Newtonsoft.Json;
 

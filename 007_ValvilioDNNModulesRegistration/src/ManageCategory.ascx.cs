@@ -1,11 +1,9 @@
 using System;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Common;
-using DotNetNuke.Security.Membership;
 using DotNetNuke.Entities.Users;
 using DotNetNuke.Services.Localization;
 using DotNetNuke.Services.Exceptions;
-using DotNetNuke.Entities.Controllers;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;

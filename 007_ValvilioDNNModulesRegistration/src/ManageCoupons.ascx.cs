@@ -7,7 +7,6 @@ using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Services.Localization;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Log.EventLog;
-using DotNetNuke.UI.Skins;
 using System.Web;
 using DotNetNuke.Web.Razor;
 using System.IO;

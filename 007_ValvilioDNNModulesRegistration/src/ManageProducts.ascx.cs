@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using DotNetNuke.Common;
 using DotNetNuke.Services.Log.EventLog;
-using DotNetNuke.Security.Permissions;
 using DotNetNuke.Security.Roles;
 using System.Collections;
 using System.Data;
@@ -13,10 +12,8 @@ using DotNetNuke.Entities.Modules;
 using System.Web.UI.HtmlControls;
 using System.Web.Security;
 using DotNetNuke.Entities.Users;
-using SelsaVan.Security;
 using DotNetNuke.Web.Razor;
 using System.IO;
-using static DotNetNuke.Web.Client.ClientResourceManagement.DnnJsIncludeAttribute;
 
 namespace Valvilio.DNN.Modules.Registration
 {

@@ -1,15 +1,11 @@
 using DotNetNuke;
 using DotNetNuke.Common;
 using DotNetNuke.Common.Utilities;
-using DotNetNuke.Entities.Content.Taxonomy;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Entities.Portals;
 using DotNetNuke.Security;
-using DotNetNuke.Security.Membership;
 using DotNetNuke.Security.Roles;
-using DotNetNuke.Services.Journal;
 using DotNetNuke.Services.Log.EventLog;
-using DotNetNuke.Services.Social.Notifications;
 using DotNetNuke.Web.Client.ClientResourceManagement;
 using DotNetNuke.Web.Razor;
 using HtmlAgilityPack;

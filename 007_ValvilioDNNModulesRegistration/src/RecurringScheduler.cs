@@ -10,10 +10,8 @@ using Valvilio.DNN.Modules.BillingMgr;
 using DotNetNuke.Entities.Modules;
 using Valvilio.Modules.Gateway.ARB;
 using Valvilio.Modules.Common;
-using Valvilio.Modules.Gateway.Reporting;
 using System.Net.Mail;
 using DotNetNuke.Services.Exceptions;
-using Valvilio.Modules.Common.ARB;
 using Newtonsoft.Json;
 
 namespace Valvilio.DNN.Modules.Registration

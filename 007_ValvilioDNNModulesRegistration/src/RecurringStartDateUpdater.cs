@@ -1,6 +1,5 @@
 using System;
 using Valvilio.Modules.Common;
-using Valvilio.Modules.Common.ARB;
 using Valvilio.Modules.Gateway.ARB;
 using Valvilio.DNN.Modules.BillingMgr;
 using DotNetNuke.Entities.Modules;

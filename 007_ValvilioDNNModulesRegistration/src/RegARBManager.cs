@@ -695,7 +695,7 @@ public class RegARBManager
 
         status.Status = apiResponse.messages.resultCode.ToString();        
 
-        if (( apiResponse.messages.resultCode) == messageTypeEnum.Ok)
+        if (( apiResponse.messages.resultCode) == Messages.MessageType.Ok)
         {
             // Only a create reply sets TransID and Notes. An OK cancel reply leaves them unset.
             if (response.GetType() == typeof(ARBCreateSubscriptionResponse))

@@ -15,11 +15,9 @@ using DotNetNuke.Common.Utilities;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Services.Log.EventLog;
-using DotNetNuke.UI.Modules;
 using DotNetNuke.Entities.Tabs;
 using DotNetNuke.Web.Razor;
-using DotNetNuke.Security.Roles.Internal;
-using DotNetNuke.Entities.Content;
+using Valvilio.DNN.Modules.BillingMgr;
 
 namespace Valvilio.DNN.Modules.Registration
 {

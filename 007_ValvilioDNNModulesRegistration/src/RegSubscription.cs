@@ -123,7 +123,7 @@ namespace Valvilio.DNN.Modules.Registration
                 case "AUTHNETHOSTED":
                     // The existing gateway subscription supplies the customer profile, address and
                     // next pay date that are reused for the new subscription.
-                    AuthCIMResponse getSub = AuthARB.GetSubscription.Run(merchantID, regKey, testMode, subInfo.TransID, true);
+                    AuthCIMResponse getSub = Valvilio.Modules.Gateway.AuthARB.GetSubscription.Run(merchantID, regKey, testMode, subInfo.TransID, true);
                     if (getSub.Success)
                     {
                         if (String.IsNullOrWhiteSpace(authPayID))
@@ -137,7 +137,7 @@ namespace Valvilio.DNN.Modules.Registration
                             // Without a product switch, only the payment profile is updated in
                             // place. If that update fails, control falls through and a full
                             // replacement subscription is created instead.
-                            AuthCIMResponse noProdSwitchSub = AuthARB.UpdateSubscription.Run(merchantID, regKey, testMode, subInfo.TransID, getSub.Subscription.CustomerProfileID, authPayID, getSub.Subscription.CustomerAddressID);
+                            AuthCIMResponse noProdSwitchSub = Valvilio.Modules.Gateway.AuthARB.UpdateSubscription.Run(merchantID, regKey, testMode, subInfo.TransID, getSub.Subscription.CustomerProfileID, authPayID, getSub.Subscription.CustomerAddressID);
                             if (noProdSwitchSub.Success)
                             {
                                 return new PaymentStatus { Success = true, Notes = noProdSwitchSub.SuccessMessage };
@@ -146,7 +146,7 @@ namespace Valvilio.DNN.Modules.Registration
 
                         // The new subscription is created before the old one is cancelled, so a
                         // failure here leaves the member's current billing untouched.
-                        aLog = AuthARB.CreateSubscription.CIM(merchantID, regKey, testMode, newProdInfo.ProductName,
+                        aLog = Valvilio.Modules.Gateway.AuthARB.CreateSubscription.CIM(merchantID, regKey, testMode, newProdInfo.ProductName,
                                                     payment.InvoiceNo, "", newProdInfo.SubscriptionInterval, getSub.Subscription.NextPayDate,
                                                     Convert.ToInt16(newProdInfo.RecurringOccurances), 0,
                                                     newProdInfo.Price, 0, getSub.Subscription.CustomerProfileID, authPayID,
@@ -160,7 +160,7 @@ namespace Valvilio.DNN.Modules.Registration
                             var aSubCancel = new AuthCIMResponse { Success = true };
                             if (String.Equals(getSub.Subscription.Status, "active", StringComparison.OrdinalIgnoreCase))
                             {
-                                aSubCancel = AuthARB.CancelSubscription.Run(merchantID, regKey, testMode, subInfo.TransID);
+                                aSubCancel = Valvilio.Modules.Gateway.AuthARB.CancelSubscription.Run(merchantID, regKey, testMode, subInfo.TransID);
                             }
 
                             if (aSubCancel.Success)
@@ -337,7 +337,7 @@ namespace Valvilio.DNN.Modules.Registration
                     RegProductsInfo updatedProduct = pc.GetRegProducts(newProdInfo.ProductID);
                     updatedProduct.Quantity = 1;
                     IProduct product = new RegProduct(updatedProduct);
-                    myGateway.ShoppingCart = new SelsaVan { product };
+                    myGateway.ShoppingCart = new BillingMgr.SelsaVan { product };
                     myGateway.ShoppingCart.OrderID = payment.PayHistID;
                     HttpContext.Current.Session["SubTotal"] = myGateway.ShoppingCart.Total; ;
                     myGateway.TestMode = testMode;

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using DotNetNuke.Modules.Admin;
 using DotNetNuke.Common.Utilities;
 using DotNetNuke.Entities.Portals;
 using System.Web;

@@ -4,7 +4,6 @@ namespace Valvilio.DNN.Modules.Registration
     using DotNetNuke.Common.Utilities;
     using DotNetNuke.Entities.Modules;
     using DotNetNuke.Security;
-    using DotNetNuke.Security.Membership;
     using DotNetNuke.Security.Roles;
     using DotNetNuke.Services.FileSystem;
     using DotNetNuke.Services.Localization;

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Data;
 using DotNetNuke.Framework.Providers;
 using Microsoft.ApplicationBlocks.Data;
+using Valvilio.DNN.Modules.BillingMgr;
 
 namespace Valvilio.DNN.Modules.Registration
 {

@@ -10,6 +10,8 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Valvilio.DNN.Modules.BillingMgr;
+using Valvilio.Modules.Common;
 
 namespace Valvilio.DNN.Modules.Registration
 {

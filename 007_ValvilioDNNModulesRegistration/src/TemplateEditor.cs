@@ -2,7 +2,7 @@ using DotNetNuke.Entities.Modules;
 using DotNetNuke.Framework;
 using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Services.Localization;
-using DotNetNuke.Web.Razor.Helpers;
+using Valvilio.DNN.Modules.BillingMgr;
 using Valvilio.DNN.Modules.FormBuilder.API;
 using Valvilio.DNN.Modules.FormBuilder.Models;
 using System;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DotNetNuke.Common.Utilities;
+using Valvilio.DNN.Modules.BillingMgr;
 
 namespace Valvilio.DNN.Modules.Registration
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data.SqlClient;
-using Valvilio.Modules.Common.ARB;
 using Valvilio.Modules.Gateway.ARB;
 using Valvilio.DNN.Modules.BillingMgr;
 using System.Data;

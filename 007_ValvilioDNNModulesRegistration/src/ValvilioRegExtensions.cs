@@ -359,5 +359,37 @@ namespace Valvilio.DNN.Modules.Registration
             merchantInfo.InvoiceSeed = merchantInfo.InvoiceSeed + 1;
             merchantCon.BillMgrUpdateMerchant(merchantInfo);
         }
+        /// <summary>
+        /// Ends today the customer's DNN roles that the product gave (its AddDNNRole list), when a subscription to it is
+        /// cancelled: each role the customer's user holds without an end, or with an end after today, expires today.
+        /// </summary>
+        public static void ExpireUserRole(this RoleManager roleManager, int productID, int customerID)
+        {
+            RegProductsInfo product = new ProductsController().GetRegProducts(productID);
+            RegCustomerInfo customer = new RegistrationController().GetCustomerByID(customerID);
+            if (product == null || customer == null || string.IsNullOrEmpty(product.AddDNNRole))
+            {
+                return;
+            }
+            DotNetNuke.Entities.Users.UserInfo user = DotNetNuke.Entities.Users.UserController.GetUserByName(customer.PortalID, customer.DNNLogin);
+            if (user == null)
+            {
+                return;
+            }
+            var roleController = new DotNetNuke.Security.Roles.RoleController();
+            foreach (string role in product.AddDNNRole.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int roleID;
+                if (!int.TryParse(role, out roleID))
+                {
+                    continue;
+                }
+                DotNetNuke.Entities.Users.UserRoleInfo userRole = roleController.GetUserRole(customer.PortalID, user.UserID, roleID);
+                if (userRole != null && (userRole.ExpiryDate == DotNetNuke.Common.Utilities.Null.NullDate || userRole.ExpiryDate > DateTime.Today))
+                {
+                    roleController.AddUserRole(customer.PortalID, user.UserID, roleID, DotNetNuke.Security.Roles.RoleStatus.Approved, false, userRole.EffectiveDate, DateTime.Today);
+                }
+            }
+        }
     }
 }

@@ -16,13 +16,11 @@ using DotNetNuke.Entities.Host;
 using DotNetNuke.Security;
 using DotNetNuke.Entities.Users;
 using DotNetNuke.Services.Log.EventLog;
-using DotNetNuke.Web.UI.WebControls;
 using DotNetNuke.Entities.Portals;
 using DotNetNuke.Entities.Modules.Actions;
 using DotNetNuke.Framework.JavaScriptLibraries;
 
 using DotNetNuke.UI.Utilities;
-using DotNetNuke.UI.Skins;
 using Valvilio.Modules.Gateway;
 using DotNetNuke.Web.Client.ClientResourceManagement;
 using Valvilio.Modules.Gateway.AuthCIM;

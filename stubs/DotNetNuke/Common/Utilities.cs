@@ -154,6 +154,13 @@ namespace DotNetNuke.Common.Utilities
             foreach (DictionaryEntry entry in HttpRuntime.Cache) keys.Add((string)entry.Key);
             keys.ForEach(key => HttpRuntime.Cache.Remove(key));
         }
+
+        /// <summary>Drops the user that the current request keeps (all users when username is null), so it is read again.</summary>
+        public static void ClearUserCache(int portalId, string username)
+        {
+            var user = HttpContext.Current?.Items["UserInfo"] as Entities.Users.UserInfo;
+            if (user != null && (username == null || user.Username == username)) HttpContext.Current.Items.Remove("UserInfo");
+        }
     }
 
     public static class JsonExtensionsWeb

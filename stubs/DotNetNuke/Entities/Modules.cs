@@ -28,6 +28,12 @@ namespace DotNetNuke.Entities.Modules
 
         public string DesktopModuleFolder { get; set; }
 
+        public bool IsDeleted { get; set; }
+
+        /// <summary>The installed desktop module that this module is an instance of.</summary>
+        public DesktopModuleInfo DesktopModule => HostData.Single<DesktopModuleInfo>(
+            "SELECT dm.* FROM DesktopModules dm JOIN ModuleDefinitions md ON md.DesktopModuleID = dm.DesktopModuleID WHERE md.ModuleDefID = @0", ModuleDefID) ?? new DesktopModuleInfo();
+
         public Hashtable ModuleSettings => ToHashtable(HostData.Settings("ModuleSettings", "ModuleID", ModuleID));
 
         public Hashtable TabModuleSettings => ToHashtable(HostData.Settings("TabModuleSettings", "TabModuleID", TabModuleID));
@@ -52,6 +58,26 @@ namespace DotNetNuke.Entities.Modules
         public ModuleInfo GetModule(int moduleId, int tabId)
         {
             return HostData.Single<ModuleInfo>(ModuleQuery + "WHERE m.ModuleID = @0 AND tm.TabID = @1", moduleId, tabId);
+        }
+
+        /// <summary>The module on its first page (by tab-module), or null.</summary>
+        public ModuleInfo GetModule(int moduleId)
+        {
+            return HostData.Single<ModuleInfo>(ModuleQuery + "WHERE m.ModuleID = @0 ORDER BY tm.TabModuleID", moduleId);
+        }
+
+        /// <summary>The first module of the portal whose module definition has that friendly name, or null.</summary>
+        public ModuleInfo GetModuleByDefinition(int portalId, string friendlyName)
+        {
+            return HostData.Single<ModuleInfo>(ModuleQuery + "WHERE m.PortalID = @0 AND md.FriendlyName = @1 ORDER BY tm.TabModuleID", portalId, friendlyName);
+        }
+
+        /// <summary>The modules on the page, by module ID.</summary>
+        public System.Collections.Generic.Dictionary<int, ModuleInfo> GetTabModules(int tabId)
+        {
+            var modules = new System.Collections.Generic.Dictionary<int, ModuleInfo>();
+            foreach (var module in HostData.Query<ModuleInfo>(ModuleQuery + "WHERE tm.TabID = @0 ORDER BY tm.TabModuleID", tabId)) modules[module.ModuleID] = module;
+            return modules;
         }
 
         public void UpdateModuleSetting(int moduleId, string settingName, string settingValue)

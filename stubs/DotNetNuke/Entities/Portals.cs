@@ -46,6 +46,17 @@ namespace DotNetNuke.Entities.Portals
             ActiveTab = new TabController().GetTab(tabId, portalId) ?? ActiveTab;
         }
 
+        public PortalSettings(int tabId, PortalInfo portal)
+            : this(portal)
+        {
+            ActiveTab = new TabController().GetTab(tabId, portal.PortalID) ?? ActiveTab;
+        }
+
+        public PortalSettings(int tabId, PortalAliasInfo portalAlias)
+            : this(tabId, portalAlias.PortalID)
+        {
+        }
+
         public PortalSettings(PortalInfo portal)
         {
             PortalId = portal.PortalID;
@@ -94,6 +105,8 @@ namespace DotNetNuke.Entities.Portals
     public interface IPortalController
     {
         PortalInfo GetPortal(int portalId);
+
+        System.Collections.Generic.List<PortalInfo> GetPortals();
     }
 
     public class PortalController : Framework.ServiceLocator<IPortalController, PortalController>, IPortalController
@@ -109,6 +122,13 @@ namespace DotNetNuke.Entities.Portals
         {
             return HostData.Single<PortalInfo>(
                 "SELECT p.*, r.RoleName AS AdministratorRoleName FROM Portals p LEFT JOIN Roles r ON r.RoleID = p.AdministratorRoleId WHERE p.PortalID = @0", portalId);
+        }
+
+        /// <summary>Every portal of the host.</summary>
+        public System.Collections.Generic.List<PortalInfo> GetPortals()
+        {
+            return HostData.Query<PortalInfo>(
+                "SELECT p.*, r.RoleName AS AdministratorRoleName FROM Portals p LEFT JOIN Roles r ON r.RoleID = p.AdministratorRoleId ORDER BY p.PortalID");
         }
     }
 }

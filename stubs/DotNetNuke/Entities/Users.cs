@@ -23,6 +23,8 @@ namespace DotNetNuke.Entities.Users
 
         public bool IsSuperUser { get; set; }
 
+        public UserMembership Membership { get; } = new UserMembership();
+
         /// <summary>Names of the roles the user holds now.</summary>
         public string[] Roles
         {
@@ -52,6 +54,12 @@ namespace DotNetNuke.Entities.Users
         public static UserInfo GetUserByName(string userName)
         {
             return HostData.Single<UserInfo>("SELECT * FROM Users WHERE Username = @0", userName);
+        }
+
+        /// <summary>The user of that name (user names are unique in the host, so the portal does not narrow it).</summary>
+        public static UserInfo GetUserByName(int portalId, string userName)
+        {
+            return GetUserByName(userName);
         }
 
         public UserInfo GetCurrentUserInfo()

@@ -41,6 +41,30 @@ namespace DotNetNuke.Services.Mail
             }
         }
 
+        /// <summary>
+        /// Sends the portal's system message of that type to the user, from the portal's address, through the host's SMTP
+        /// settings. Gives "" when sent, else the error.
+        /// </summary>
+        public static string SendMail(Entities.Users.UserInfo user, MessageType msgType, Entities.Portals.PortalSettings settings)
+        {
+            string subject, body;
+            switch (msgType)
+            {
+                case MessageType.UserRegistrationPrivate:
+                    subject = settings.PortalName + " registration";
+                    body = "Dear " + user.DisplayName + ",\r\n\r\nYour registration as " + user.Username + " at " + settings.PortalName +
+                           " has been received. The administrator will review it and tell you when your account is authorized.";
+                    break;
+                default:
+                    subject = settings.PortalName + " registration";
+                    body = "Dear " + user.DisplayName + ",\r\n\r\nYour registration at " + settings.PortalName + " is complete. Your user name is " +
+                           user.Username + ".";
+                    break;
+            }
+            return SendMail(settings.Email, user.Email, "", subject, body, "", "text", Entities.Host.Host.SMTPServer, Entities.Host.Host.SMTPAuthentication,
+                Entities.Host.Host.SMTPUsername, Entities.Host.Host.SMTPPassword);
+        }
+
         private static SmtpClient CreateClient(string smtpServer)
         {
             if (string.IsNullOrEmpty(smtpServer)) return new SmtpClient();
@@ -55,5 +79,12 @@ namespace DotNetNuke.Services.Mail
                 if (address.Trim().Length > 0) addresses.Add(address.Trim());
             }
         }
+    }
+
+    /// <summary>The portal's system messages to a user.</summary>
+    public enum MessageType
+    {
+        UserRegistrationPrivate,
+        UserRegistrationVerified
     }
 }

@@ -25,6 +25,12 @@ namespace DotNetNuke.Services.Scheduling
         {
             logNotes.Append(notes).Append(Environment.NewLine);
         }
+
+        /// <summary>The task's settings (name, value) kept for its schedule (the host's ScheduleItemSettings table).</summary>
+        public System.Collections.Hashtable GetSettings()
+        {
+            return new System.Collections.Hashtable(Data.HostData.Settings("ScheduleItemSettings", "ScheduleID", ScheduleID));
+        }
     }
 
     /// <summary>A scheduled task: the host makes it with its ScheduleHistoryItem and calls DoWork on the task's interval.</summary>
@@ -35,6 +41,15 @@ namespace DotNetNuke.Services.Scheduling
         public Exception Exception { get; private set; }
 
         public abstract void DoWork();
+
+        /// <summary>Raised when the task reports that it is under way.</summary>
+        public event Action<SchedulerClient> ProcessProgressing;
+
+        /// <summary>Reports that the run is under way.</summary>
+        public void Progressing()
+        {
+            ProcessProgressing?.Invoke(this);
+        }
 
         /// <summary>Records that the run failed with that error.</summary>
         public void Errored(ref Exception objException)

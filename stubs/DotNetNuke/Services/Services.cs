@@ -68,6 +68,12 @@ namespace DotNetNuke.Services.Log.EventLog
         {
             Trace.TraceInformation("{0} {1}: {2}", logType, name, value);
         }
+
+        /// <summary>As AddLog(name, value, logType), for the portal and user given.</summary>
+        public void AddLog(string name, string value, Entities.Portals.PortalSettings portalSettings, int userID, EventLogType logType)
+        {
+            Trace.TraceInformation("{0} portal {1} user {2} {3}: {4}", logType, portalSettings?.PortalId, userID, name, value);
+        }
     }
 }
 

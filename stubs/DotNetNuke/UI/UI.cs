@@ -5,6 +5,12 @@ namespace DotNetNuke.UI.Utilities
 {
     public class ClientAPI
     {
+        /// <summary>The host's client script namespaces.</summary>
+        public enum ClientNamespaceReferences
+        {
+            dnn
+        }
+
         public static void RegisterClientScriptBlock(Page objPage, string key, string strScript)
         {
             objPage?.ClientScript.RegisterClientScriptBlock(typeof(ClientAPI), key, strScript, false);
@@ -33,10 +39,14 @@ namespace DotNetNuke.UI.UserControls
 
         public string Suffix { get; set; }
 
+        /// <summary>The field's help, shown as the label's tooltip.</summary>
+        public string HelpText { get; set; }
+
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             var target = string.IsNullOrEmpty(ControlName) ? null : NamingContainer?.FindControl(ControlName);
             if (target != null) writer.AddAttribute(HtmlTextWriterAttribute.For, target.ClientID);
+            if (!string.IsNullOrEmpty(HelpText)) writer.AddAttribute(HtmlTextWriterAttribute.Title, HelpText);
             base.AddAttributesToRender(writer);
         }
 
@@ -64,6 +74,16 @@ namespace DotNetNuke.UI.UserControls
         {
             get => textBox.Text;
             set => textBox.Text = value;
+        }
+
+        /// <summary>The editor that holds the HTML.</summary>
+        public TextBox RichText
+        {
+            get
+            {
+                EnsureChildControls();
+                return textBox;
+            }
         }
 
         protected override void CreateChildControls()

@@ -37,6 +37,16 @@ namespace DotNetNuke.Web.Client.ClientResourceManagement
             RegisterStyleSheet(page, filePath, (int)priority);
         }
 
+        public static void RegisterStyleSheet(Page page, string filePath)
+        {
+            RegisterStyleSheet(page, filePath, FileOrder.Css.DefaultPriority);
+        }
+
+        public static void RegisterScript(Page page, string filePath)
+        {
+            RegisterScript(page, filePath, FileOrder.Js.DefaultPriority);
+        }
+
         public static void RegisterScript(Page page, string filePath, int priority)
         {
             page?.ClientScript.RegisterClientScriptInclude(typeof(ClientResourceManager), filePath, page.ResolveUrl(Relative(filePath)));
