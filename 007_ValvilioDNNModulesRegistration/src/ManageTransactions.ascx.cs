@@ -13,7 +13,6 @@ using DotNetNuke;
 using DotNetNuke.Entities.Users;
 using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Services.Localization;
-using DotNetNuke.Services.Cache;
 using DotNetNuke.Common.Utilities;
 using DotNetNuke.Services.Log.EventLog;
 using DotNetNuke.Entities.Modules;
