@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using DotNetNuke.Framework;
 using Microsoft.ApplicationBlocks.Data;
+using Valvilio.DNN.Modules.BillingMgr;
 
 namespace Valvilio.DNN.Modules.Registration
 {
@@ -9,7 +10,7 @@ namespace Valvilio.DNN.Modules.Registration
     /// DataProvider Base class for Registration Modules
     /// </summary>
 
-    public abstract class DataProvider
+    public abstract partial class DataProvider
     {
 
         #region Private Members

@@ -13,14 +13,11 @@ using DotNetNuke;
 using DotNetNuke.Entities.Users;
 using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Services.Localization;
-using DotNetNuke.Services.Cache;
 using DotNetNuke.Common.Utilities;
 using DotNetNuke.Services.Log.EventLog;
 using DotNetNuke.Entities.Modules;
 using System.Linq;
 using System.Security.Cryptography;
-using Valvilio.DNN.Common;
-using Valvilio.SqlProvider;
 using DotNetNuke.Web.Razor;
 
 namespace Valvilio.DNN.Modules.Registration
@@ -607,7 +604,7 @@ namespace Valvilio.DNN.Modules.Registration
             if ((AccNo != null) && (AccNo != "") && (AccNo != string.Empty))
             {
                 Encryption objEnc = new Encryption();
-                string EncryptionKey = ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "ENCRYPTION_KEY_SUFFIX";
+                string EncryptionKey = ConfigurationSettings.AppSettings["EncryptionKeyPrefix"] + "ENCRYPTION_KEY_PLACEHOLDER";
                 result = objEnc.DecryptData(EncryptionKey, AccNo);
             }
             else

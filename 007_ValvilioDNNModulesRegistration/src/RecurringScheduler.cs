@@ -5,16 +5,13 @@ using DotNetNuke.Entities.Host;
 using DotNetNuke.Entities.Portals;
 using DotNetNuke.Services.Scheduling;
 using DotNetNuke.Common.Utilities;
-using Valvilio.DNN.Modules.Rad.Gateway;
 using Valvilio.DNN.Modules.Registration.gava;
 using Valvilio.DNN.Modules.BillingMgr;
 using DotNetNuke.Entities.Modules;
 using Valvilio.Modules.Gateway.ARB;
 using Valvilio.Modules.Common;
-using Valvilio.Modules.Gateway.Reporting;
 using System.Net.Mail;
 using DotNetNuke.Services.Exceptions;
-using Valvilio.Modules.Common.ARB;
 using Newtonsoft.Json;
 
 namespace Valvilio.DNN.Modules.Registration

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Valvilio.DNN.Modules.Registration.Helpers;
 using System.Web.UI.WebControls;
 using DotNetNuke.Security.Roles;
 using DotNetNuke.Common;
@@ -16,11 +15,9 @@ using DotNetNuke.Common.Utilities;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Services.Log.EventLog;
-using DotNetNuke.UI.Modules;
 using DotNetNuke.Entities.Tabs;
 using DotNetNuke.Web.Razor;
-using DotNetNuke.Security.Roles.Internal;
-using DotNetNuke.Entities.Content;
+using Valvilio.DNN.Modules.BillingMgr;
 
 namespace Valvilio.DNN.Modules.Registration
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DotNetNuke.Services.Log.EventLog;
 using DotNetNuke.Services.Localization;
-using Valvilio.DNN.Modules.Registration.Components;
 using System.Globalization;
 using System.Net;
 using System.IO;
@@ -11,7 +10,8 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EvvaRioLic.Licensing;
+using Valvilio.DNN.Modules.BillingMgr;
+using Valvilio.Modules.Common;
 
 namespace Valvilio.DNN.Modules.Registration
 {

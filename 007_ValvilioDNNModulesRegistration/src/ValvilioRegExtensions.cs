@@ -80,7 +80,7 @@ namespace Valvilio.DNN.Modules.Registration
             return sb.ToString();
         }
 
-        public static string MaskAccountNumber(string acctNo)
+        public static string MaskAccountNumber(this string acctNo)
         {
 
             string maskedAcctNo = string.Empty;
@@ -104,7 +104,7 @@ namespace Valvilio.DNN.Modules.Registration
         /// Gets the next recurring date of a recurring transactions by using the current date
         /// and the subscription interval
         /// </summary>
-        public static DateTime GetNextRecurDate(DateTime recurStartDate,
+        public static DateTime GetNextRecurDate(this DateTime recurStartDate,
                                                   string interval)
         {
             DateTime nextRecurDate;
@@ -148,7 +148,7 @@ namespace Valvilio.DNN.Modules.Registration
         /// Get the last potential charge date that will be a recurring transaction
         /// has.
         /// </summary>
-        public static DateTime GetLastRecurDate(RegProductsInfo regCart,
+        public static DateTime GetLastRecurDate(this RegProductsInfo regCart,
                                                         DateTime recurStartDate)
         {
             // Unknown intervals return the current time rather than a date based on the start.
@@ -198,7 +198,7 @@ namespace Valvilio.DNN.Modules.Registration
             }
             return lastPayment;
         }
-        public static DateTime GetRecurStartDate(RegProductsInfo regCart)
+        public static DateTime GetRecurStartDate(this RegProductsInfo regCart)
         {
             DateTime recurStartDate;
 
@@ -234,7 +234,7 @@ namespace Valvilio.DNN.Modules.Registration
         /// <summary>
         /// Adds an invoice to the Valvilio Billing Manager
         /// </summary>
-        public static void AddInvoice(RegCustomerInfo customer, RegBillingAccountInfo account,
+        public static void AddInvoice(this RegCustomerInfo customer, RegBillingAccountInfo account,
                                                         RegProductsInfo regCart, string invoiceNo, string moderateType,
                                                         int PortalId)
         {
@@ -358,6 +358,38 @@ namespace Valvilio.DNN.Modules.Registration
             // on even though the number used here came from the caller.
             merchantInfo.InvoiceSeed = merchantInfo.InvoiceSeed + 1;
             merchantCon.BillMgrUpdateMerchant(merchantInfo);
+        }
+        /// <summary>
+        /// Ends today the customer's DNN roles that the product gave (its AddDNNRole list), when a subscription to it is
+        /// cancelled: each role the customer's user holds without an end, or with an end after today, expires today.
+        /// </summary>
+        public static void ExpireUserRole(this RoleManager roleManager, int productID, int customerID)
+        {
+            RegProductsInfo product = new ProductsController().GetRegProducts(productID);
+            RegCustomerInfo customer = new RegistrationController().GetCustomerByID(customerID);
+            if (product == null || customer == null || string.IsNullOrEmpty(product.AddDNNRole))
+            {
+                return;
+            }
+            DotNetNuke.Entities.Users.UserInfo user = DotNetNuke.Entities.Users.UserController.GetUserByName(customer.PortalID, customer.DNNLogin);
+            if (user == null)
+            {
+                return;
+            }
+            var roleController = new DotNetNuke.Security.Roles.RoleController();
+            foreach (string role in product.AddDNNRole.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int roleID;
+                if (!int.TryParse(role, out roleID))
+                {
+                    continue;
+                }
+                DotNetNuke.Entities.Users.UserRoleInfo userRole = roleController.GetUserRole(customer.PortalID, user.UserID, roleID);
+                if (userRole != null && (userRole.ExpiryDate == DotNetNuke.Common.Utilities.Null.NullDate || userRole.ExpiryDate > DateTime.Today))
+                {
+                    roleController.AddUserRole(customer.PortalID, user.UserID, roleID, DotNetNuke.Security.Roles.RoleStatus.Approved, false, userRole.EffectiveDate, DateTime.Today);
+                }
+            }
         }
     }
 }
