@@ -77,7 +77,7 @@ public class MSCRMScheduler : SchedulerClient
 
                 // Reads the rows from ListSerialNumbersToReset with the reader held open through
                 // the loop.
-                SqlDataReader _RdrSerialNumbersToReset = (SqlDataReader)oSqlDataProvider.ListSerialNumbersToReset(_PortalId);
+                System.Data.IDataReader _RdrSerialNumbersToReset = oSqlDataProvider.ListSerialNumbersToReset(_PortalId);
                 while (_RdrSerialNumbersToReset.Read()) {
                     if (TestMode) {
                         _Gs = _Gava.RechargeAccount("1", _RdrSerialNumbersToReset["SerialNumber"].ToString(), Convert.ToDecimal(_RdrSerialNumbersToReset["Visits"]), Convert.ToDateTime(_RdrSerialNumbersToReset["ExpirationDate"]));

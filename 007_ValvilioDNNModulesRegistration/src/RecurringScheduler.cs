@@ -75,7 +75,7 @@ public class RecurringScheduler : SchedulerClient
 
                 // The reader stays open for the whole loop, so each recharge runs while the
                 // connection is held.
-                SqlDataReader _RdrSerialNumbersToReset = (SqlDataReader)oSqlDataProvider.ListSerialNumbersToReset(_PortalId);
+                System.Data.IDataReader _RdrSerialNumbersToReset = oSqlDataProvider.ListSerialNumbersToReset(_PortalId);
                 while (_RdrSerialNumbersToReset.Read()) {
                     if (TestMode) {
                         _Gs = _Gava.RechargeAccount("1", _RdrSerialNumbersToReset["SerialNumber"].ToString(), Convert.ToDecimal(_RdrSerialNumbersToReset["Visits"]), Convert.ToDateTime(_RdrSerialNumbersToReset["ExpirationDate"]));

@@ -20,7 +20,7 @@ namespace Valvilio.DNN.Modules.Registration
         DotNetNuke.Services.Log.EventLog.EventLogController objEventLog = new DotNetNuke.Services.Log.EventLog.EventLogController();
         RegistrationController rc = new RegistrationController();
         private MyRegToolBox regToolBox = new MyRegToolBox();
-        private GatewayHelper gwHelper = new GatewayHelper();
+        private BillingMgr.GatewayHelper gwHelper = new BillingMgr.GatewayHelper();
         private string myState;
 
         public bool PopulateData { get; set; }

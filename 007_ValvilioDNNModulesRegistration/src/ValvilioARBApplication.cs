@@ -181,7 +181,7 @@ namespace Valvilio.DNN.Modules.Registration
                 // iterate transactions
                 if (rArr.Count > 0)
                 {
-                  var hlp = new GatewayHelper();
+                  var hlp = new BillingMgr.GatewayHelper();
                   var rc = new RegistrationController();
 
                   // setup gateway object

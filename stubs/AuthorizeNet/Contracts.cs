@@ -436,6 +436,46 @@ namespace AuthorizeNet.Api.Contracts.V1
         public string[] subscriptionIds { get; set; }
     }
 
+    public class customerProfileType
+    {
+        public string merchantCustomerId { get; set; }
+        public string description { get; set; }
+        public string email { get; set; }
+    }
+
+    public class createCustomerProfileRequest : ANetApiRequest
+    {
+        public customerProfileType profile { get; set; }
+    }
+
+    public class createCustomerProfileResponse : ANetApiResponse
+    {
+        public string customerProfileId { get; set; }
+    }
+
+    public enum settingNameEnum
+    {
+        hostedProfileHeadingBgColor,
+        hostedProfilePaymentOptions
+    }
+
+    public class settingType
+    {
+        public string settingName { get; set; }
+        public string settingValue { get; set; }
+    }
+
+    public class getHostedProfilePageRequest : ANetApiRequest
+    {
+        public string customerProfileId { get; set; }
+        public settingType[] hostedProfileSettings { get; set; }
+    }
+
+    public class getHostedProfilePageResponse : ANetApiResponse
+    {
+        public string token { get; set; }
+    }
+
     #endregion
 
     #region Transaction reporting

@@ -158,6 +158,28 @@ namespace AuthorizeNet.Api.Controllers
         public getCustomerProfileController(getCustomerProfileRequest request) : base(request) { }
     }
 
+    public class createCustomerProfileController : ApiOperationBase<createCustomerProfileRequest, createCustomerProfileResponse>
+    {
+        public createCustomerProfileController(createCustomerProfileRequest request) : base(request) { }
+
+        protected override messagesTypeMessage Accept(createCustomerProfileRequest request, createCustomerProfileResponse response)
+        {
+            response.customerProfileId = NewId();
+            return Successful();
+        }
+    }
+
+    public class getHostedProfilePageController : ApiOperationBase<getHostedProfilePageRequest, getHostedProfilePageResponse>
+    {
+        public getHostedProfilePageController(getHostedProfilePageRequest request) : base(request) { }
+
+        protected override messagesTypeMessage Accept(getHostedProfilePageRequest request, getHostedProfilePageResponse response)
+        {
+            response.token = Guid.NewGuid().ToString("N");
+            return Successful();
+        }
+    }
+
     public class getCustomerProfileIdsController : ApiOperationBase<getCustomerProfileIdsRequest, getCustomerProfileIdsResponse>
     {
         public getCustomerProfileIdsController(getCustomerProfileIdsRequest request) : base(request) { }

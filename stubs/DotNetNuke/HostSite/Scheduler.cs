@@ -42,7 +42,7 @@ namespace DotNetNuke.HostSite
         {
             lock (RunLock)
             {
-                var item = new ScheduleHistoryItem();
+                var item = new ScheduleHistoryItem { ScheduleID = schedule.ScheduleID };
                 var start = DateTime.Now;
                 try
                 {

@@ -123,6 +123,20 @@ CREATE TABLE IF NOT EXISTS Schedule (
 	NextStart DATETIME NULL
 );
 
+CREATE TABLE IF NOT EXISTS ScheduleItemSettings (
+	ScheduleID INT NOT NULL,
+	SettingName VARCHAR(50) NOT NULL,
+	SettingValue LONGTEXT NULL,
+	PRIMARY KEY (ScheduleID, SettingName)
+);
+
+CREATE TABLE IF NOT EXISTS PortalAlias (
+	PortalAliasID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	PortalID INT NOT NULL,
+	HTTPAlias VARCHAR(200) NOT NULL UNIQUE,
+	IsPrimary BIT NOT NULL DEFAULT 0
+);
+
 CREATE TABLE IF NOT EXISTS ScheduleHistory (
 	ScheduleHistoryID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	ScheduleID INT NOT NULL,
@@ -136,6 +150,8 @@ INSERT IGNORE INTO Roles (RoleID, PortalID, RoleName, Description) VALUES
 	(1, 0, 'Administrators', 'Portal administrators'),
 	(2, 0, 'Registered Users', 'Registered users'),
 	(3, 0, 'Subscribers', 'Subscribers');
+
+INSERT IGNORE INTO PortalAlias (PortalID, HTTPAlias, IsPrimary) VALUES (0, 'localhost', 1);
 
 INSERT IGNORE INTO Tabs (TabID, PortalID, TabName, Title, TabOrder) VALUES (1, 0, 'Home', 'Home', 0);
 

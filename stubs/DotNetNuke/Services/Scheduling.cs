@@ -9,6 +9,8 @@ namespace DotNetNuke.Services.Scheduling
     {
         private readonly StringBuilder logNotes = new StringBuilder();
 
+        public int ScheduleID { get; set; }
+
         public bool Succeeded { get; set; }
 
         public string LogNotes => logNotes.ToString();
