@@ -15,7 +15,7 @@ namespace Valvilio.DNN.Modules.Registration
         private PageTemplateController objPageTemplateController = new PageTemplateController();
         private string portalTemplatePath = "ValvilioRegPro/Templates/";
         private string masterTemplatePath = "~/DesktopModules/EvvaRio/Templates/";
-        private string formBuilderTemplatePath = "~/DesktopModules/ValvilioFormBuilder/Views/ModulesTemplates/";
+        private string formBuilderTemplatePath = "~/DesktopModules/TelneLio/Views/ModulesTemplates/";
         #endregion
         #region Events
         protected void Page_Load(object sender, EventArgs e)

@@ -38,13 +38,13 @@ namespace Valvilio.DNN.Modules.Registration
             string jsscript = @"
 $(document).ready(function () {
 	objServicesFramework = $.ServicesFramework(" + ModuleContext.ModuleId + @");
-	objControllerPath = location.protocol + ""//"" + location.host + objServicesFramework.getServiceRoot(""ValvilioFormBuilder"") + ""FormBuilder/"";
+	objControllerPath = location.protocol + ""//"" + location.host + objServicesFramework.getServiceRoot(""TelneLio"") + ""FormBuilder/"";
 	currModuleType = """ + TemplateTypes.TemplateEditor + @""";
 });";
 
             Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "MyJavascriptGlobalVariables", jsscript, true);
 
-            var tempeditrazor = new DotNetNuke.Web.Razor.RazorEngine(@"~/DesktopModules/ValvilioFormBuilder/Views/_TemplateEditorView.cshtml", this.ModuleContext, this.LocalResourceFile);
+            var tempeditrazor = new DotNetNuke.Web.Razor.RazorEngine(@"~/DesktopModules/TelneLio/Views/_TemplateEditorView.cshtml", this.ModuleContext, this.LocalResourceFile);
             var tempeditwriter = new System.IO.StringWriter();
             tempeditrazor.Render(tempeditwriter, new TemplateEditorModel(ModuleContext.PortalId, ModuleContext.TabModuleId));
             this.Controls.Add(new System.Web.UI.LiteralControl(Server.HtmlDecode(tempeditwriter.ToString())));
