@@ -20,49 +20,6 @@ namespace Valvilio.Tests
 	{
 		public void Dispose() => HttpContext.Current = null;
 
-		private sealed class Cart : List<IProduct>, IShoppingCart
-		{
-			public decimal Total { get; set; }
-			public decimal Subtotal { get; set; }
-			public decimal TaxTotal { get; set; }
-			public decimal ShippingTotal { get; set; }
-			public decimal HandlingTotal { get; set; }
-			public decimal CouponTotal { get; set; }
-			public bool IsEmpty { get; set; }
-			public bool IsRecurring { get; set; }
-			public string Summary { get; set; }
-			public string ShippingMethod { get; set; }
-			public double TaxRate { get; set; }
-			public decimal QuantityTotal { get; set; }
-			public int OrderID { get; set; }
-			public string OrderStatus { get; set; }
-		}
-
-		private sealed class Customer : ICustomer
-		{
-			public int CustomerID { get; set; }
-			public string StateText { get; set; }
-			public string CountryText { get; set; }
-			public string FirstName { get; set; }
-			public string LastName { get; set; }
-			public string Address1 { get; set; }
-			public string Address2 { get; set; }
-			public string City { get; set; }
-			public string State { get; set; }
-			public string Country { get; set; }
-			public string Zip { get; set; }
-			public string HomePhone { get; set; }
-			public string CellPhone { get; set; }
-			public string WorkPhone { get; set; }
-			public string Email { get; set; }
-			public string CompanyName { get; set; }
-			public string IPAddress { get; set; }
-			public DateTime AnniversaryDate { get; set; }
-			public string DNNLogin { get; set; }
-			public string CreditTerms { get; set; }
-			public string AuthCustomerID { get; set; }
-		}
-
 		private static ValvilioHostedGateway Gateway(string className)
 		{
 			var type = typeof(ValvilioHostedGateway).Assembly.GetType("Valvilio.Modules.Gateway." + className, true);
