@@ -3,7 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
-# The tests of the modules' data use the database (MariaDB on VALVILIO_DB_PORT).
+# The tests of the modules' data use the database (MariaDB on VALVILIO_DB_PORT); what is missing is installed first.
+bash scripts/prereqs.sh --site
 bash scripts/db.sh
 dotnet build Valvilio.sln
 # The tests of screens and services drive the running site; it is stopped again at the end.
