@@ -21,6 +21,8 @@ bash scripts/stop.sh --site-only
 rm -rf "$SITE/bin" && mkdir -p "$SITE/bin" "$SITE/DesktopModules" "$SITE/Portals/0" "$RUN"
 cp -r stubs/DotNetNuke/Site/. "$SITE/"
 sed -i "s#@DB_PORT@#$DB_PORT#" "$SITE/web.config"
+# Mail goes to this pickup folder.
+mkdir -p "$RUN/mail" && sed -i "s#@MAIL_DIR@#$RUN/mail#" "$SITE/web.config"
 # Every built assembly of the solution but the tests, with the packages they use.
 for out in stubs/*/bin/Debug/net48 0*/bin/Debug/net48; do
 	[ -d "$out" ] && cp -n "$out"/*.dll "$SITE/bin/" 2>/dev/null || true

@@ -1121,3 +1121,7 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- The Billing Manager's scheduler task: invoice reminders, once a day (the host's Schedule table).
+INSERT IGNORE INTO Schedule (TypeFullName, FriendlyName, TimeLapse, TimeLapseMeasurement, Enabled)
+VALUES ('Valvilio.DNN.Modules.BillingMgr.RecurringScheduler, Valvilio.DNN.Modules.BillingMgr', 'Billing Manager invoice reminders', 1, 'd', 1);
