@@ -6,9 +6,9 @@
         <asp:RadioButtonList ID="rblIntegrationType" runat="server" RepeatDirection="Horizontal">
             <asp:ListItem Value="Standalone" Selected="True">Standalone</asp:ListItem><asp:ListItem Value="ValvilioRegPro">Registration</asp:ListItem><asp:ListItem Value="SelsaVan">SelsaVan</asp:ListItem>
         </asp:RadioButtonList></td></tr>
-    <tr><td><dnn:LabelControl ID="lblStoreCurrency" runat="server" ResourceKey="lblStoreCurrency" /></td><td><asp:DropDownList ID="ddlStoreCurrency" runat="server" DataTextField="Name" DataValueField="Value" /></td></tr>
+    <tr><td><dnn:LabelControl ID="lblStoreCurrency" runat="server" ResourceKey="lblStoreCurrency" /></td><td><asp:DropDownList ID="ddlStoreCurrency" runat="server" DataTextField="Text" DataValueField="Value" /></td></tr>
     <tr><td><dnn:LabelControl ID="lblPymtGtway" runat="server" ResourceKey="lblPymtGtway" /></td><td>
-        <asp:DropDownList ID="ddlGateway" runat="server" DataTextField="Name" DataValueField="Value" AutoPostBack="true" CausesValidation="false" OnSelectedIndexChanged="ddlGateway_SelectedIndexChanged" />
+        <asp:DropDownList ID="ddlGateway" runat="server" DataTextField="Text" DataValueField="Value" AutoPostBack="true" CausesValidation="false" OnSelectedIndexChanged="ddlGateway_SelectedIndexChanged" />
         <asp:RequiredFieldValidator ID="rfvddlGateway" runat="server" ControlToValidate="ddlGateway" ErrorMessage="Required" /></td></tr>
     <tr id="trPayPalUserName" runat="server"><td><asp:Label ID="lblUserName" runat="server" Text="API User Name:" /></td><td><asp:TextBox ID="txtPayPalUserName" runat="server" /></td></tr>
     <tr id="trPayPalPassword" runat="server"><td><asp:Label ID="lblPayPalPassword" runat="server" Text="API Password:" /></td><td><asp:TextBox ID="txtPayPalPassword" runat="server" /></td></tr>

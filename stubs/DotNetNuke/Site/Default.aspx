@@ -8,6 +8,7 @@
 </head>
 <body>
     <form id="Form" runat="server">
+        <asp:ScriptManager ID="ScriptManager" runat="server" />
         <asp:PlaceHolder ID="Menu" runat="server" />
         <div id="dnn_ContentPane"><asp:PlaceHolder ID="ContentPane" runat="server" /></div>
     </form>
