@@ -1,0 +1,519 @@
+-- Registration (007) on MariaDB, the stand-in for SQL Server: the tables that its SqlDataProvider reads and writes.
+-- Columns are named as the properties CBO fills and as the DataSet columns the code reads by name.
+-- The stored procedures follow in 02.Registration.sql and the next files (Valvilio_ + the provider's name; values by
+-- position). Loaded at every start: every statement keeps what is already there.
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegCustomer (
+	CustomerID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	FirstName VARCHAR(100) NULL,
+	LastName VARCHAR(100) NULL,
+	Address1 VARCHAR(200) NULL,
+	Address2 VARCHAR(200) NULL,
+	City VARCHAR(100) NULL,
+	State VARCHAR(100) NULL,
+	Country VARCHAR(100) NULL,
+	Zip VARCHAR(20) NULL,
+	HomePhone VARCHAR(50) NULL,
+	CellPhone VARCHAR(50) NULL,
+	WorkPhone VARCHAR(50) NULL,
+	Fax VARCHAR(50) NULL,
+	Email VARCHAR(256) NULL,
+	Website VARCHAR(256) NULL,
+	Password VARCHAR(256) NULL,
+	CompanyName VARCHAR(200) NULL,
+	TaxID VARCHAR(50) NULL,
+	OwnerType VARCHAR(50) NULL,
+	SignerFirstName VARCHAR(100) NULL,
+	SignerLastName VARCHAR(100) NULL,
+	AccountNo VARCHAR(256) NULL,
+	MaskAccountNo VARCHAR(50) NULL,
+	ABAExpire VARCHAR(256) NULL,
+	BillingAdress VARCHAR(200) NULL,
+	BillingZip VARCHAR(20) NULL,
+	UDF TEXT NULL,
+	UDF2 TEXT NULL,
+	UDF3 TEXT NULL,
+	UDCB1 TEXT NULL,
+	UDCB2 TEXT NULL,
+	UDRB1 TEXT NULL,
+	UDRB2 TEXT NULL,
+	UDRB3 TEXT NULL,
+	UDTB TEXT NULL,
+	UDTB1 TEXT NULL,
+	UDTB2 TEXT NULL,
+	UDTB3 TEXT NULL,
+	UDTB4 TEXT NULL,
+	UDTB5 TEXT NULL,
+	UDTB6 TEXT NULL,
+	UDTB7 TEXT NULL,
+	UDTB8 TEXT NULL,
+	UDTB9 TEXT NULL,
+	UDTB10 TEXT NULL,
+	UDTB11 TEXT NULL,
+	UDTB12 TEXT NULL,
+	Comments TEXT NULL,
+	Contact BOOLEAN NOT NULL DEFAULT 0,
+	FileUpload VARCHAR(256) NULL,
+	SubscriptionCancelled BOOLEAN NOT NULL DEFAULT 0,
+	AnniversaryDate DATETIME NULL,
+	UDDate DATETIME NULL,
+	IPAddress VARCHAR(50) NULL,
+	DNNLogin VARCHAR(100) NULL,
+	CreditTerms VARCHAR(50) NULL,
+	AuthCustomerID VARCHAR(50) NULL,
+	DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	Approved BOOLEAN NOT NULL DEFAULT 0,
+	TabModuleId INT NOT NULL DEFAULT -1,
+	PortalID INT NOT NULL DEFAULT 0,
+	KEY IX_RegCustomer_Login (DNNLogin),
+	KEY IX_RegCustomer_Portal (PortalID)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegCustomerAttribute (
+	AttributeID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerID INT NOT NULL,
+	PayHistID INT NOT NULL DEFAULT 0,
+	Name VARCHAR(200) NULL,
+	Value TEXT NULL,
+	ModifiedBy VARCHAR(100) NULL,
+	DateModified DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	KEY IX_RegCustomerAttribute_Customer (CustomerID)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegShipTo (
+	ShipToID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerID INT NOT NULL DEFAULT 0,
+	FirstName VARCHAR(100) NULL,
+	LastName VARCHAR(100) NULL,
+	Address1 VARCHAR(200) NULL,
+	Address2 VARCHAR(200) NULL,
+	City VARCHAR(100) NULL,
+	Country VARCHAR(100) NULL,
+	State VARCHAR(100) NULL,
+	Zip VARCHAR(20) NULL,
+	PrimaryPhone VARCHAR(50) NULL,
+	SecondaryPhone VARCHAR(50) NULL,
+	Email VARCHAR(256) NULL,
+	DNNLogin VARCHAR(100) NULL,
+	DNNRole VARCHAR(100) NULL,
+	ShipMethod VARCHAR(100) NULL,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegWallet (
+	ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerID INT NOT NULL DEFAULT 0,
+	BillingName VARCHAR(200) NULL,
+	Address1 VARCHAR(200) NULL,
+	Address2 VARCHAR(200) NULL,
+	City VARCHAR(100) NULL,
+	State VARCHAR(100) NULL,
+	Country VARCHAR(100) NULL,
+	Zip VARCHAR(20) NULL,
+	WalletName VARCHAR(100) NULL,
+	PayType VARCHAR(50) NULL,
+	AcctNo VARCHAR(256) NULL,
+	ExpRoute VARCHAR(256) NULL,
+	DNNLogin VARCHAR(100) NULL,
+	DNNRole VARCHAR(100) NULL,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegCategory (
+	CategoryID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ParentID INT NOT NULL DEFAULT 0,
+	CategoryName VARCHAR(200) NOT NULL,
+	CatDescription TEXT NULL,
+	StartDate DATETIME NULL,
+	EndDate DATETIME NULL,
+	TabModuleId INT NOT NULL DEFAULT -1,
+	SortOrder INT NOT NULL DEFAULT 0,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegProducts (
+	ProductID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CategoryID INT NOT NULL DEFAULT 0,
+	SortOrder INT NOT NULL DEFAULT 0,
+	Price DECIMAL(19,4) NOT NULL DEFAULT 0,
+	PriceUnits VARCHAR(50) NULL,
+	SalePrice DECIMAL(19,4) NOT NULL DEFAULT 0,
+	SaleLabel VARCHAR(100) NULL,
+	SaleStartDate DATETIME NULL,
+	SaleEndDate DATETIME NULL,
+	MemberPrice DECIMAL(19,4) NOT NULL DEFAULT 0,
+	ProductName VARCHAR(200) NOT NULL,
+	ProductSKU VARCHAR(50) NULL,
+	Description TEXT NULL,
+	StartDate DATETIME NULL,
+	EndDate DATETIME NULL,
+	QuantityOnHand INT NOT NULL DEFAULT 0,
+	ExcludeCoupon BOOLEAN NOT NULL DEFAULT 0,
+	UserEnteredAmount BOOLEAN NOT NULL DEFAULT 0,
+	ShowQuantity BOOLEAN NOT NULL DEFAULT 0,
+	TaxExempt BOOLEAN NOT NULL DEFAULT 0,
+	RequireLogin BOOLEAN NOT NULL DEFAULT 0,
+	Recurring BOOLEAN NOT NULL DEFAULT 0,
+	SubscriptionInterval VARCHAR(50) NULL,
+	RecurringOccurances INT NOT NULL DEFAULT 0,
+	RecurringStartDate VARCHAR(50) NULL,
+	RecurStartDateSetup VARCHAR(50) NULL,
+	RecurStartYear VARCHAR(50) NULL,
+	RecurCostUpFront BOOLEAN NOT NULL DEFAULT 0,
+	EnableRecurAmount BOOLEAN NOT NULL DEFAULT 0,
+	RecurAmount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	RecurDepositAmount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	RecurMsg TEXT NULL,
+	EnableTrial BOOLEAN NOT NULL DEFAULT 0,
+	TrialInterval VARCHAR(50) NULL,
+	TrialOccurences VARCHAR(20) NULL,
+	TrialAmount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	TrialCostUpFront BOOLEAN NOT NULL DEFAULT 0,
+	AddDNNRole VARCHAR(500) NULL,
+	RoleExpireDays VARCHAR(20) NULL,
+	RoleEffectiveDays VARCHAR(20) NULL,
+	RemoveDNNRole VARCHAR(500) NULL,
+	ConditionalDNNRole TEXT NULL,
+	CreatedByUser VARCHAR(100) NULL,
+	CreatedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	TabModuleId INT NOT NULL DEFAULT -1,
+	PortalID INT NOT NULL DEFAULT 0,
+	ThumbImage VARCHAR(500) NULL,
+	PayInFullNow BOOLEAN NOT NULL DEFAULT 0,
+	Manufacturer VARCHAR(100) NULL,
+	CreateTicket BOOLEAN NOT NULL DEFAULT 0,
+	TicketType VARCHAR(50) NULL,
+	TicketPriority VARCHAR(50) NULL,
+	TicketStatus VARCHAR(50) NULL,
+	TicketCategory VARCHAR(100) NULL,
+	TicketSubject VARCHAR(500) NULL,
+	TicketComment TEXT NULL,
+	TicketTags VARCHAR(500) NULL,
+	TicketAddOrgTags VARCHAR(500) NULL,
+	TicketRemoveOrgTags VARCHAR(500) NULL,
+	KEY IX_RegProducts_Category (CategoryID)
+);
+
+-- Product discount by role or by user name (ProductDiscountRoleInfo), and the roles a product is hidden from.
+CREATE TABLE IF NOT EXISTS Valvilio_RegProductDiscount (
+	DiscountID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ProductID INT NOT NULL,
+	RoleID INT NOT NULL DEFAULT -1,
+	UserName VARCHAR(100) NULL,
+	DiscountPercent DECIMAL(19,4) NOT NULL DEFAULT 0,
+	DiscountAmount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	DiscountName VARCHAR(200) NULL,
+	KEY IX_RegProductDiscount_Product (ProductID)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegProductHideRole (
+	ProductID INT NOT NULL,
+	RoleID INT NOT NULL,
+	PRIMARY KEY (ProductID, RoleID)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegPaymentHistory (
+	PayHistID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerID INT NOT NULL DEFAULT 0,
+	ProductID INT NOT NULL DEFAULT 0,
+	ProductName VARCHAR(500) NULL,
+	PayType VARCHAR(50) NULL,
+	TransType VARCHAR(50) NULL,
+	PayDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	Amount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	Quantity INT NOT NULL DEFAULT 1,
+	AcctNo VARCHAR(256) NULL,
+	MaskAcctNo VARCHAR(50) NULL,
+	ExpRoute VARCHAR(256) NULL,
+	TransID VARCHAR(100) NULL,
+	BillingName VARCHAR(200) NULL,
+	BillingAddress VARCHAR(200) NULL,
+	BillingCity VARCHAR(100) NULL,
+	BillingState VARCHAR(100) NULL,
+	BillingZip VARCHAR(20) NULL,
+	BillingCountry VARCHAR(100) NULL,
+	Coupon VARCHAR(100) NULL,
+	Notes TEXT NULL,
+	Status VARCHAR(100) NULL,
+	InvoiceNo VARCHAR(50) NULL,
+	AuthCode VARCHAR(100) NULL,
+	CreditCategoryID INT NOT NULL DEFAULT 0,
+	IsAutoDraft BOOLEAN NOT NULL DEFAULT 0,
+	CheckNumber VARCHAR(50) NULL,
+	WSStatus INT NOT NULL DEFAULT 0,
+	Success BOOLEAN NOT NULL DEFAULT 0,
+	PONumber VARCHAR(50) NULL,
+	ClearDate DATETIME NULL,
+	AdminNotes TEXT NULL,
+	IPAddress VARCHAR(50) NULL,
+	PortalID INT NOT NULL DEFAULT 0,
+	KEY IX_RegPaymentHistory_Customer (CustomerID),
+	KEY IX_RegPaymentHistory_TransID (TransID),
+	KEY IX_RegPaymentHistory_InvoiceNo (InvoiceNo)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegSubscription (
+	SubscriptionID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerID INT NOT NULL DEFAULT 0,
+	PayHistID INT NOT NULL DEFAULT 0,
+	ProductName VARCHAR(500) NULL,
+	CreateDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	CancelDate DATETIME NULL,
+	SubStartDate DATETIME NULL,
+	SubEndDate DATETIME NULL,
+	TransID VARCHAR(100) NULL,
+	GwCustID VARCHAR(100) NULL,
+	DNNLogin VARCHAR(100) NULL,
+	FirstName VARCHAR(100) NULL,
+	LastName VARCHAR(100) NULL,
+	Address1 VARCHAR(200) NULL,
+	Address2 VARCHAR(200) NULL,
+	City VARCHAR(100) NULL,
+	State VARCHAR(100) NULL,
+	Country VARCHAR(100) NULL,
+	Zip VARCHAR(20) NULL,
+	PortalID INT NOT NULL DEFAULT 0,
+	KEY IX_RegSubscription_Customer (CustomerID),
+	KEY IX_RegSubscription_PayHist (PayHistID)
+);
+
+-- Payments due on a (Billing Manager) invoice; the schedulers charge those of today.
+CREATE TABLE IF NOT EXISTS Valvilio_RegScheduledPayment (
+	ScheduledPaymentID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerID INT NOT NULL,
+	InvoiceID INT NOT NULL,
+	InvoiceNo VARCHAR(50) NULL,
+	TotalOccurences INT NOT NULL DEFAULT 1,
+	IsOngoing BOOLEAN NOT NULL DEFAULT 0,
+	IsMissed BOOLEAN NOT NULL DEFAULT 0,
+	PaymentDate DATETIME NOT NULL,
+	PaymentAmount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	PortalID INT NOT NULL DEFAULT 0,
+	KEY IX_RegScheduledPayment_Date (PaymentDate)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegAuthorizeNetLog (
+	SilentPostID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	x_response_code INT NOT NULL DEFAULT 0,
+	x_response_subcode VARCHAR(50) NULL,
+	x_response_reason_code INT NOT NULL DEFAULT 0,
+	x_response_reason_text VARCHAR(500) NULL,
+	x_auth_code VARCHAR(50) NULL,
+	x_avs_code VARCHAR(50) NULL,
+	x_trans_id VARCHAR(100) NULL,
+	x_invoice_num VARCHAR(50) NULL,
+	x_description VARCHAR(500) NULL,
+	x_amount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	x_method VARCHAR(50) NULL,
+	x_type VARCHAR(50) NULL,
+	x_cust_id VARCHAR(50) NULL,
+	x_first_name VARCHAR(100) NULL,
+	x_last_name VARCHAR(100) NULL,
+	x_company VARCHAR(200) NULL,
+	x_address VARCHAR(200) NULL,
+	x_city VARCHAR(100) NULL,
+	x_state VARCHAR(100) NULL,
+	x_zip VARCHAR(20) NULL,
+	x_country VARCHAR(100) NULL,
+	x_phone VARCHAR(50) NULL,
+	x_fax VARCHAR(50) NULL,
+	x_email VARCHAR(256) NULL,
+	x_ship_to_first_name VARCHAR(100) NULL,
+	x_ship_to_last_name VARCHAR(100) NULL,
+	x_ship_to_company VARCHAR(200) NULL,
+	x_ship_to_address VARCHAR(200) NULL,
+	x_ship_to_city VARCHAR(100) NULL,
+	x_ship_to_state VARCHAR(100) NULL,
+	x_ship_to_zip VARCHAR(20) NULL,
+	x_ship_to_country VARCHAR(100) NULL,
+	x_tax DECIMAL(19,4) NOT NULL DEFAULT 0,
+	x_duty DECIMAL(19,4) NOT NULL DEFAULT 0,
+	x_freight DECIMAL(19,4) NOT NULL DEFAULT 0,
+	x_tax_exempt VARCHAR(20) NULL,
+	x_po_num VARCHAR(50) NULL,
+	x_MD5_Hash VARCHAR(100) NULL,
+	x_cvv2_resp_code VARCHAR(20) NULL,
+	x_cavv_response VARCHAR(20) NULL,
+	DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Support tickets opened for a payment or invoice (TicketInfo).
+CREATE TABLE IF NOT EXISTS Valvilio_RegTicket (
+	ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	InvoiceNo VARCHAR(50) NULL,
+	PayHistID INT NOT NULL DEFAULT 0,
+	OrderID INT NOT NULL DEFAULT 0,
+	TicketNumber BIGINT NOT NULL DEFAULT 0,
+	DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	CreatedBy INT NOT NULL DEFAULT -1,
+	DateUpdated DATETIME NULL,
+	UpdatedBy INT NOT NULL DEFAULT -1,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegEmailTemplate (
+	TemplateID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ModuleID INT NOT NULL,
+	Name VARCHAR(100) NOT NULL,
+	Subject VARCHAR(500) NULL,
+	Template LONGTEXT NULL,
+	KEY IX_RegEmailTemplate_Module (ModuleID, Name)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegPageTemplate (
+	TemplateID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name VARCHAR(200) NOT NULL,
+	TabModuleID INT NOT NULL,
+	PortalID INT NOT NULL,
+	UNIQUE KEY IX_RegPageTemplate (PortalID, TabModuleID, Name)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegCoupons (
+	CouponID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CouponCode VARCHAR(50) NOT NULL,
+	CouponName VARCHAR(200) NULL,
+	CouponAmount DOUBLE NOT NULL DEFAULT 0,
+	CreatedByUser VARCHAR(100) NULL,
+	CreatedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	DiscountPercent DOUBLE NOT NULL DEFAULT 0,
+	DiscountFirstPaymentOnly BOOLEAN NOT NULL DEFAULT 0,
+	ValidFrom DATETIME NULL,
+	ValidTo DATETIME NULL,
+	MaxUsage INT NOT NULL DEFAULT 0,
+	KEY IX_RegCoupons_Code (CouponCode)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegFileUploads (
+	ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	PayHistID INT NOT NULL,
+	FileName VARCHAR(500) NULL,
+	UserName VARCHAR(100) NULL,
+	CreateDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	KEY IX_RegFileUploads_PayHist (PayHistID)
+);
+
+-- Membership cards (serial numbers): handed to new members, recharged through the Gava service by the schedulers.
+CREATE TABLE IF NOT EXISTS Valvilio_RegSerialNumber (
+	SerialNumberID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	SerialNumber VARCHAR(100) NOT NULL,
+	Status VARCHAR(50) NULL,
+	CustomerID INT NOT NULL DEFAULT 0,
+	OccurDate DATETIME NULL,
+	NewMember BOOLEAN NOT NULL DEFAULT 0,
+	Visits INT NOT NULL DEFAULT 0,
+	ExpirationDate DATETIME NULL,
+	DateAssigned DATETIME NULL,
+	Approved BOOLEAN NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegTranType (
+	TranTypeID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TranType VARCHAR(100) NOT NULL,
+	PortalID INT NOT NULL DEFAULT 0,
+	UNIQUE KEY IX_RegTranType (PortalID, TranType)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegTranHeader (
+	TranHeaderID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerID INT NOT NULL DEFAULT 0,
+	TranTypeID INT NOT NULL DEFAULT 0,
+	TransDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	Status INT NOT NULL DEFAULT 0,
+	Notes TEXT NULL,
+	IPAddress VARCHAR(50) NULL,
+	ModifiedBy VARCHAR(100) NULL,
+	DateModified DATETIME NULL,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegTranDetail (
+	TranDetailID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TranHeaderID INT NOT NULL,
+	ProductID INT NOT NULL DEFAULT 0,
+	CategoryID INT NOT NULL DEFAULT 0,
+	Amount DECIMAL(19,4) NOT NULL DEFAULT 0,
+	Quantity INT NOT NULL DEFAULT 0,
+	Status INT NOT NULL DEFAULT 0,
+	OtherProductName VARCHAR(200) NULL,
+	Notes TEXT NULL,
+	UDCheckbox1 BOOLEAN NOT NULL DEFAULT 0,
+	UDTextbox1 VARCHAR(500) NULL,
+	IPAddress VARCHAR(50) NULL,
+	ModifiedBy VARCHAR(100) NULL,
+	DateModified DATETIME NULL,
+	PortalID INT NOT NULL DEFAULT 0,
+	KEY IX_RegTranDetail_Header (TranHeaderID)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegClub (
+	ClubID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ClubName VARCHAR(200) NOT NULL,
+	ClubCode VARCHAR(50) NOT NULL,
+	SignupDate DATETIME NULL,
+	ExpirationDate DATETIME NULL,
+	Comments TEXT NULL,
+	RoleID INT NOT NULL DEFAULT -1,
+	PortalID INT NOT NULL DEFAULT 0,
+	KEY IX_RegClub_Code (ClubCode)
+);
+
+-- The Gava card service settings of a portal's Registration module (RegSettingsInfo).
+CREATE TABLE IF NOT EXISTS Valvilio_RegSettings (
+	TabModuleID INT NOT NULL,
+	PortalID INT NOT NULL,
+	EnableGava BOOLEAN NOT NULL DEFAULT 0,
+	GavaToken VARCHAR(500) NULL,
+	TestMode BOOLEAN NOT NULL DEFAULT 0,
+	Step1ListBox TEXT NULL,
+	ConfListBox TEXT NULL,
+	BillingTerms TEXT NULL,
+	PRIMARY KEY (TabModuleID, PortalID)
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegTheme (
+	Color VARCHAR(50) NOT NULL PRIMARY KEY,
+	ColorValue VARCHAR(20) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_RegLicense (
+	LicenseKeyID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Hostname VARCHAR(256) NOT NULL,
+	LicenseKey TEXT NOT NULL,
+	CreateDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	CreatedByUser INT NOT NULL DEFAULT -1,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+-- Credit categories that a credit (payment history CreditCategoryID) is booked under.
+CREATE TABLE IF NOT EXISTS Valvilio_RegCreditCategory (
+	CreditCategoryID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CategoryName VARCHAR(100) NOT NULL,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+-- Shared with Billing Manager (001): the activity log, countries and states.
+CREATE TABLE IF NOT EXISTS Valvilio_ActivityLog (
+	ActivityLogID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	UserID INT NOT NULL DEFAULT -1,
+	ImpersonateUserID INT NOT NULL DEFAULT -1,
+	Action VARCHAR(200) NULL,
+	Description TEXT NULL,
+	Category VARCHAR(100) NULL,
+	DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	DateUpdated DATETIME NULL,
+	CreatedBy INT NOT NULL DEFAULT -1,
+	UpdatedBy INT NOT NULL DEFAULT -1,
+	PortalID INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_Country (
+	Code CHAR(2) NOT NULL PRIMARY KEY,
+	Country VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Valvilio_States (
+	CountryCode CHAR(2) NOT NULL,
+	StateCode VARCHAR(10) NOT NULL,
+	State VARCHAR(100) NOT NULL,
+	PRIMARY KEY (CountryCode, StateCode)
+);
