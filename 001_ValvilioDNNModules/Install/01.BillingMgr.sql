@@ -1125,3 +1125,6 @@ DELIMITER ;
 -- The Billing Manager's scheduler task: invoice reminders, once a day (the host's Schedule table).
 INSERT IGNORE INTO Schedule (TypeFullName, FriendlyName, TimeLapse, TimeLapseMeasurement, Enabled)
 VALUES ('Valvilio.DNN.Modules.BillingMgr.RecurringScheduler, Valvilio.DNN.Modules.BillingMgr', 'Billing Manager invoice reminders', 1, 'd', 1);
+
+-- The role the aging report is kept to (its members are given by the portal's administrator).
+INSERT IGNORE INTO Roles (PortalID, RoleName, Description) VALUES (0, 'BillMgrAdmin', 'Billing managers');

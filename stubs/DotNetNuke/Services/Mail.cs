@@ -67,7 +67,18 @@ namespace DotNetNuke.Services.Mail
 
         private static SmtpClient CreateClient(string smtpServer)
         {
-            if (string.IsNullOrEmpty(smtpServer)) return new SmtpClient();
+            if (string.IsNullOrEmpty(smtpServer))
+            {
+                // Mono's SmtpClient does not take the pickup folder of web.config's mailSettings by itself.
+                var client = new SmtpClient();
+                if (System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp") is System.Net.Configuration.SmtpSection section
+                    && section.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                {
+                    client.DeliveryMethod = section.DeliveryMethod;
+                    client.PickupDirectoryLocation = section.SpecifiedPickupDirectory.PickupDirectoryLocation;
+                }
+                return client;
+            }
             var parts = smtpServer.Split(':');
             return parts.Length > 1 && int.TryParse(parts[1], out var port) ? new SmtpClient(parts[0], port) : new SmtpClient(parts[0]);
         }
