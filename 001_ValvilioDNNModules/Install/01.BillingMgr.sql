@@ -125,7 +125,15 @@ CREATE TABLE IF NOT EXISTS Valvilio_BillMgrInvoice (
 
 CREATE TABLE IF NOT EXISTS Valvilio_BillMgrPaymentHistory (
 	PayHistID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	SubscriptionID INT NOT NULL DEFAULT 0,
 	CustomerID INT NOT NULL DEFAULT 0,
+	OrderID INT NOT NULL DEFAULT 0,
+	GiftCardID INT NOT NULL DEFAULT 0,
+	Name VARCHAR(200) NULL,
+	PayStatus VARCHAR(20) NULL,
+	Quantity INT NOT NULL DEFAULT 0,
+	OffsetID INT NOT NULL DEFAULT 0,
+	TabModuleId INT NOT NULL DEFAULT 0,
 	PayType VARCHAR(50) NULL,
 	TransType VARCHAR(50) NULL,
 	PayDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
@@ -329,18 +337,18 @@ BEGIN
 	END IF;
 END$$
 
--- BillMgrPay: the payments of the integration; OrderID is the payment's own number.
+-- BillMgrPay: the payments of the integration (Registration's have no order number: their own number stands for it).
 CREATE OR REPLACE PROCEDURE Valvilio_BillMgrPayments(IN pIntegrationType VARCHAR(50))
 BEGIN
 	DROP TEMPORARY TABLE IF EXISTS BillMgrPay;
 	IF pIntegrationType = 'ValvilioRegPro' THEN
-		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, PayHistID AS OrderID, CustomerID, PayType, TransType, PayDate, ClearDate, Amount, AcctNo, MaskAcctNo,
-			ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status, AuthCode, InvoiceNo,
-			PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_RegPaymentHistory;
+		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, PayHistID AS OrderID, CustomerID, ProductName AS Name, Quantity, PayType, TransType, PayDate, ClearDate,
+			Amount, AcctNo, MaskAcctNo, ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status,
+			AuthCode, InvoiceNo, PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_RegPaymentHistory;
 	ELSE
-		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, PayHistID AS OrderID, CustomerID, PayType, TransType, PayDate, ClearDate, Amount, AcctNo, MaskAcctNo,
-			ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status, AuthCode, InvoiceNo,
-			PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_BillMgrPaymentHistory;
+		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, OrderID, CustomerID, Name, Quantity, PayType, TransType, PayDate, ClearDate,
+			Amount, AcctNo, MaskAcctNo, ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status,
+			AuthCode, InvoiceNo, PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_BillMgrPaymentHistory;
 	END IF;
 END$$
 
