@@ -146,7 +146,6 @@
         </asp:View>
         <asp:View ID="viewAddPayment" runat="server">
             <h3><asp:Label ID="lblPayFormTitle" runat="server" Text="Add Payment" /></h3>
-            <asp:Label ID="lblPayMessage" runat="server" Visible="false" />
             <table id="tbCreditCard" runat="server">
                 <tr><td>Process payment:</td><td><asp:CheckBox ID="chkProcessPayment" runat="server" /></td></tr>
                 <tr id="trPaymentMethod" runat="server"><td>Payment Method:</td><td><asp:DropDownList ID="ddlPaymentMethod" runat="server" AutoPostBack="true" CausesValidation="false" OnSelectedIndexChanged="ddlPaymentMethod_SelectedIndexChanged">
@@ -198,4 +197,5 @@
             <asp:LinkButton ID="btnSendPayEmail" runat="server" Text="Email Receipt" CausesValidation="false" OnClick="btnSendPayEmail_Click" />
         </asp:View>
     </asp:MultiView>
+    <asp:Label ID="lblPayMessage" runat="server" Visible="false" />
 </div>

@@ -40,6 +40,8 @@
             <asp:TemplateField HeaderText="Date" SortExpression="InvoiceDate"><ItemTemplate><%# loadDate(Eval("InvoiceDate")) %></ItemTemplate></asp:TemplateField>
             <asp:TemplateField HeaderText="Due" SortExpression="DueDate"><ItemTemplate><%# loadDate(Eval("DueDate")) %></ItemTemplate></asp:TemplateField>
             <asp:TemplateField HeaderText="Total" SortExpression="GrandTotal"><ItemTemplate><%# FormatCurrency(Eval("GrandTotal")) %></ItemTemplate></asp:TemplateField>
+            <asp:TemplateField HeaderText="Paid" SortExpression="AmountPaid"><ItemTemplate><%# FormatCurrency(Eval("AmountPaid")) %></ItemTemplate></asp:TemplateField>
+            <asp:TemplateField HeaderText="Balance" SortExpression="BalanceDue"><ItemTemplate><%# FormatCurrency(Eval("BalanceDue")) %></ItemTemplate></asp:TemplateField>
             <asp:BoundField HeaderText="Status" DataField="PayStatus" SortExpression="PayStatus" />
             <asp:BoundField HeaderText="Sent" DataField="Sent" SortExpression="Sent" />
         </Columns>

@@ -73,6 +73,12 @@ namespace DotNetNuke.HostSite
                 child.ID = "ctr" + module.ModuleID + "_" + System.IO.Path.GetFileNameWithoutExtension(control.ControlSrc);
                 if (child is PortalModuleBase portalModule) portalModule.ModuleConfiguration = module;
                 container.Controls.Add(child);
+                // The control's actions (IActionable), as links of the module's action menu, for those who may edit.
+                if (child is IActionable actionable && (user.IsSuperUser || user.IsInRole(settings.AdministratorRoleName)))
+                {
+                    foreach (var action in actionable.ModuleActions.FindAll(a => a.Visible && !string.IsNullOrEmpty(a.Url)))
+                        container.Controls.AddAt(1, new LiteralControl("<a class=\"dnnModuleAction\" href=\"" + HttpUtility.HtmlAttributeEncode(action.Url) + "\">" + HttpUtility.HtmlEncode(action.Title) + "</a>"));
+                }
             }
             catch (Exception ex)
             {

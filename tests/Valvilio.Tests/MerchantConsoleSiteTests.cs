@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using iTextSharp.text.pdf;
+using Xunit;
+
+namespace Valvilio.Tests
+{
+	/// <summary>The Merchant Console's screens on the running site, as the administrator uses them.</summary>
+	public class MerchantConsoleSiteTests
+	{
+		/// <summary>An administrator on one screen of the Merchant Console, posting its form back as a browser does.</summary>
+		private sealed class Screen : IDisposable
+		{
+			public readonly SiteClient Site = new SiteClient().SignIn("admin", "Admin#2026");
+			public readonly (int TabId, int ModuleId) Module;
+			private string path;
+			private string control;
+
+			public Screen()
+			{
+				Module = Site.FindModule("Merchant Console");
+			}
+
+			public string Page { get; private set; }
+
+			public string Url(string key, string query = "") => "/Default.aspx?tabid=" + Module.TabId + "&mid=" + Module.ModuleId + (key == "" ? "" : "&ctl=" + key) + query;
+
+			public string Open(string key, string query = "")
+			{
+				control = key == "" ? "MerchantConsole" : key;
+				path = Url(key, query);
+				return Page = Site.Get(path);
+			}
+
+			/// <summary>The form's name of a control of this screen.</summary>
+			public string Name(string id) => "ctr" + Module.ModuleId + "_" + control + "$" + id;
+
+			/// <summary>Posts the form as it stands, with the fields given (by control ID), as raised by target (a control ID or an event name).</summary>
+			public string Post(string target, params (string Id, string Value)[] fields)
+			{
+				var form = new Dictionary<string, string>();
+				foreach (Match input in Regex.Matches(Page, "<input ([^>]*)>"))
+				{
+					string Attr(string name) => Regex.Match(input.Groups[1].Value, "\\b" + name + "=\"([^\"]*)\"") is var m && m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+					var type = Attr("type") ?? "text";
+					if (Attr("name") == null || type == "submit" || type == "image" || ((type == "checkbox" || type == "radio") && Attr("checked") == null)) continue;
+					form[Attr("name")] = Attr("value") ?? (type == "checkbox" ? "on" : "");
+				}
+				foreach (Match select in Regex.Matches(Page, "<select name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+				{
+					var option = Regex.Match(select.Groups[2].Value, "selected=\"selected\" value=\"([^\"]*)\"");
+					if (!option.Success) option = Regex.Match(select.Groups[2].Value, "value=\"([^\"]*)\"");
+					if (option.Success) form[select.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value);
+				}
+				foreach (Match area in Regex.Matches(Page, "<textarea name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+				{
+					form[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value.TrimStart('\r', '\n'));
+				}
+				foreach (var field in fields)
+				{
+					if (field.Value == null) form.Remove(Name(field.Id));
+					else form[Name(field.Id)] = field.Value;
+				}
+				var isControl = Regex.IsMatch(target, "^[A-Za-z]\\w*(\\$\\w+)*$") && target != "CustomerChanged";
+				form["__EVENTTARGET"] = isControl ? Name(target) : target.Split(':')[0];
+				form["__EVENTARGUMENT"] = isControl ? "" : target.Substring(target.IndexOf(':') + 1);
+				var response = Site.Http.PostAsync(path, new FormUrlEncodedContent(form)).Result;
+				path = response.RequestMessage.RequestUri.PathAndQuery;
+				var key = Regex.Match(path, "ctl=(\\w+)");
+				control = key.Success ? key.Groups[1].Value : control;
+				return Page = response.Content.ReadAsStringAsync().Result;
+			}
+
+			public void Dispose()
+			{
+				Site.Dispose();
+			}
+		}
+
+		private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+		/// <summary>The merchant of the site's portal (made once, as the Merchant screen would), a customer and a product.</summary>
+		private static (int CustomerId, int ProductId, string LastName) Prerequisites()
+		{
+			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrMerchant (MerchantName, Email, PortalId, InvoiceSeed) SELECT 'Test Merchant', 'merchant@example.test', 0, 1000 " +
+				"FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Valvilio_BillMgrMerchant WHERE PortalId = 0)");
+			var lastName = Unique("Lee");
+			var customerId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrCustomer (FirstName, LastName, Address1, City, State, Country, Zip, Email, HomePhone, PortalID) " +
+				"VALUES ('Ann', @0, '1 Main St', 'Albany', 'NY', 'US', '12207', 'ann@example.test', '5185550100', 0); SELECT LAST_INSERT_ID();", lastName);
+			var productId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrProduct (ProductName, Description, Price, Units, PortalId) VALUES ('Consulting', 'Consulting hours', 40, 'Each', 0); SELECT LAST_INSERT_ID();");
+			return (customerId, productId, lastName);
+		}
+
+		/// <summary>A new invoice for the customer, made on the invoice screen, with a line of 2 x 40.00 and one of 1 x 25.50 (105.50).</summary>
+		private static string AddInvoiceWithTwoLines(Screen screen, int customerId, int productId)
+		{
+			var invoiceNo = Unique("T");
+			screen.Open("ManageInvoices");
+			screen.Post("btnShowAddScreen");
+			screen.Post("CustomerChanged:" + customerId, ("txtInvoiceNo", invoiceNo));
+			screen.Post("ddlTerms", ("ddlTerms", "Net30"));
+			foreach (var line in new[] { ("2", "40.00"), ("1", "25.50") })
+			{
+				screen.Post("btnShowAddDetail");
+				screen.Post("ddlProduct", ("ddlProduct", productId.ToString()));
+				screen.Post("btnSaveDetail", ("txtQty", line.Item1), ("txtUnitCost", line.Item2));
+			}
+			Assert.Contains("Invoice Detail (2)", screen.Page);
+			return invoiceNo;
+		}
+
+		/// <summary>The invoice's row in the invoice list, found by its number.</summary>
+		private static string ListedRow(Screen screen, string invoiceNo)
+		{
+			screen.Open("ManageInvoices");
+			var row = Regex.Match(screen.Post("btnFilter", ("txtSearch", invoiceNo)), "<tr>(?:(?!</tr>).)*>" + invoiceNo + "<.*?</tr>", RegexOptions.Singleline);
+			Assert.True(row.Success, "invoice " + invoiceNo + " is listed");
+			return row.Value;
+		}
+
+		private static string Money(decimal amount) => amount.ToString("C", CultureInfo.CurrentCulture);
+
+		[Fact]
+		public void InvoiceWithTwoLinesIsSavedAndListedAndACheckPaymentLowersItsBalance()
+		{
+			var data = Prerequisites();
+			using (var screen = new Screen())
+			{
+				var invoiceNo = AddInvoiceWithTwoLines(screen, data.CustomerId, data.ProductId);
+				Assert.Contains(Money(105.50m), ListedRow(screen, invoiceNo));
+
+				screen.Post("grdInvoice$ctl02$lnkEditInvoice");
+				screen.Post("btnShowAddPaymentScreen");
+				screen.Post("ddlPaymentMethod", ("ddlPaymentMethod", "Check"));
+				screen.Post("btnAddPayment", ("txtAmount", "30"), ("txtACHAccountNumber", "123456789"), ("txtRoutingNo", "021000021"), ("chkPaymentPaid", "on"));
+				Assert.Contains("Payment Saved Successfully", screen.Page);
+				Assert.Contains("Payments (1)", screen.Page);
+
+				var row = ListedRow(screen, invoiceNo);
+				Assert.Contains(Money(30m), row);
+				Assert.Contains(Money(75.50m), row);
+			}
+		}
+	}
+}
