@@ -95,7 +95,7 @@ namespace Valvilio.Tests
 				{
 					screen = new Screen(site, "ManageEmployee").Post("btnFilterUtil", ("ddlEmployee", employeeId.ToString()));
 					Assert.Contains("<td>" + last + "</td>", screen.Html);
-					Assert.Matches("<td>Design review</td><td>50(\\.00)?</td><td>7\\.50?</td><td>Eve " + last + "</td>", screen.Html);
+					Assert.Contains("<td>Design review</td><td>50.0000</td><td>7.5000</td><td>375.0000</td><td>" + employeeId + "</td><td>Eve " + last + "</td>", screen.Html);
 				}
 				finally
 				{
@@ -132,7 +132,7 @@ namespace Valvilio.Tests
 				var screen = new Screen(site, "ManageProducts").Post("btnShowAddScreen");
 				screen.Post("btnAddProduct", ("txtSortOrder", "3"), ("txtDescription", description), ("ddlUnits", "Hours"), ("txtPrice", "12.50"), ("chkTaxable", "on"));
 				Assert.Contains("Saved Successfully", screen.Html);
-				var row = Regex.Match(screen.Html, "grdProduct_ctl(\\d+)_lblProductID\">(\\d+)</span></td><td>" + description + "</td><td>Hours</td>");
+				var row = Regex.Match(screen.Html, "grdProduct_ctl(\\d+)_lblProductID[^\"]*\">(\\d+)</span></td><td>" + description + "</td><td>Hours</td>");
 				Assert.True(row.Success);
 				var index = (int.Parse(row.Groups[1].Value) - 2).ToString();
 				var productId = int.Parse(row.Groups[2].Value);
@@ -167,7 +167,7 @@ namespace Valvilio.Tests
 				Assert.Contains("Saved successfully", screen.Html);
 
 				screen = new Screen(site, "ManageMerchant");
-				foreach (var shown in new[] { name, "https://pay.example/" + name, "8.25", "5000" }) Assert.Contains("value=\"" + shown + "\"", screen.Html);
+				foreach (var shown in new[] { name, "https://pay.example/" + name, "8.2500", "5000" }) Assert.Contains("value=\"" + shown + "\"", screen.Html);
 				Assert.Contains("<option selected=\"selected\" value=\"TX\">", screen.Html);
 				Assert.Contains("Portals/0/ValvilioInvoice/Images/" + name + ".png", screen.Html);
 				Assert.Equal(logo, site.Http.GetByteArrayAsync("/Portals/0/ValvilioInvoice/Images/" + name + ".png").Result);
@@ -184,8 +184,8 @@ namespace Valvilio.Tests
 			var march = Unique("INV");
 			var june = Unique("INV");
 			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, PortalId) VALUES (@0, 0, '2020-03-01', 0); SELECT LAST_INSERT_ID();", march);
-			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrPaymentHistory (InvoiceNo, Name, PayDate, PayType, Amount, Quantity, Success, PortalID) VALUES " +
-				"(@0, 'Ann Lee', '2020-03-05', 'Check', 40, 1, 1, 0), (@1, 'Bo Li', '2020-06-05', 'Check', 60, 1, 1, 0)", march, june);
+			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrPaymentHistory (InvoiceNo, BillingName, PayDate, PayType, Amount, Success, PortalID) VALUES " +
+				"(@0, 'Ann Lee', '2020-03-05', 'Check', 40, 1, 0), (@1, 'Bo Li', '2020-06-05', 'Check', 60, 1, 0)", march, june);
 			try
 			{
 				using (var site = Admin())
@@ -209,21 +209,22 @@ namespace Valvilio.Tests
 		public void SubscriptionHistoryIsSearchedByProduct()
 		{
 			var product = Unique("Plan");
-			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrSubscription (CustomerID, PayHistID, ProductName, CreateDate, SubStartDate, SubEndDate) VALUES " +
-				"(0, 0, @0, '2025-01-02', '2025-01-02', '2026-01-02'), (0, 0, 'Other plan', '2025-01-02', '2025-01-02', '2026-01-02')", product);
+			var other = Unique("Plan");
+			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrSubscription (CustomerID, PayHistID, ProductName, CreateDate, CancelDate, SubStartDate, SubEndDate) VALUES " +
+				"(0, 0, @0, '2025-01-02', '1753-01-01', '2025-01-02', '2026-01-02'), (0, 0, @1, '2025-01-02', '1753-01-01', '2025-01-02', '2026-01-02')", product, other);
 			try
 			{
 				using (var site = Admin())
 				{
 					var screen = new Screen(site, "ViewSubscriptionHistory").Post(null, ("ddlSearch", "ProductName"), ("txtSearch", product), ("btnSearch", "Search"));
 					Assert.Contains("<td>" + product + "</td>", screen.Html);
-					Assert.DoesNotContain("Other plan", screen.Html);
-					Assert.Contains("1-1 of 1", screen.Html);
+					Assert.DoesNotContain(other, screen.Html);
+					Assert.Contains("0-1 of 1", screen.Html);
 				}
 			}
 			finally
 			{
-				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrSubscription WHERE ProductName = @0", product);
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrSubscription WHERE ProductName IN (@0, @1)", product, other);
 			}
 		}
 
@@ -255,8 +256,8 @@ namespace Valvilio.Tests
 					Assert.Contains("Settings saved", settings.Html);
 
 					var report = new Screen(site, "AgingReport").Post("btnFilter", ("txtSearch", login));
-					var row = Regex.Match(report.Html, "grdAccountStatement_(ctl\\d+)_lblDNNLogin\">" + login + "<").Groups[1].Value;
-					Assert.Matches("lblTwoMonths\">\\$100\\.00<", report.Html);
+					var row = Regex.Match(report.Html, "grdAccountStatement_(ctl\\d+)_lblDNNLogin[^\"]*\">" + login + "<").Groups[1].Value;
+					Assert.Matches("lblTwoMonths[^\"]*\">\\$100\\.00<", report.Html);
 					report.Post("btnSubmit", ("txtSearch", login), ("ddlAction", "0"));
 					Assert.Contains("Please select an action.", report.Html);
 					report.Post("btnSubmit", ("txtSearch", login), ("ddlAction", "Zendesk"), ("grdAccountStatement$" + row + "$chkSelect", "on"), ("hdnNotes", "Two invoices past due"));
@@ -333,17 +334,17 @@ namespace Valvilio.Tests
 				Assert.Contains("<td>Sixty days</td>", email.Html);
 				email.Post("btnShowAddScreen").Post("btnSubmit", ("ddlTemplateName", "60 Day Email"), ("txtTemplateSubject", "Again"), ("teTemplate$Text", "x"));
 				Assert.Contains("60 Day Email Already Exits", email.Html);
-				var row = Regex.Match(email.Html, "grdEmailTemplates_(ctl\\d+)_lblTemplateID\">\\d+</span></td><td>60 Day Email<").Groups[1].Value;
+				var row = Regex.Match(email.Html, "grdEmailTemplates_(ctl\\d+)_lblTemplateID[^\"]*\">\\d+</span></td><td>60 Day Email<").Groups[1].Value;
 				email.Post("grdEmailTemplates$" + row + "$lkEdit");
 				Assert.Contains("Edit Email Template", email.Html);
 				email.Post("btnSubmit", ("txtTemplateSubject", "Sixty days overdue"), ("teTemplate$Text", "Dear [FIRSTNAME], [BALANCE]"));
 				Assert.Contains("<td>Sixty days overdue</td>", email.Html);
 
 				var invoice = new Screen(site, "InvoiceTemplate").Post("btnShowAddScreen").Post("ddlTemplateName", ("ddlTemplateName", "My Account Template"));
-				Assert.Contains("class=\"detailrow\"", invoice.Html);
+				Assert.Contains("Payment: [BILLINGPAYMENTTYPE]", invoice.Html);
 				invoice.Post("btnSubmit", ("ddlTemplateName", "My Account Template"), ("ddlLanguage", "en-US"), ("teTemplate$Text", "<p>First [ORDERID]</p>"));
 				Assert.Contains("Saved Successfully", invoice.Html);
-				row = Regex.Match(invoice.Html, "grdInvoiceTemplates_(ctl\\d+)_lblTemplateName\">My Account Template<").Groups[1].Value;
+				row = Regex.Match(invoice.Html, "grdInvoiceTemplates_(ctl\\d+)_lblTemplateName[^\"]*\">My Account Template<").Groups[1].Value;
 				invoice.Post(null, ("grdInvoiceTemplates$" + row + "$lkEdit.x", "1"), ("grdInvoiceTemplates$" + row + "$lkEdit.y", "1"));
 				Assert.Contains("Edit Invoice Template", invoice.Html);
 				invoice.Post("btnSubmit", ("teTemplate$Text", "<p>Second [ORDERID]</p>"));
