@@ -183,7 +183,7 @@ namespace Valvilio.Tests
 		{
 			var march = Unique("INV");
 			var june = Unique("INV");
-			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, PortalId) VALUES (@0, 0, '2020-03-01', 0); SELECT LAST_INSERT_ID();", march);
+			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, PayStatus, PortalId) VALUES (@0, 0, '2020-03-01', 'Unpaid', 0); SELECT LAST_INSERT_ID();", march);
 			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrPaymentHistory (InvoiceNo, BillingName, PayDate, PayType, Amount, Success, PortalID) VALUES " +
 				"(@0, 'Ann Lee', '2020-03-05', 'Check', 40, 1, 0), (@1, 'Bo Li', '2020-06-05', 'Check', 60, 1, 0)", march, june);
 			try
@@ -236,22 +236,21 @@ namespace Valvilio.Tests
 				"VALUES (0, @0, 'Ann', 'Lee', 'Ann Lee', 'ann@example.com', '', ''); SELECT LAST_INSERT_ID();", login);
 			var customerId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrCustomer (CompanyName, FirstName, LastName, Email, DNNLogin, PortalID) " +
 				"VALUES ('Lee & Sons', 'Ann', 'Lee', 'ann@example.com', @0, 0); SELECT LAST_INSERT_ID();", login);
-			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, DueDate, GrandTotal, PortalId) " +
-				"VALUES (@0, @1, NOW() - INTERVAL 75 DAY, NOW() - INTERVAL 45 DAY, 100, 0); SELECT LAST_INSERT_ID();", login, customerId);
+			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, DueDate, GrandTotal, PayStatus, PortalId) " +
+				"VALUES (@0, @1, NOW() - INTERVAL 75 DAY, NOW() - INTERVAL 45 DAY, 100, 'Unpaid', 0); SELECT LAST_INSERT_ID();", login, customerId);
 			ModuleDomain.Execute("INSERT IGNORE INTO Roles (PortalID, RoleName, Description) VALUES (0, 'BillMgrAdmin', 'Billing managers'); " +
 				"INSERT IGNORE INTO UserRoles (UserID, RoleID) SELECT 1, RoleID FROM Roles WHERE PortalID = 0 AND RoleName = 'BillMgrAdmin';");
-			var requests = new List<(string Method, string Path, string Body, string Authorization)>();
-			var port = FreePort();
-			var zendesk = new HttpListener();
-			zendesk.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			zendesk.Start();
-			var serving = Task.Run(() => PlayZendesk(zendesk, requests));
+			// Zendesk: the customer's organization (77), its users (501 the active one), and the new ticket.
+			var zendesk = new Responder(path => path.EndsWith("/search.json") ? "{\"results\":[{\"id\":77,\"name\":\"Lee & Sons\"}]}"
+				: path.EndsWith("/organizations/77/users.json") ? "{\"users\":[{\"id\":500,\"active\":false},{\"id\":501,\"name\":\"Ann Lee\",\"active\":true,\"suspended\":false}]}"
+				: path.EndsWith("/tickets.json") ? "{\"ticket\":{\"id\":9001,\"status\":\"open\"}}" : null);
+			var requests = zendesk.Requests;
 			try
 			{
 				using (var site = Admin())
 				{
 					var settings = new Screen(site, "BillMgrSettings").Post("chkEnableZendesk", ("chkEnableZendesk", "on"), ("rblIntegrationType", "Standalone"));
-					settings.Post("btnSave", ("chkEnableZendesk", "on"), ("rblIntegrationType", "Standalone"), ("txtZendeskBaseUrl", "http://127.0.0.1:" + port + "/api/v2"),
+					settings.Post("btnSave", ("chkEnableZendesk", "on"), ("rblIntegrationType", "Standalone"), ("txtZendeskBaseUrl", zendesk.Url + "api/v2"),
 						("txtZendeskUsername", "agent@example.com"), ("txtZendeskApiToken", "t0ken"));
 					Assert.Contains("Settings saved", settings.Html);
 
@@ -274,8 +273,7 @@ namespace Valvilio.Tests
 			}
 			finally
 			{
-				zendesk.Stop();
-				serving.Wait();
+				zendesk.Dispose();
 				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrInvoice WHERE InvoiceID = @0", invoiceId);
 				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrCustomer WHERE CustomerID = @0", customerId);
 				ModuleDomain.Execute("DELETE FROM Valvilio_ActivityLog WHERE UserID = @0", userId);
@@ -283,41 +281,94 @@ namespace Valvilio.Tests
 			}
 		}
 
-		/// <summary>Plays Zendesk's REST API: the customer's organization (77), its users (501 active), and a new ticket; keeps each request.</summary>
-		private static void PlayZendesk(HttpListener listener, List<(string Method, string Path, string Body, string Authorization)> requests)
+		[Fact]
+		public void GatewaySettingSavedIsWhatAddInvoicePaysThrough()
 		{
-			while (true)
+			var merchant = Unique("m");
+			var invoiceNo = Unique("GW");
+			var customerId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrCustomer (CompanyName, FirstName, LastName, Email, City, State, PortalID) " +
+				"VALUES ('Pay Co', 'Pat', 'Payer', 'pat@example.com', 'Austin', 'TX', 0); SELECT LAST_INSERT_ID();");
+			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, GrandTotal, PayStatus, PortalId) VALUES (@0, @1, NOW(), 100, 'Unpaid', 0); " +
+				"SELECT LAST_INSERT_ID();", invoiceNo, customerId);
+			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrPaymentHistory (CustomerID, InvoiceNo, BillingName, PayType, Amount, Success, PortalID) VALUES (@0, @1, 'Pat Payer', 'Check', 10, 1, 0)", customerId, invoiceNo);
+			// NMI, whose address is a setting: it declines.
+			var nmi = new Responder(path => "response=2&responsetext=DECLINED&transactionid=0");
+			try
 			{
-				HttpListenerContext context;
-				try
+				using (var site = Admin())
 				{
-					context = listener.GetContext();
+					var settings = new Screen(site, "BillMgrSettings").Post("ddlGateway", ("ddlGateway", "NMI"), ("rblIntegrationType", "Standalone"));
+					settings.Post("btnSave", ("ddlGateway", "NMI"), ("rblIntegrationType", "Standalone"), ("txtMerchantID", merchant), ("txtRegKey", "k3y"), ("txtNMIGatewayURL", nmi.Url + "nmi"));
+					Assert.Contains("value=\"" + merchant + "\"", new Screen(site, "BillMgrSettings").Html);
+
+					new Screen(site, "ManagePayhist").Post("btnFilter", ("txtSearch", invoiceNo)).Post("grdPayment$ctl02$btnEditOrder", ("txtSearch", invoiceNo));
+					var invoice = new Screen(site, "AddInvoice").Post("btnShowAddPaymentScreen");
+					invoice.Post("btnAddPayment", ("ddlPaymentMethod", "CreditCard"), ("chkProcessPayment", "on"), ("txtAmount", "25.00"), ("txtPayName", "Pat Payer"),
+						("txtPayAddress", "1 Main St"), ("txtPayCity", "Austin"), ("ddlPayCountry", "US"), ("txtPayZip", "73301"), ("txtAccountNumber", "4111111111111111"),
+						("txtCVV2", "123"), ("ddlExpireMonth", "12"), ("ddlExpireYear", "2030"), ("ddlTransType", "Sale"));
+					Assert.Contains("Declined", invoice.Html);
 				}
-				catch (Exception)
-				{
-					return;
-				}
-				var body = new StreamReader(context.Request.InputStream).ReadToEnd();
-				var path = context.Request.Url.AbsolutePath;
-				lock (requests) requests.Add((context.Request.HttpMethod, context.Request.Url.PathAndQuery, body, context.Request.Headers["Authorization"]));
-				var answer = path.EndsWith("/search.json") ? "{\"results\":[{\"id\":77,\"name\":\"Lee & Sons\"}]}"
-					: path.EndsWith("/organizations/77/users.json") ? "{\"users\":[{\"id\":500,\"active\":false},{\"id\":501,\"name\":\"Ann Lee\",\"active\":true,\"suspended\":false}]}"
-					: path.EndsWith("/tickets.json") ? "{\"ticket\":{\"id\":9001,\"status\":\"open\"}}" : null;
-				var bytes = Encoding.UTF8.GetBytes(answer ?? "{}");
-				context.Response.StatusCode = answer == null ? 404 : path.EndsWith("/tickets.json") ? 201 : 200;
-				context.Response.ContentType = "application/json";
-				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-				context.Response.Close();
+				Assert.Equal("/nmi", nmi.Requests[0].Path);
+				Assert.StartsWith("type=sale&username=" + merchant + "&password=k3y&ccnumber=4111111111111111&", nmi.Requests[0].Body);
+			}
+			finally
+			{
+				nmi.Dispose();
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrPaymentHistory WHERE InvoiceNo = @0", invoiceNo);
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrInvoice WHERE InvoiceID = @0", invoiceId);
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrCustomer WHERE CustomerID = @0", customerId);
 			}
 		}
 
-		private static int FreePort()
+		/// <summary>An HTTP service on 127.0.0.1 that answers each request from its path and keeps the requests.</summary>
+		private sealed class Responder : IDisposable
 		{
-			var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
+			private readonly HttpListener listener = new HttpListener();
+			private readonly Task serving;
+
+			public Responder(Func<string, string> answer)
+			{
+				var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+				probe.Stop();
+				listener.Prefixes.Add(Url);
+				listener.Start();
+				serving = Task.Run(() => Serve(answer));
+			}
+
+			public string Url { get; }
+
+			public List<(string Method, string Path, string Body, string Authorization)> Requests { get; } = new List<(string, string, string, string)>();
+
+			private void Serve(Func<string, string> answer)
+			{
+				while (true)
+				{
+					HttpListenerContext context;
+					try
+					{
+						context = listener.GetContext();
+					}
+					catch (Exception)
+					{
+						return;
+					}
+					var request = context.Request;
+					lock (Requests) Requests.Add((request.HttpMethod, request.Url.PathAndQuery, new StreamReader(request.InputStream).ReadToEnd(), request.Headers["Authorization"]));
+					var body = answer(request.Url.AbsolutePath);
+					var bytes = Encoding.UTF8.GetBytes(body ?? "");
+					context.Response.StatusCode = body == null ? 404 : 200;
+					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+					context.Response.Close();
+				}
+			}
+
+			public void Dispose()
+			{
+				listener.Stop();
+				serving.Wait();
+			}
 		}
 
 		[Fact]
@@ -355,7 +406,7 @@ namespace Valvilio.Tests
 		/// <summary>An invoice with one line of the employee's hours (50 an hour); its id.</summary>
 		private static int BillHours(int employeeId, string invoiceNo, decimal hours)
 		{
-			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, PortalId) VALUES (@0, 0, NOW(), 0); SELECT LAST_INSERT_ID();", invoiceNo);
+			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, PayStatus, PortalId) VALUES (@0, 0, NOW(), 'Unpaid', 0); SELECT LAST_INSERT_ID();", invoiceNo);
 			ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoiceDetail (InvoiceID, EmployeeID, ProductID, DetailDate, AdditionalInfo, Price, Quantity, ItemTotal) " +
 				"VALUES (@0, @1, 0, NOW(), 'Design review', 50, @2, @3)", invoiceId, employeeId, hours, hours * 50);
 			return invoiceId;
