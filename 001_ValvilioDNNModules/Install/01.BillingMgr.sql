@@ -1045,6 +1045,9 @@ CREATE OR REPLACE PROCEDURE Valvilio_BillMgrListSubscriptionHistoryByFilter(IN p
 	IN pFilter VARCHAR(100), IN pSearchText VARCHAR(200))
 BEGIN
 	CALL Valvilio_BillMgrFilterSubscriptions(pFilter, pSearchText);
+	-- A date never set shows as SQL Server's least date (1/1/1753), which the history screen leaves blank.
+	UPDATE BillMgrPage SET CreateDate = COALESCE(CreateDate, '1753-01-01'), CancelDate = COALESCE(CancelDate, '1753-01-01'),
+		SubStartDate = COALESCE(SubStartDate, '1753-01-01'), SubEndDate = COALESCE(SubEndDate, '1753-01-01');
 	CALL Valvilio_BillMgrPageRows(pPageNum, pPageSize, pSortField, pSortOrder, 'CustomerID');
 END$$
 
