@@ -238,6 +238,9 @@ namespace Valvilio.Tests
 				"VALUES ('Lee & Sons', 'Ann', 'Lee', 'ann@example.com', @0, 0); SELECT LAST_INSERT_ID();", login);
 			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, DueDate, GrandTotal, PayStatus, PortalId) " +
 				"VALUES (@0, @1, NOW() - INTERVAL 75 DAY, NOW() - INTERVAL 45 DAY, 100, 'Unpaid', 0); SELECT LAST_INSERT_ID();", login, customerId);
+			// The invoice numbers of the CSV come from Registration's payments of the customer.
+			var regCustomerId = ModuleDomain.Execute("INSERT INTO Valvilio_RegCustomer (FirstName, LastName, DNNLogin, PortalID) VALUES ('Ann', 'Lee', @0, 0); SELECT LAST_INSERT_ID();", login);
+			ModuleDomain.Execute("INSERT INTO Valvilio_RegPaymentHistory (CustomerID, InvoiceNo, Amount, PayDate, PortalID) VALUES (@0, 'INV77', 10, NOW(), 0)", regCustomerId);
 			ModuleDomain.Execute("INSERT IGNORE INTO Roles (PortalID, RoleName, Description) VALUES (0, 'BillMgrAdmin', 'Billing managers'); " +
 				"INSERT IGNORE INTO UserRoles (UserID, RoleID) SELECT 1, RoleID FROM Roles WHERE PortalID = 0 AND RoleName = 'BillMgrAdmin';");
 			// Zendesk: the customer's organization (77), its users (501 the active one), and the new ticket.
@@ -261,6 +264,9 @@ namespace Valvilio.Tests
 					Assert.Contains("Please select an action.", report.Html);
 					report.Post("btnSubmit", ("txtSearch", login), ("ddlAction", "Zendesk"), ("grdAccountStatement$" + row + "$chkSelect", "on"), ("hdnNotes", "Two invoices past due"));
 					Assert.Contains("Zendesk ticket created successfully", report.Html);
+					report.Post("btnSubmit", ("txtSearch", login), ("ddlAction", "CSV"), ("grdAccountStatement$" + row + "$chkSelect", "on"));
+					Assert.Contains("\"Lee & Sons\",\"Ann\",\"Lee\",\"" + login + "\",", report.Html);
+					Assert.EndsWith("\"$100.00\",\"31-60 days\",\"INV77\"," + Environment.NewLine, report.Html);
 				}
 				Assert.Equal("/api/v2/search.json?query=type:organization+contact_id_:" + login, requests[0].Path);
 				Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("agent@example.com/token:t0ken")), requests[0].Authorization);
@@ -276,6 +282,8 @@ namespace Valvilio.Tests
 				zendesk.Dispose();
 				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrInvoice WHERE InvoiceID = @0", invoiceId);
 				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrCustomer WHERE CustomerID = @0", customerId);
+				ModuleDomain.Execute("DELETE FROM Valvilio_RegPaymentHistory WHERE CustomerID = @0", regCustomerId);
+				ModuleDomain.Execute("DELETE FROM Valvilio_RegCustomer WHERE CustomerID = @0", regCustomerId);
 				ModuleDomain.Execute("DELETE FROM Valvilio_ActivityLog WHERE UserID = @0", userId);
 				ModuleDomain.Execute("DELETE FROM Users WHERE UserID = @0", userId);
 			}

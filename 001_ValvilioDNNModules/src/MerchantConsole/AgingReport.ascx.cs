@@ -466,10 +466,6 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                 z.Add(dr["InvoiceNo"]);
             }
             string invoices = string.Join(";", z);
-            if (invoices.Length > 1)
-            {
-                invoices = invoices.Substring(1);
-            }
             return invoices;
         }
 
