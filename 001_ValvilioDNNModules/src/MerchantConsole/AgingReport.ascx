@@ -29,8 +29,10 @@
     </Columns>
 </asp:GridView>
 <div class="totals">Totals: <%= futureTotal %> | <%= currentTotal %> | <%= oneMonthTotal %> | <%= twoMonthsTotal %> | <%= threeMonthsTotal %> | <%= threeMonthsPlusTotal %> | <%= overdueTotal %></div>
-Page <asp:Label ID="lblCurrPageIndex" runat="server" /> (<%= _invoicesCount %> accounts, <%= _pageSize %> a page)
 <input type="hidden" name="hdnCurrPageIndex" />
+<a href="javascript:void(0)" onclick="document.getElementsByName('hdnCurrPageIndex')[0].value=<%= Math.Max(1, Convert.ToInt32(lblCurrPageIndex.Text) - 1) %>;__doPostBack('btnChangePagination','')">Prev</a>
+Page <asp:Label ID="lblCurrPageIndex" runat="server" /> (<%= _invoicesCount %> accounts, <%= _pageSize %> a page)
+<a href="javascript:void(0)" onclick="document.getElementsByName('hdnCurrPageIndex')[0].value=<%= Convert.ToInt32(lblCurrPageIndex.Text) + 1 %>;__doPostBack('btnChangePagination','')">Next</a>
 Selected: <asp:Label ID="lblSelectedRecords" runat="server" Text="0" />
 <asp:DropDownList ID="ddlAction" runat="server">
     <asp:ListItem Value="0">Select an action</asp:ListItem>
@@ -38,5 +40,5 @@ Selected: <asp:Label ID="lblSelectedRecords" runat="server" Text="0" />
     <asp:ListItem>CSV</asp:ListItem><asp:ListItem>Zendesk</asp:ListItem>
 </asp:DropDownList>
 <asp:LinkButton ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
-<div class="zendesk">Tags <asp:HiddenField ID="hdnTags" runat="server" /> Notes <asp:HiddenField ID="hdnNotes" runat="server" />
-<asp:LinkButton ID="btnSubmitZendesk" runat="server" Text="Create Ticket" OnClick="btnSubmit_Click" /></div>
+<asp:HiddenField ID="hdnTags" runat="server" /><asp:HiddenField ID="hdnNotes" runat="server" />
+<asp:LinkButton ID="btnSubmitZendesk" runat="server" Text="Create Ticket" OnClick="btnSubmit_Click" />
