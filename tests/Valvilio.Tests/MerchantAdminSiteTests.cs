@@ -322,6 +322,7 @@ namespace Valvilio.Tests
 			finally
 			{
 				nmi.Dispose();
+				ModuleDomain.Execute("DELETE FROM TabModuleSettings WHERE SettingName = 'Gateway' AND SettingValue = 'NMI'");
 				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrPaymentHistory WHERE InvoiceNo = @0", invoiceNo);
 				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrInvoice WHERE InvoiceID = @0", invoiceId);
 				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrCustomer WHERE CustomerID = @0", customerId);
