@@ -123,7 +123,7 @@ namespace Valvilio.Tests
 			return row.Value;
 		}
 
-		private static string Money(decimal amount) => amount.ToString("C", CultureInfo.CurrentCulture);
+		private static string Money(decimal amount) => amount.ToString("C", CultureInfo.GetCultureInfo("en-US"));
 
 		[Fact]
 		public void InvoiceWithTwoLinesIsSavedAndListedAndACheckPaymentLowersItsBalance()
@@ -144,6 +144,113 @@ namespace Valvilio.Tests
 				var row = ListedRow(screen, invoiceNo);
 				Assert.Contains(Money(30m), row);
 				Assert.Contains(Money(75.50m), row);
+			}
+		}
+
+		[Fact]
+		public void DashboardShowsTheMonthOfAnInvoice()
+		{
+			var data = Prerequisites();
+			var month = DateTime.Today.AddMonths(-2);
+			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (CustomerID, InvoiceNo, InvoiceDate, GrandTotal, PayStatus, PortalId) VALUES (@0, @1, @2, 10, 'Unpaid', 0); SELECT LAST_INSERT_ID();",
+				data.CustomerId, Unique("D"), month);
+			try
+			{
+				using (var screen = new Screen())
+				{
+					Assert.Contains("'" + month.ToString("MMM yyyy", CultureInfo.InvariantCulture) + "'", screen.Open(""));
+					Assert.Contains(">Manage License</a>", screen.Page);
+				}
+			}
+			finally
+			{
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrInvoice WHERE InvoiceID = @0", invoiceId);
+			}
+		}
+
+		[Fact]
+		public void CardPaymentThroughTheGatewayStandInIsDeclinedAndLeavesTheBalance()
+		{
+			var data = Prerequisites();
+			using (var screen = new Screen())
+			{
+				var invoiceNo = AddInvoiceWithTwoLines(screen, data.CustomerId, data.ProductId);
+				var tabModuleId = ModuleDomain.Execute("SELECT TabModuleID FROM TabModules WHERE ModuleID = @0", screen.Module.ModuleId);
+				var settings = new[] { "Gateway", "MerchantID", "MerchantKey", "AppID", "NMIGatewayURL", "StoreNumber", "StoreCurrency" };
+				try
+				{
+					foreach (var setting in settings)
+					{
+						ModuleDomain.Execute("REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, @1, @2)", tabModuleId, setting,
+							setting == "Gateway" ? "USAEPAY" : setting == "StoreCurrency" ? "en-US" : "test");
+					}
+					screen.Post("btnShowAddPaymentScreen");
+					screen.Post("btnAddPayment", ("chkProcessPayment", "on"), ("txtAccountNumber", "4111111111111111"), ("txtCVV2", "123"), ("txtAmount", "30"));
+					Assert.Contains("<td>Declined</td>", screen.Page);
+				}
+				finally
+				{
+					foreach (var setting in settings) ModuleDomain.Execute("DELETE FROM TabModuleSettings WHERE TabModuleID = @0 AND SettingName = @1", tabModuleId, setting);
+				}
+				var row = ListedRow(screen, invoiceNo);
+				Assert.Contains(Money(0m), row);
+				Assert.DoesNotContain(Money(75.50m), row);
+			}
+		}
+
+		[Fact]
+		public void InvoicePdfHoldsTheInvoiceNumberAndThePrintPageShowsTheCustomer()
+		{
+			var data = Prerequisites();
+			using (var screen = new Screen())
+			{
+				var template = screen.Site.Get("/DesktopModules/BelvoRa/Templates/Invoice/InvoiceStoreTemplate.htm");
+				ModuleDomain.Execute("INSERT IGNORE INTO Valvilio_BillMgrInvoiceTemplate (Name, Template, PortalID, LanguageLocale) VALUES ('Invoice Template', @0, 0, 'en-US')", template);
+				var invoiceNo = AddInvoiceWithTwoLines(screen, data.CustomerId, data.ProductId);
+
+				var pdf = screen.Site.Http.GetAsync(screen.Url("Invoice", "&OrderID=" + invoiceNo + "&Type=BillMgrInvoice")).Result;
+				Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
+				Assert.Contains(invoiceNo, Encoding.ASCII.GetString(new PdfReader(pdf.Content.ReadAsByteArrayAsync().Result).GetPageContent(1)));
+
+				var invoiceId = ModuleDomain.Execute("SELECT InvoiceID FROM Valvilio_BillMgrInvoice WHERE InvoiceNo = @0", invoiceNo);
+				var print = screen.Open("PrintInvoice", "&InvoiceID=" + invoiceId);
+				Assert.Contains("Ann " + data.LastName, print);
+				Assert.Contains(Money(105.50m), print);
+			}
+		}
+
+		[Fact]
+		public void CustomerIsAddedFoundAndDeletedButNotWithoutItsFirstName()
+		{
+			var lastName = Unique("Kim");
+			using (var screen = new Screen())
+			{
+				screen.Open("AddCustomer");
+				var fields = new[] { ("txtFirstName", ""), ("txtLastName", lastName), ("txtParentAddress", "2 Elm St"), ("txtParentCity", "Troy"), ("ddlParentState", "NY"),
+					("txtParentZip", "12180"), ("txtParentEmail", "kim@example.test"), ("txtParentHomePhone", "518 555 0101") };
+				Assert.Contains("First name is required", screen.Post("btnSubmit", fields));
+				fields[0].Item2 = "Jo";
+				Assert.Contains("Saved successfully", screen.Post("btnSubmit", fields));
+
+				screen.Open("ManageCustomers");
+				Assert.Contains("Jo " + lastName, screen.Post("btnFilter", ("txtSearch", lastName)));
+				Assert.Contains("Deleted successfully", screen.Post("btnDeleteSelected", ("grdCustomer$ctl02$chkSelect", "on")));
+				Assert.DoesNotContain("Jo " + lastName, screen.Post("btnFilter", ("txtSearch", lastName)));
+			}
+		}
+
+		[Fact]
+		public void LicenseKeyIsAddedAndListed()
+		{
+			var key = Unique("KEY-");
+			using (var screen = new Screen())
+			{
+				screen.Open("ManageLicense");
+				screen.Post("btnShowAddScreen");
+				var list = screen.Post("btnAddLicense", ("txtHostName", "shop.example.test"), ("txtLicenseKey", key));
+				Assert.Contains(key, list);
+				Assert.Contains("shop.example.test", list);
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrLicense WHERE LicenseKey = @0", key);
 			}
 		}
 	}
