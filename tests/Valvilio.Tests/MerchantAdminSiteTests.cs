@@ -160,7 +160,7 @@ namespace Valvilio.Tests
 			var fields = new[] { ("txtMerchantName", name), ("txtParentAddress", "1 Main St"), ("txtParentCity", "Austin"), ("ddlCountry", "US"),
 				("ddlParentState", "TX"), ("txtParentZip", "73301"), ("txtParentEmail", "shop@example.com"), ("txtParentHomePhone", "555-0100"),
 				("txtPayURL", "https://pay.example/" + name), ("txtTaxRate", "8.25"), ("txtInvoiceSeed", "5000") };
-			var logo = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
+			var logo = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
 			using (var site = Admin())
 			{
 				var screen = new Screen(site, "ManageMerchant").Upload("btnSubmit", ("FileUpload1", name + ".png", logo), fields);

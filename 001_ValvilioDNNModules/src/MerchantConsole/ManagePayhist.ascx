@@ -15,8 +15,10 @@ From <input type="text" id="txtFromDate" runat="server" /> To <input type="text"
             <ItemTemplate><asp:LinkButton ID="btnEditOrder" runat="server" Text='<%# Eval("InvoiceNo") %>' OnClick="btnEditOrder_Click" /></ItemTemplate>
         </asp:TemplateField>
         <asp:BoundField DataField="BillingName" HeaderText="Name" SortExpression="BillingName" />
+        <asp:BoundField DataField="Name" HeaderText="Item" SortExpression="Name" />
         <asp:TemplateField HeaderText="Date" SortExpression="PayDate"><ItemTemplate><%# loadDate(Eval("PayDate")) %></ItemTemplate></asp:TemplateField>
         <asp:BoundField DataField="PayType" HeaderText="Type" SortExpression="PayType" />
+        <asp:TemplateField HeaderText="Quantity"><ItemTemplate><%# Quantity(Eval("Quantity")) %></ItemTemplate></asp:TemplateField>
         <asp:TemplateField HeaderText="Amount" SortExpression="Amount"><ItemTemplate><%# FormatCurrency(Eval("Amount")) %></ItemTemplate></asp:TemplateField>
         <asp:TemplateField HeaderText="Status"><ItemTemplate><asp:Label ID="lblSuccess" runat="server" /></ItemTemplate></asp:TemplateField>
     </Columns>
