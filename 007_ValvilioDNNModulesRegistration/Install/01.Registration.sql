@@ -392,7 +392,8 @@ CREATE TABLE IF NOT EXISTS Valvilio_RegFileUploads (
 	KEY IX_RegFileUploads_PayHist (PayHistID)
 );
 
--- Membership cards (serial numbers): handed to new members, recharged through the Gava service by the schedulers.
+-- Membership cards (serial numbers): added "Open", "Approved" for use, handed to new members, recharged through the
+-- Gava service by the schedulers.
 CREATE TABLE IF NOT EXISTS Valvilio_RegSerialNumber (
 	SerialNumberID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	SerialNumber VARCHAR(100) NOT NULL,
@@ -402,8 +403,7 @@ CREATE TABLE IF NOT EXISTS Valvilio_RegSerialNumber (
 	NewMember BOOLEAN NOT NULL DEFAULT 0,
 	Visits INT NOT NULL DEFAULT 0,
 	ExpirationDate DATETIME NULL,
-	DateAssigned DATETIME NULL,
-	Approved BOOLEAN NOT NULL DEFAULT 0
+	DateAssigned DATETIME NULL
 );
 
 CREATE TABLE IF NOT EXISTS Valvilio_RegTranType (

@@ -11,18 +11,18 @@ DELIMITER $$
 CREATE OR REPLACE PROCEDURE Valvilio_RegPage(IN pPageNum INT, IN pPageSize INT, IN pSortField VARCHAR(100), IN pSortOrder VARCHAR(10),
 	IN pDefaultSort VARCHAR(100))
 BEGIN
+	DECLARE vSort VARCHAR(100) DEFAULT IF(pSortField REGEXP '^[A-Za-z_][A-Za-z0-9_]*$', pSortField, pDefaultSort);
 	DECLARE vBadColumn INT DEFAULT 0;
 	DECLARE CONTINUE HANDLER FOR 1054 SET vBadColumn = 1;
 	SET @pageSize = GREATEST(COALESCE(pPageSize, 10), 1);
 	SET @pageFirst = (GREATEST(COALESCE(pPageNum, 1), 1) - 1) * @pageSize;
 	SELECT COUNT(*) INTO @pageTotal FROM tmpPage;
 	SET @pageMore = GREATEST(@pageTotal - @pageFirst - @pageSize, 0);
-	SET @pageSql = CONCAT('SELECT t.*, ? AS TotalRecords, ? AS MoreRecords FROM tmpPage t ORDER BY `',
-		IF(pSortField REGEXP '^[A-Za-z_][A-Za-z0-9_]*$', pSortField, pDefaultSort), '` ',
+	SET @pageSql = CONCAT('SELECT t.*, ? AS TotalRecords, ? AS MoreRecords FROM tmpPage t ORDER BY `', vSort, '` ',
 		IF(UPPER(TRIM(pSortOrder)) = 'DESC', 'DESC', 'ASC'), ' LIMIT ?, ?');
 	PREPARE pageStatement FROM @pageSql;
 	IF vBadColumn = 1 THEN
-		SET @pageSql = CONCAT('SELECT t.*, ? AS TotalRecords, ? AS MoreRecords FROM tmpPage t ORDER BY `', pDefaultSort, '` LIMIT ?, ?');
+		SET @pageSql = REPLACE(@pageSql, CONCAT('`', vSort, '`'), CONCAT('`', pDefaultSort, '`'));
 		PREPARE pageStatement FROM @pageSql;
 	END IF;
 	EXECUTE pageStatement USING @pageTotal, @pageMore, @pageFirst, @pageSize;
