@@ -153,6 +153,14 @@ BEGIN
 	GROUP BY ProductName ORDER BY TotalSales DESC, ModelName;
 END$$
 
+-- Subscriptions as the lists show them: a subscription not cancelled has the date 1900-01-01 as its CancelDate (the
+-- screens take any date before 1999 for "not cancelled" and convert it without a null check).
+CREATE OR REPLACE VIEW Valvilio_RegSubscriptionRows AS
+	SELECT SubscriptionID, CustomerID, PayHistID, ProductName, CreateDate, COALESCE(CancelDate, CAST('1900-01-01' AS DATETIME)) AS CancelDate,
+		SubStartDate, SubEndDate, TransID, GwCustID, DNNLogin, FirstName, LastName, Address1, Address2, City, State, Country, Zip, PortalID,
+		CancelDate IS NOT NULL AS Cancelled
+	FROM Valvilio_RegSubscription$$
+
 CREATE OR REPLACE PROCEDURE Valvilio_RegGetSubscription(IN pSubscriptionID INT)
 BEGIN
 	SELECT * FROM Valvilio_RegSubscription WHERE SubscriptionID = pSubscriptionID;
@@ -167,7 +175,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegGetSubsciptionByPHID(IN pPayHistID INT)
 BEGIN
-	SELECT * FROM Valvilio_RegSubscription WHERE PayHistID = pPayHistID ORDER BY SubscriptionID;
+	SELECT * FROM Valvilio_RegSubscriptionRows WHERE PayHistID = pPayHistID ORDER BY SubscriptionID;
 END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegGetSubscriptionByPayHistID(IN pPayHistID INT)
@@ -183,10 +191,10 @@ END$$
 -- The subscriptions still running (not cancelled, not ended), with their customer and first payment.
 CREATE OR REPLACE PROCEDURE Valvilio_RegListManageSub()
 BEGIN
-	SELECT s.*, c.Email, c.CompanyName, ph.Amount, ph.PayDate FROM Valvilio_RegSubscription s
+	SELECT s.*, c.Email, c.CompanyName, ph.Amount, ph.PayDate FROM Valvilio_RegSubscriptionRows s
 	LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
 	LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
-	WHERE s.CancelDate IS NULL AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+	WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
 	ORDER BY s.SubscriptionID DESC;
 END$$
 
@@ -202,8 +210,8 @@ CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscribersByFilter(IN pPageNum INT,
 BEGIN
 	DROP TEMPORARY TABLE IF EXISTS tmpPage;
 	CREATE TEMPORARY TABLE tmpPage AS
-		SELECT s.*, c.Email FROM Valvilio_RegSubscription s LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
-		WHERE s.CancelDate IS NULL AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+		SELECT s.*, c.Email FROM Valvilio_RegSubscriptionRows s LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
+		WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
 			AND Valvilio_RegSubscriptionMatches(pFilter, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID)
 			AND Valvilio_RegSubscriptionMatches(pSearchText, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID);
 	CALL Valvilio_RegPage(pPageNum, pPageSize, pSortField, pSortOrder, 'SubscriptionID');
@@ -217,7 +225,7 @@ CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscriptionHistoryByFilter(IN pPage
 BEGIN
 	DROP TEMPORARY TABLE IF EXISTS tmpPage;
 	CREATE TEMPORARY TABLE tmpPage AS
-		SELECT s.*, c.Email, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscription s
+		SELECT s.*, c.Email, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscriptionRows s
 		LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
 		LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
 		WHERE s.PortalID = pPortalId AND (COALESCE(pCustomerID, 0) <= 0 OR s.CustomerID = pCustomerID)
@@ -228,7 +236,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscriptionsByUserName(IN pDNNLogin VARCHAR(100))
 BEGIN
-	SELECT s.*, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscription s
+	SELECT s.*, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscriptionRows s
 	LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
 	WHERE s.DNNLogin = pDNNLogin ORDER BY s.SubscriptionID DESC;
 END$$
