@@ -32,6 +32,8 @@ for manifest in 0*/src/*.dnn 0*/src/*/*.dnn; do
 	mkdir -p "$SITE/DesktopModules/$folder"
 	(cd "$(dirname "$manifest")" && find . -type f ! -name '*.cs' -exec cp --parents {} "$SITE/DesktopModules/$folder/" \;)
 done
+# Registration (007) loads its controls from ValvilioRegistration and reads its resources from EvvaRio: one folder, two names.
+ln -sfn ValvilioRegistration "$SITE/DesktopModules/EvvaRio"
 
 cat > "$RUN/nginx.conf" <<NGINX
 daemon on;
