@@ -22,7 +22,7 @@ namespace Valvilio.DNN.Modules.Registration
         {
             // The admin menu is rendered on every request, postbacks included, because dynamically
             // added controls are not recreated from ViewState.
-            var render = new RazorEngine(ControlPath + "../Views/AdminMenu.cshtml", ModuleContext, LocalResourceFile);
+            var render = new RazorEngine(ControlPath + "Views/AdminMenu.cshtml", ModuleContext, LocalResourceFile);
             StringWriter writer = new StringWriter();
             render.Render(writer);
             phAdminMenu.Controls.Add(new LiteralControl(Server.HtmlDecode(writer.ToString())));

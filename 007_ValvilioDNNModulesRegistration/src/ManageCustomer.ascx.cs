@@ -167,7 +167,7 @@ namespace Valvilio.DNN.Modules.Registration
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			var razorTemplate = ControlPath + "../Views/AdminMenu.cshtml";
+			var razorTemplate = ControlPath + "Views/AdminMenu.cshtml";
 			var razorEngine =
 				new RazorEngine(razorTemplate, ModuleContext, LocalResourceFile);
 			var stringWriter = new StringWriter();

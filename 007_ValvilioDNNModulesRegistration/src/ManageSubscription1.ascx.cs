@@ -173,7 +173,7 @@ namespace Valvilio.DNN.Modules.Registration
 				Response.Redirect(Globals.NavigateURL(PortalSettings.ActiveTab.TabID));
 			}
 
-            var razor = new RazorEngine(this.ControlPath + "../Views/AdminMenu.cshtml", this.ModuleContext, this.LocalResourceFile);
+            var razor = new RazorEngine(this.ControlPath + "Views/AdminMenu.cshtml", this.ModuleContext, this.LocalResourceFile);
             var sw = new StringWriter();
             razor.Render(sw);
             phAdminMenu.Controls.Add(new LiteralControl(Server.HtmlDecode(sw.ToString())));

@@ -36,7 +36,7 @@ namespace Valvilio.DNN.Modules.Registration
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            var adminMenuEngine = new RazorEngine(ControlPath + "../Views/AdminMenu.cshtml", ModuleContext, LocalResourceFile);
+            var adminMenuEngine = new RazorEngine(ControlPath + "Views/AdminMenu.cshtml", ModuleContext, LocalResourceFile);
             var stringWriter = new System.IO.StringWriter();
             adminMenuEngine.Render(stringWriter);
             // The rendered admin menu is HTML-decoded before it is added as a literal, so it

@@ -41,7 +41,7 @@ namespace Valvilio.DNN.Modules.Registration
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            RazorEngine engine = new RazorEngine(ControlPath + "../Views/AdminMenu.cshtml", this.ModuleContext, this.LocalResourceFile);
+            RazorEngine engine = new RazorEngine(ControlPath + "Views/AdminMenu.cshtml", this.ModuleContext, this.LocalResourceFile);
             StringWriter writer = new StringWriter();
             engine.Render(writer);
             phAdminMenu.Controls.Add(new LiteralControl(Server.HtmlDecode(writer.ToString())));

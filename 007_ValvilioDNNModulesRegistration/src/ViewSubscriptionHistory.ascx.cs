@@ -207,7 +207,7 @@ namespace Valvilio.DNN.Modules.Registration
                 regSub.ChangeSubscription(eventArg, subscriptionId, this.UserInfo, "", this.TabId.ToString());
             }
             
-            RazorEngine adminMenu = new RazorEngine(ControlPath + "../Views/AdminMenu.cshtml", ModuleContext, this.LocalResourceFile);
+            RazorEngine adminMenu = new RazorEngine(ControlPath + "Views/AdminMenu.cshtml", ModuleContext, this.LocalResourceFile);
             StringWriter textWriter = new StringWriter();
             adminMenu.Render(textWriter);
             phAdminMenu.Controls.Add(new LiteralControl(Server.HtmlDecode(textWriter.ToString())));
