@@ -20,7 +20,8 @@ bash scripts/stop.sh --site-only
 # The site's own data (Portals/, files the modules write) stays; code and markup are copied anew.
 rm -rf "$SITE/bin" && mkdir -p "$SITE/bin" "$SITE/DesktopModules" "$SITE/Portals/0" "$RUN"
 cp -r stubs/DotNetNuke/Site/. "$SITE/"
-sed -i "s#@DB_PORT@#$DB_PORT#" "$SITE/web.config"
+# The Gava card service (007's card-recharge tasks): VALVILIO_GAVA_URL, else a responder on this machine (as the tests run one).
+sed -i "s#@DB_PORT@#$DB_PORT#; s#@GAVA_URL@#${VALVILIO_GAVA_URL:-http://127.0.0.1:$((DB_PORT + 5794))/GavaAPI.asmx}#" "$SITE/web.config"
 # Every built assembly of the solution but the tests, with the packages they use.
 for out in stubs/*/bin/Debug/net48 0*/bin/Debug/net48; do
 	[ -d "$out" ] && cp -n "$out"/*.dll "$SITE/bin/" 2>/dev/null || true
