@@ -62,7 +62,9 @@ public class ValvilioARBTransHistory : SchedulerClient
                             bool bTestMode = System.Convert.ToBoolean(MyModuleInfo.TabModuleSettings["TestMode"]);
 
                             // Pacific Time
-                            TimeZoneInfo pstZone = TimeZoneInfo.FindSystemTimeZoneById("Pacific Standard Time");
+                            // Windows names the zone "Pacific Standard Time"; where that name is unknown (Mono), the IANA name.
+                            TimeZoneInfo pstZone = TimeZoneInfo.GetSystemTimeZones().FirstOrDefault(z => z.Id == "Pacific Standard Time")
+                                ?? TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles");
                             // Despite the name, this value is the current Pacific time, not UTC.
                             DateTime timeUtc = System.TimeZoneInfo.ConvertTime(System.DateTime.Now, pstZone);
 
