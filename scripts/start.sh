@@ -20,9 +20,10 @@ bash scripts/stop.sh --site-only
 # The site's own data (Portals/, files the modules write) stays; code and markup are copied anew.
 rm -rf "$SITE/bin" && mkdir -p "$SITE/bin" "$SITE/DesktopModules" "$SITE/Portals/0" "$RUN"
 cp -r stubs/DotNetNuke/Site/. "$SITE/"
-sed -i "s#@DB_PORT@#$DB_PORT#" "$SITE/web.config"
 # Mail goes to this pickup folder.
 mkdir -p "$RUN/mail" && sed -i "s#@MAIL_DIR@#$RUN/mail#" "$SITE/web.config"
+# The Gava card service (007's card-recharge tasks): VALVILIO_GAVA_URL, else a responder on this machine (as the tests run one).
+sed -i "s#@DB_PORT@#$DB_PORT#; s#@GAVA_URL@#${VALVILIO_GAVA_URL:-http://127.0.0.1:$((DB_PORT + 5794))/GavaAPI.asmx}#" "$SITE/web.config"
 # Every built assembly of the solution but the tests, with the packages they use.
 for out in stubs/*/bin/Debug/net48 0*/bin/Debug/net48; do
 	[ -d "$out" ] && cp -n "$out"/*.dll "$SITE/bin/" 2>/dev/null || true
@@ -34,6 +35,8 @@ for manifest in 0*/src/*.dnn 0*/src/*/*.dnn; do
 	mkdir -p "$SITE/DesktopModules/$folder"
 	(cd "$(dirname "$manifest")" && find . -type f ! -name '*.cs' -exec cp --parents {} "$SITE/DesktopModules/$folder/" \;)
 done
+# Registration (007) loads its controls from ValvilioRegistration and reads its resources from EvvaRio: one folder, two names.
+ln -sfn ValvilioRegistration "$SITE/DesktopModules/EvvaRio"
 
 cat > "$RUN/nginx.conf" <<NGINX
 daemon on;
