@@ -23,14 +23,10 @@ namespace DotNetNuke.UI.UserControls
     using System.Web.UI.WebControls;
     using DotNetNuke.Services.Localization;
 
-    /// <summary>A field label; its text comes from the module's resource file by ResourceKey when that key is present.</summary>
-    public class LabelControl : WebControl
+    /// <summary>A field label; its text comes from the module's resource file by ResourceKey when that key is present.
+    /// A user control, as the host's ~/controls/LabelControl.ascx inherits it; markup may also use it as a server control.</summary>
+    public class LabelControl : UserControl
     {
-        public LabelControl()
-            : base(HtmlTextWriterTag.Label)
-        {
-        }
-
         public string Text { get; set; }
 
         public string ResourceKey { get; set; }
@@ -39,22 +35,23 @@ namespace DotNetNuke.UI.UserControls
 
         public string Suffix { get; set; }
 
+        public string CssClass { get; set; }
+
         /// <summary>The field's help, shown as the label's tooltip.</summary>
         public string HelpText { get; set; }
 
-        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        protected override void Render(HtmlTextWriter writer)
         {
             var target = string.IsNullOrEmpty(ControlName) ? null : NamingContainer?.FindControl(ControlName);
             if (target != null) writer.AddAttribute(HtmlTextWriterAttribute.For, target.ClientID);
             if (!string.IsNullOrEmpty(HelpText)) writer.AddAttribute(HtmlTextWriterAttribute.Title, HelpText);
-            base.AddAttributesToRender(writer);
-        }
-
-        protected override void RenderContents(HtmlTextWriter writer)
-        {
+            if (!string.IsNullOrEmpty(CssClass)) writer.AddAttribute(HtmlTextWriterAttribute.Class, CssClass);
+            writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
+            writer.RenderBeginTag(HtmlTextWriterTag.Label);
             var module = FindModule(this);
             var text = string.IsNullOrEmpty(ResourceKey) || module == null ? null : Localization.GetString(ResourceKey, module.LocalResourceFile);
             writer.WriteEncodedText((text ?? Text) + Suffix);
+            writer.RenderEndTag();
         }
 
         internal static Entities.Modules.PortalModuleBase FindModule(Control control)
