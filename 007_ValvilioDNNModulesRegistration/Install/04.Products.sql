@@ -9,9 +9,9 @@ BEGIN
 	WHERE p.ProductID = pProductID;
 END$$
 
--- The products of a module. pAll 1: every one (the product manager); else those on sale now (StartDate..EndDate) and
--- not hidden from a role that user pMyUserID holds, less the ones that user already bought unless
--- pShowProductOrdered. Ordered counts the successful payments of each product.
+-- The products of a module. pAll 1: every one (the product manager); else those on sale now (StartDate..EndDate; the
+-- screens save an empty date as 1900-01-01) and not hidden from a role that user pMyUserID holds, less the ones that
+-- user already bought unless pShowProductOrdered. Ordered counts the successful payments of each product.
 CREATE OR REPLACE PROCEDURE Valvilio_RegListProducts(IN pPortalId INT, IN pTabModuleId INT, IN pAll INT, IN pMyUserID INT,
 	IN pShowProductOrdered BOOLEAN)
 BEGIN
@@ -20,7 +20,7 @@ BEGIN
 	FROM Valvilio_RegProducts p LEFT JOIN Valvilio_RegCategory c ON c.CategoryID = p.CategoryID
 	WHERE p.PortalID = pPortalId AND (p.TabModuleId = pTabModuleId OR COALESCE(pTabModuleId, -1) <= 0)
 		AND (pAll = 1 OR (
-			(p.StartDate IS NULL OR p.StartDate <= NOW()) AND (p.EndDate IS NULL OR p.EndDate >= NOW())
+			(p.StartDate IS NULL OR p.StartDate <= NOW()) AND (p.EndDate IS NULL OR p.EndDate < '1901-01-01' OR p.EndDate >= NOW())
 			AND NOT EXISTS (SELECT 1 FROM Valvilio_RegProductHideRole h JOIN UserRoles ur ON ur.RoleID = h.RoleID
 				WHERE h.ProductID = p.ProductID AND ur.UserID = pMyUserID)
 			AND (pShowProductOrdered OR NOT EXISTS (SELECT 1 FROM Valvilio_RegPaymentHistory ph
@@ -64,10 +64,10 @@ BEGIN
 	UPDATE Valvilio_RegProducts SET QuantityOnHand = QuantityOnHand - COALESCE(pQtyPurchased, 0) WHERE ProductID = pProductID;
 END$$
 
--- The price of one unit now: the sale price within its sale dates, else the price.
+-- The price of one unit now: the sale price within its sale dates (1900-01-01: none), else the price.
 CREATE OR REPLACE PROCEDURE Valvilio_RegGetUnitCost(IN pProductID INT)
 BEGIN
-	SELECT IF(SalePrice > 0 AND (SaleStartDate IS NULL OR SaleStartDate <= NOW()) AND (SaleEndDate IS NULL OR SaleEndDate >= NOW()),
+	SELECT IF(SalePrice > 0 AND (SaleStartDate IS NULL OR SaleStartDate <= NOW()) AND (SaleEndDate IS NULL OR SaleEndDate < '1901-01-01' OR SaleEndDate >= NOW()),
 		SalePrice, Price)
 	FROM Valvilio_RegProducts WHERE ProductID = pProductID;
 END$$

@@ -194,7 +194,7 @@ BEGIN
 	SELECT s.*, c.Email, c.CompanyName, ph.Amount, ph.PayDate FROM Valvilio_RegSubscriptionRows s
 	LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
 	LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
-	WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+	WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate < '1901-01-01' OR s.SubEndDate >= NOW())
 	ORDER BY s.SubscriptionID DESC;
 END$$
 
@@ -211,7 +211,7 @@ BEGIN
 	DROP TEMPORARY TABLE IF EXISTS tmpPage;
 	CREATE TEMPORARY TABLE tmpPage AS
 		SELECT s.*, c.Email FROM Valvilio_RegSubscriptionRows s LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
-		WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+		WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate < '1901-01-01' OR s.SubEndDate >= NOW())
 			AND Valvilio_RegSubscriptionMatches(pFilter, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID)
 			AND Valvilio_RegSubscriptionMatches(pSearchText, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID);
 	CALL Valvilio_RegPage(pPageNum, pPageSize, pSortField, pSortOrder, 'SubscriptionID');
