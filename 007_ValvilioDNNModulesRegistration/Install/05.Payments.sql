@@ -135,13 +135,13 @@ BEGIN
 	END IF;
 END$$
 
--- Sales per day between the two dates (successful payments).
+-- Sales per day between the two dates (successful payments); the dashboard's chart reads OrderDate as text and TotalSales.
 CREATE OR REPLACE PROCEDURE Valvilio_RegDailySalesReport(IN pPortalId INT, IN pFromDate DATETIME, IN pToDate DATETIME)
 BEGIN
-	SELECT DATE(PayDate) AS SalesDate, COUNT(*) AS Orders, SUM(Quantity) AS Quantity, SUM(Amount) AS TotalSales
+	SELECT DATE_FORMAT(DATE(PayDate), '%m/%d/%Y') AS OrderDate, COUNT(*) AS Orders, SUM(Quantity) AS Quantity, SUM(Amount) AS TotalSales
 	FROM Valvilio_RegPaymentHistory
 	WHERE PortalID = pPortalId AND Success = 1 AND DATE(PayDate) BETWEEN DATE(pFromDate) AND DATE(pToDate)
-	GROUP BY DATE(PayDate) ORDER BY SalesDate;
+	GROUP BY DATE(PayDate) ORDER BY DATE(PayDate);
 END$$
 
 -- Sales per product between the two dates, best first (the dashboard's chart reads ModelName and TotalSales).

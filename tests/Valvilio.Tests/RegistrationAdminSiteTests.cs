@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Valvilio.Tests
+{
+	/// <summary>Registration's admin screens (007) on the running site, signed in as admin, one job a test.</summary>
+	public class RegistrationAdminSiteTests : IDisposable
+	{
+		private readonly SiteClient site = new SiteClient().SignIn("admin", "Admin#2026");
+		private readonly (int TabId, int ModuleId) module;
+		private readonly string unique = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+		public RegistrationAdminSiteTests()
+		{
+			module = site.FindModule("EvvaRio");
+		}
+
+		public void Dispose() => site.Dispose();
+
+		private int TabModuleId => ModuleDomain.Execute("SELECT TabModuleID FROM TabModules WHERE ModuleID = @0", module.ModuleId);
+
+		private string Url(string key) => "/Default.aspx?tabid=" + module.TabId + "&mid=" + module.ModuleId + "&ctl=" + key;
+
+		/// <summary>Opens the screen of the key; its controls' names start with the returned prefix.</summary>
+		private string Open(string key, string control, out string prefix)
+		{
+			prefix = "ctr" + module.ModuleId + "_" + control + "$";
+			return site.Get(Url(key));
+		}
+
+		/// <summary>Posts the page's form back as a browser does (its fields as shown, changed by fields), raising the target's event.</summary>
+		private string Post(string key, string page, string target, params (string Name, string Value)[] fields)
+		{
+			var form = new Dictionary<string, string>();
+			foreach (Match input in Regex.Matches(page, "<input ([^>]*)>"))
+			{
+				string Attr(string name) => WebUtility.HtmlDecode(Regex.Match(input.Groups[1].Value, name + "=\"([^\"]*)\"").Groups[1].Value);
+				var type = Attr("type");
+				if (Attr("name") == "" || type == "submit" || type == "file" || ((type == "checkbox" || type == "radio") && !input.Value.Contains("checked"))) continue;
+				form[Attr("name")] = type == "checkbox" && Attr("value") == "" ? "on" : Attr("value");
+			}
+			foreach (Match select in Regex.Matches(page, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+			{
+				var chosen = Regex.Match(select.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+				if (!chosen.Success) chosen = Regex.Match(select.Groups[2].Value, "<option value=\"([^\"]*)\"");
+				if (chosen.Success) form[select.Groups[1].Value] = WebUtility.HtmlDecode(chosen.Groups[1].Value);
+			}
+			foreach (Match area in Regex.Matches(page, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+			{
+				form[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value);
+			}
+			form["__EVENTTARGET"] = target;
+			foreach (var field in fields) form[field.Name] = field.Value;
+			return site.Http.PostAsync(Url(key), new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+		}
+
+		/// <summary>The unique name of the control named name in the grid row that shows text.</summary>
+		private static string InRow(string page, string text, string name)
+		{
+			var row = Regex.Matches(page, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Last(r => r.Value.Contains(text) && r.Value.Contains(name));
+			return Regex.Match(row.Value, "__doPostBack\\(&#39;([^&]*\\$" + name + ")&#39;").Groups[1].Value;
+		}
+
+		private static string Text(string page) => Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(page, "<[^>]*>", " ")), "\\s+", " ");
+
+		private int AddCustomer(string lastName)
+		{
+			return ModuleDomain.Execute("INSERT INTO Valvilio_RegCustomer (FirstName, LastName, Email, DNNLogin, PortalID) VALUES ('Ada', @0, @1, @0, 0); SELECT LAST_INSERT_ID()",
+				lastName, lastName + "@example.com");
+		}
+
+		private int AddPayment(int customerId, string product, decimal amount)
+		{
+			return ModuleDomain.Execute("INSERT INTO Valvilio_RegPaymentHistory (CustomerID, ProductName, PayType, PayDate, Amount, Quantity, TransID, Status, InvoiceNo, Success, PortalID) " +
+				"VALUES (@0, @1, 'CreditCard', NOW() - INTERVAL 1 DAY, @2, 1, @3, 'Approved', @3, 1, 0); SELECT LAST_INSERT_ID()", customerId, product, amount, "T-" + product);
+		}
+
+		[Fact]
+		public void SettingSavedShowsOnTheSettingsPageAgain()
+		{
+			var page = Open("RegProSettings", "RegProSettings", out var p);
+			Post("RegProSettings", page, p + "btnSave", (p + "txtRegName", "Camp " + unique), (p + "ddlGateway", "AUTHORIZE.NET"),
+				(p + "chkCreditCard", "on"), (p + "cblAcceptedCreditCards$0", "Visa"));
+
+			page = Open("RegProSettings", "RegProSettings", out p);
+			Assert.Contains("value=\"Camp" + unique + "\"", page);
+			Assert.Contains("ctl=IPN&mid=" + module.ModuleId + "?Gateway=AUTHORIZE.NET", page);
+		}
+
+		[Fact]
+		public void ProductWithARoleDiscountIsSavedAndListed()
+		{
+			ModuleDomain.Execute("INSERT INTO Valvilio_RegCategory (CategoryName, ParentID, TabModuleId, PortalID, SortOrder) VALUES (@0, 0, @1, 0, 0)", "Cat " + unique, TabModuleId);
+			var page = Open("ManageProducts", "ManageProducts", out var p);
+			page = Post("ManageProducts", page, p + "btnShowAddScreen");
+			page = Post("ManageProducts", page, p + "btnAddProduct", (p + "txtProductName", "Plan " + unique), (p + "txtPrice", "20.00"));
+			Assert.Contains("Saved Successfully", page);
+
+			page = Post("ManageProducts", page, InRow(page, "Plan " + unique, "lkEditProduct"));
+			page = Post("ManageProducts", page, p + "btnShowAddDiscountScreen");
+			page = Post("ManageProducts", page, p + "btnAddMemberPricing", (p + "txtDiscountName", "Members " + unique), (p + "ddlMemberRole", "2"), (p + "txtDiscountPercent", "10"));
+			Assert.Contains("Members " + unique + " Registered Users 10", Text(page));
+			page = Post("ManageProducts", page, p + "btnAddProduct");
+
+			Assert.Contains("Plan " + unique + " 20.00", Text(page));
+		}
+
+		[Fact]
+		public void CategoryAndCouponAreAdded()
+		{
+			var page = Open("ManageCategory", "ManageCategory", out var p);
+			page = Post("ManageCategory", page, p + "btnShowAddScreen");
+			Assert.Contains("Books " + unique, Post("ManageCategory", page, p + "btnSave", (p + "txtCategory", "Books " + unique)));
+
+			page = Open("ManageCoupons", "ManageCoupons", out p);
+			var form = Post("ManageCoupons", page, p + "btnShowAddScreen");
+			page = Post("ManageCoupons", form, p + "btnSubmit", (p + "txtCouponCode", "C" + unique), (p + "txtCouponName", "Spring"), (p + "txtDiscountPercent", "10"));
+			Assert.Contains("C" + unique, Post("ManageCoupons", page, p + "lbLast"));
+			Assert.Contains("Coupon Code 'C" + unique + "' already exist", Post("ManageCoupons", form, p + "btnSubmit", (p + "txtCouponCode", "C" + unique), (p + "txtCouponName", "Again")));
+		}
+
+		[Fact]
+		public void CustomerIsAddedFoundByFilterAndInTheExport()
+		{
+			var page = Open("ManageCustomer", "ManageCustomer", out var p);
+			page = Post("ManageCustomer", page, p + "btnShowAddScreen");
+			page = Post("ManageCustomer", page, p + "btnAddCustomer", (p + "txtFirstName", "Ada"), (p + "txtLastName", "L" + unique), (p + "txtAddress", "1 Main St"),
+				(p + "txtCity", "Springfield"), (p + "ddlState", "IL"), (p + "txtZip", "62701"), (p + "txtWorkPhone", "555-0100"), (p + "txtEmail", unique + "@example.com"));
+			Assert.Contains("Customer saved.", page);
+
+			page = Post("ManageCustomer", page, p + "btnFilter", (p + "txtSearch", "L" + unique));
+			Assert.Contains("Ada L" + unique + " " + unique + "@example.com", Text(page));
+			Assert.Contains("\"Ada\",\"L" + unique + "\"", Post("ManageCustomer", page, p + "btnExport"));
+			Assert.Contains("Please select item(s)", Post("ManageCustomer", page, p + "btnDeleteSelected"));
+		}
+
+		[Fact]
+		public void OrderDetailShowsItsPayment()
+		{
+			AddPayment(AddCustomer("O" + unique), "Order" + unique, 12.34m);
+			var page = Open("ManageSubscription1", "ManageSubscription1", out var p);
+			page = Post("ManageSubscription1", page, p + "btnFilter", (p + "txtSearch", "O" + unique));
+
+			page = Post("ManageSubscription1", page, InRow(page, "Order" + unique, "btnEditOrder"));
+			Assert.Contains("Ada O" + unique, page);
+			Assert.Contains("Transaction T-Order" + unique, Text(page));
+			Assert.Contains("Amount 12.34", Text(page));
+		}
+
+		[Fact]
+		public void SubscriptionCancelThroughTheGatewayIsRefusedAndTheSubscriptionStays()
+		{
+			foreach (var setting in new[] { ("Gateway", "AUTHORIZE.NET"), ("MerchantID", "unknown-" + unique), ("RegKey", "key"), ("TestMode", "True") })
+			{
+				ModuleDomain.Execute("REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, @1, @2)", TabModuleId, setting.Item1, setting.Item2);
+			}
+			var customerId = AddCustomer("S" + unique);
+			var subscriptionId = ModuleDomain.Execute("INSERT INTO Valvilio_RegSubscription (CustomerID, PayHistID, ProductName, CreateDate, CancelDate, SubStartDate, TransID, FirstName, LastName, PortalID) " +
+				"VALUES (@0, @1, 'Gold', NOW(), '1753-01-01', NOW(), @2, 'Ada', @3, 0); SELECT LAST_INSERT_ID()", customerId, AddPayment(customerId, "Sub" + unique, 5m), "ARB" + unique, "S" + unique);
+			var page = Open("ViewSubscription", "ViewSubscriptionHistory", out var p);
+			page = Post("ViewSubscription", page, p + "btnSearch", (p + "txtSearch", "S" + unique));
+
+			page = Post("ViewSubscription", page, InRow(page, "ARB" + unique, "lkCancelSubscription1"));
+			Assert.Matches("dnnFormValidationSummary\">[^<]+<", page);
+			Assert.DoesNotContain("Subscription Cancelled Successfully", page);
+			Assert.Equal(1753, ModuleDomain.Execute("SELECT YEAR(CancelDate) FROM Valvilio_RegSubscription WHERE SubscriptionID = @0", subscriptionId));
+		}
+
+		[Fact]
+		public void TransactionIsListed()
+		{
+			var header = ModuleDomain.Execute("INSERT INTO Valvilio_RegTranHeader (CustomerID, TranTypeID, TransDate, PortalID) VALUES (@0, 1, NOW(), 0); SELECT LAST_INSERT_ID()", AddCustomer("T" + unique));
+			ModuleDomain.Execute("INSERT INTO Valvilio_RegTranDetail (TranHeaderID, ProductID, CategoryID, Amount, Quantity, OtherProductName, PortalID) VALUES (@0, 0, 0, 42.5, 2, @1, 0)", header, "Pass" + unique);
+
+			var page = Open("ManageTransactions", "ManageTransactions", out var p);
+			Assert.Contains("Ada T" + unique + " Deposit Pass" + unique + " 2", Text(page));
+		}
+
+		[Fact]
+		public void AddressIsAddedAndEdited()
+		{
+			var page = Open("ManageShipTo", "ManageShipTo", out var p);
+			page = Post("ManageShipTo", page, p + "btnShowAddShipToScreen");
+			page = Post("ManageShipTo", page, p + "btnAddShipTo", (p + "txtFirstName", "Bo"), (p + "txtLastName", "Reed"), (p + "txtAddress", unique + " Elm Rd"),
+				(p + "txtCity", "Dayton"), (p + "ddlState", "OH"), (p + "txtZip", "45402"), (p + "txtEmail", "bo@example.com"), (p + "txtPriPhone", "555-0199"));
+			Assert.Contains(unique + " Elm Rd Dayton OH 45402", Text(page));
+
+			page = Post("ManageShipTo", page, InRow(page, unique + " Elm Rd", "lkUpdate"));
+			page = Post("ManageShipTo", page, p + "btnAddShipTo", (p + "txtAddress", unique + " Oak Ave"));
+			Assert.Contains(unique + " Oak Ave Dayton", Text(page));
+			Assert.DoesNotContain(unique + " Elm Rd", page);
+		}
+
+		[Fact]
+		public void MadeUpLicenceKeyIsListedAsNotLicensed()
+		{
+			var page = Open("ManageLicense", "ManageLicense", out var p);
+			page = Post("ManageLicense", page, p + "btnShowAddScreen");
+			page = Post("ManageLicense", page, p + "btnAddLicense", (p + "txtLicenseKey", "MADE-UP-" + unique));
+
+			var status = Regex.Match(Text(page), "MADE-UP-" + unique + " (.*?) \\d+/\\d+/\\d+").Groups[1].Value;
+			Assert.NotEqual("", status.Trim());
+			Assert.DoesNotContain("Licensed", status);
+			Assert.DoesNotContain("TrialPeriod", status);
+		}
+
+		[Fact]
+		public void EmailTemplateIsEdited()
+		{
+			var page = Open("EmailTemplate", "EmailTemplate", out var p);
+			if (!page.Contains("Admin Email Template"))
+			{
+				page = Post("EmailTemplate", Post("EmailTemplate", page, p + "btnShowAddScreen"), p + "btnSubmit", (p + "ddlTemplateName", "Admin Email Template"), (p + "txtTemplateSubject", "New order"));
+			}
+
+			page = Post("EmailTemplate", page, InRow(page, "Admin Email Template", "lkEdit"));
+			page = Post("EmailTemplate", page, p + "btnSubmit", (p + "txtTemplateSubject", "Order " + unique), (p + "teTemplate$Text", "<p>Order [InvoiceNo]</p>"));
+			Assert.Contains("Admin Email Template Order " + unique, Text(page));
+		}
+
+		[Fact]
+		public void DashboardShowsAPaymentOfTheLast30Days()
+		{
+			AddPayment(AddCustomer("D" + unique), "Top" + unique, DateTime.UtcNow.Ticks / 10000000);
+
+			Assert.Contains("Top" + unique + " - ", Open("MenuAdmin", "MenuAdmin", out _));
+		}
+
+		[Fact]
+		public void FormTemplateSavedFromTheEditorIsReadBackThroughTheFormBuilderApi()
+		{
+			var page = Open("TemplateEditor", "TemplateEditor", out _);
+			var token = Regex.Match(page, "name=\"__RequestVerificationToken\" id=\"[^\"]*\" value=\"([^\"]+)\"").Groups[1].Value;
+			var moduleId = Regex.Match(page, "data-module-id=\"(\\d+)\"").Groups[1].Value;
+			HttpRequestMessage Request(HttpMethod method, string action)
+			{
+				var request = new HttpRequestMessage(method, "/DesktopModules/TelneLio/API/FormBuilder/" + action);
+				request.Headers.Add("ModuleId", moduleId);
+				request.Headers.Add("TabId", module.TabId.ToString());
+				request.Headers.Add("RequestVerificationToken", token);
+				return request;
+			}
+			var template = "<form><input name=\"Company" + unique + "\" /></form>";
+			var save = Request(HttpMethod.Post, "SaveFormBuilderTemplate");
+			save.Content = new StringContent(new JObject { ["ModuleType"] = "TemplateEditor", ["AdminTemplate"] = template, ["ClientTemplate"] = template, ["ModuleSettings"] = "{}", ["ArrayResources"] = "{}" }.ToString(), Encoding.UTF8, "application/json");
+			Assert.Equal(HttpStatusCode.OK, site.Http.SendAsync(save).Result.StatusCode);
+
+			var read = site.Http.SendAsync(Request(HttpMethod.Get, "GetFormBuilderTemplate?ModuleType=TemplateEditor&EditMode=3")).Result;
+			Assert.Equal(template, (string)JObject.Parse(read.Content.ReadAsStringAsync().Result)["data"]);
+		}
+	}
+}
