@@ -77,6 +77,10 @@ namespace Valvilio.DNN.Modules.Registration
 
       var context = new System.Web.HttpContext(request, response);
       context.Items["PortalSettings"] = portalSettings;
+      // The cart's totals (SelsaVan) are read from the session, so the mocked request has an empty one.
+      System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(context, new System.Web.SessionState.HttpSessionStateContainer("scheduler",
+        new System.Web.SessionState.SessionStateItemCollection(), new System.Web.HttpStaticObjectsCollection(), 20, true, System.Web.HttpCookieMode.UseCookies,
+        System.Web.SessionState.SessionStateMode.InProc, false));
 
       // mock httpcontext scope
       try

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using System.Web;
 using System.Xml.Linq;
 using Valvilio.Modules.Common;
@@ -23,32 +19,18 @@ namespace Valvilio.Tests
 	{
 		private const string Envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soapenc=\"http://schemas.xmlsoap.org/soap/encoding/\"><soap:Body soap:encodingStyle=\"http://schemas.xmlsoap.org/soap/encoding/\">{0}</soap:Body></soap:Envelope>";
 
-		private readonly HttpListener listener = new HttpListener();
-		private readonly string address;
-		private string reply;
-		private string request;
-
-		public GatewayProxyTests()
-		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-			probe.Stop();
-			listener.Prefixes.Add(address);
-			listener.Start();
-			new Thread(Respond) { IsBackground = true }.Start();
-		}
+		private readonly SoapResponder service = new SoapResponder();
 
 		public void Dispose()
 		{
-			listener.Close();
+			service.Dispose();
 			HttpContext.Current = null;
 		}
 
 		[Fact]
 		public void ExactSaleSendsTheCardAndMapsTheApproval()
 		{
-			reply = ExactReply("00", "Transaction Normal", "ET1234", "1001");
+			service.Reply = ExactReply("00", "Transaction Normal", "ET1234", "1001");
 
 			var status = Exact().Process(new Customer { Email = "ann@example.com" }, Card());
 
@@ -68,7 +50,7 @@ namespace Valvilio.Tests
 		[Fact]
 		public void ExactErrorReplyGivesAFailedStatus()
 		{
-			reply = ExactReply("22", "Invalid Credit Card Number", "", "");
+			service.Reply = ExactReply("22", "Invalid Credit Card Number", "", "");
 
 			var status = Exact().Process(new Customer { Email = "ann@example.com" }, Card());
 
@@ -88,11 +70,11 @@ namespace Valvilio.Tests
 			gateway.DefaultCountry = "US";
 			gateway.AuthorizeOnly = true;
 
-			reply = UGSPayReply("AuthorizeTransaction", 5150, "Authorized", "");
+			service.Reply = UGSPayReply("AuthorizeTransaction", 5150, "Authorized", "");
 			var authorized = gateway.Process(new Customer { Email = "ann@example.com", HomePhone = "555-0100" }, Card());
-			var askedForAuthorization = XDocument.Parse(request).Descendants().Any(e => e.Name.LocalName == "AuthorizeTransaction");
+			var askedForAuthorization = XDocument.Parse(service.Request).Descendants().Any(e => e.Name.LocalName == "AuthorizeTransaction");
 
-			reply = UGSPayReply("AuthorizeTransaction", 5151, "Declined", "Card refused");
+			service.Reply = UGSPayReply("AuthorizeTransaction", 5151, "Declined", "Card refused");
 			var declined = gateway.Process(new Customer { Email = "ann@example.com" }, Card());
 
 			Assert.True(askedForAuthorization);
@@ -110,7 +92,7 @@ namespace Valvilio.Tests
 		[Fact]
 		public void Check2PaySendsTheCheckToTheServiceAndMapsItsReply()
 		{
-			reply = string.Format(Envelope, "<SendTransactionsActionResponse xmlns=\"http://tempuri.org/\"><SendTransactionsActionResult>Success: transaction saved</SendTransactionsActionResult></SendTransactionsActionResponse>");
+			service.Reply = string.Format(Envelope, "<SendTransactionsActionResponse xmlns=\"http://tempuri.org/\"><SendTransactionsActionResult>Success: transaction saved</SendTransactionsActionResult></SendTransactionsActionResponse>");
 			var gateway = Gateway("Check2PayGateway", "ZenvaZa_Check2Pay_SaveTransactions");
 			gateway.GatewayKey = "sk-9";
 			var account = new Account { AccountNumber = "000123456789", ACHRoutingNumber = "011000015", ACHDescription = "First Bank", NameOnAccount = "Ann Marie Lee", CardHolderAddress = "12 Main St", CardHolderCity = "Town", CardHolderState = "IL", CardHolderZip = "62701" };
@@ -131,7 +113,7 @@ namespace Valvilio.Tests
 			Assert.Equal("000123456789", Sent("strAccountNumber"));
 			Assert.Equal("25.50", Sent("strAmount"));
 
-			reply = string.Format(Envelope, "<SendTransactionsActionResponse xmlns=\"http://tempuri.org/\"><SendTransactionsActionResult>Invalid routing number</SendTransactionsActionResult></SendTransactionsActionResponse>");
+			service.Reply = string.Format(Envelope, "<SendTransactionsActionResponse xmlns=\"http://tempuri.org/\"><SendTransactionsActionResult>Invalid routing number</SendTransactionsActionResult></SendTransactionsActionResponse>");
 			var declined = gateway.Process(new Customer(), account);
 
 			Assert.False(declined.Success);
@@ -151,7 +133,7 @@ namespace Valvilio.Tests
 		{
 			var assembly = typeof(ValvilioDirectGateway).Assembly;
 			var settings = (ApplicationSettingsBase)assembly.GetType("Valvilio.Modules.Gateway.Properties.Settings", true).GetProperty("Default").GetValue(null);
-			settings[setting] = address;
+			settings[setting] = service.Address;
 			var gateway = (ValvilioDirectGateway)Activator.CreateInstance(assembly.GetType("Valvilio.Modules.Gateway." + className, true), true);
 			gateway.MerchantId = "1234";
 			gateway.MerchantKey = "secret";
@@ -161,7 +143,7 @@ namespace Valvilio.Tests
 
 		private string Sent(string element)
 		{
-			return XDocument.Parse(request).Descendants().First(e => e.Name.LocalName == element).Value;
+			return XDocument.Parse(service.Request).Descendants().First(e => e.Name.LocalName == element).Value;
 		}
 
 		private static Account Card()
@@ -185,30 +167,6 @@ namespace Valvilio.Tests
 				"<transactionID xsi:type=\"xsd:int\">" + transactionId + "</transactionID><orderID xsi:type=\"xsd:string\">o-1</orderID>" +
 				"<status xsi:type=\"xsd:string\">" + state + "</status><errorcode xsi:type=\"xsd:string\"></errorcode>" +
 				"<errormessage xsi:type=\"xsd:string\">" + error + "</errormessage></return></ns1:" + method + "Response>");
-		}
-
-		private void Respond()
-		{
-			while (listener.IsListening)
-			{
-				HttpListenerContext context;
-				try
-				{
-					context = listener.GetContext();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				using (var reader = new StreamReader(context.Request.InputStream))
-				{
-					request = reader.ReadToEnd();
-				}
-				var bytes = Encoding.UTF8.GetBytes(reply);
-				context.Response.ContentType = "text/xml; charset=utf-8";
-				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-				context.Response.Close();
-			}
 		}
 	}
 }
