@@ -34,6 +34,8 @@ for manifest in 0*/src/*.dnn 0*/src/*/*.dnn; do
 done
 # Registration (007) loads its controls from ValvilioRegistration and reads its resources from EvvaRio: one folder, two names.
 ln -sfn ValvilioRegistration "$SITE/DesktopModules/EvvaRio"
+# 003's user controls, which the modules load from ~/DesktopModules/PelnoRio/Controls/.
+mkdir -p "$SITE/DesktopModules/PelnoRio/Controls" && cp 003_ValvilioModulesCommon/src/*.ascx "$SITE/DesktopModules/PelnoRio/Controls/"
 
 cat > "$RUN/nginx.conf" <<NGINX
 daemon on;

@@ -348,6 +348,11 @@ namespace Valvilio.DNN.Modules.Registration
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!Page.IsPostBack)
+            {
+                BindCountry();
+                BindState();
+            }
         }
 
         /// <summary>
@@ -356,6 +361,10 @@ namespace Valvilio.DNN.Modules.Registration
         /// </summary>
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
+            if (trPassword.Visible && !ValidPassword())
+            {
+                return;
+            }
             if (ShowCaptcha)
             {
                 // Validate must run before IsValid is read. Otherwise IsValid does not reflect

@@ -76,5 +76,26 @@ namespace DotNetNuke.Entities.Users
             }
             return user;
         }
+
+        /// <summary>Adds the user (password stored as SHA-256 of a new salt and Membership.Password); the user gets its new id.</summary>
+        public static Security.Membership.UserCreateStatus CreateUser(ref UserInfo user)
+        {
+            if (GetUserByName(user.Username) != null) return Security.Membership.UserCreateStatus.DuplicateUserName;
+            var salt = System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            HostData.Execute("INSERT INTO Users (PortalID, Username, FirstName, LastName, DisplayName, Email, PasswordSalt, PasswordHash) " +
+                "VALUES (@0, @1, @2, @3, @4, @5, @6, SHA2(CONCAT(@6, @7), 256))", user.PortalID, user.Username, user.FirstName, user.LastName,
+                user.DisplayName, user.Email, salt, user.Membership.Password ?? "");
+            user.UserID = GetUserByName(user.Username).UserID;
+            return Security.Membership.UserCreateStatus.Success;
+        }
+    }
+}
+
+namespace DotNetNuke.Security.Membership
+{
+    public enum UserCreateStatus
+    {
+        Success,
+        DuplicateUserName
     }
 }
