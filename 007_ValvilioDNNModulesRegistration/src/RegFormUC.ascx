@@ -291,7 +291,7 @@
 </div>
 <asp:Panel ID="pnlClub" runat="server" Visible="false">
 <label>Club Code</label> <asp:TextBox ID="txtClubCode" runat="server" />
-</div>
+</asp:Panel>
 <div id="trPasswordHeader" runat="server" class="dnnFormItem">
 <asp:Label ID="lblPasswordTitle" runat="server" />
 </div>

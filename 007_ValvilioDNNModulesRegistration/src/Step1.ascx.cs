@@ -75,6 +75,7 @@ namespace Valvilio.DNN.Modules.Registration
                 rblProducts.SelectedIndex = 0;
             }
             var customer = (RegCustomerInfo)Session["RegCustomerInfo"] ?? (Request.IsAuthenticated ? rc.GetCustomer(UserInfo.Username) : null);
+            ucRegForm.Country = string.IsNullOrEmpty(customer?.Country) ? "US" : customer.Country;
             if (customer != null)
             {
                 ucRegForm.FirstName = customer.FirstName;
