@@ -43,12 +43,6 @@ namespace Valvilio.DNN.Modules.Registration
             {
                 return;
             }
-            if (IsHostedGateway && Session["PayHistID"] != null)
-            {
-                var gateway = CreateHostedGateway((int)Session["PayHistID"]);
-                Finish(rc.GetPaymentHistory((int)Session["PayHistID"]), gateway.HandleHostedReturn());
-                return;
-            }
             lblItem.Text = HttpUtility.HtmlEncode(RegCart.ProductName);
             lblQuantity.Text = RegCart.Quantity.ToString();
             lblPrice.Text = Amount.ToString("C", (System.Globalization.NumberFormatInfo)Session["CurrencyFormat"]);
@@ -59,7 +53,12 @@ namespace Valvilio.DNN.Modules.Registration
             {
                 lblTitle.Text = Settings["ConfirmPageTitle"].ToString();
             }
-            if (GetSettingsValue("HideConfirmPage"))
+            if (IsHostedGateway && Session["PayHistID"] != null)
+            {
+                var gateway = CreateHostedGateway((int)Session["PayHistID"]);
+                Finish(rc.GetPaymentHistory((int)Session["PayHistID"]), gateway.HandleHostedReturn());
+            }
+            else if (GetSettingsValue("HideConfirmPage"))
             {
                 Pay();
             }

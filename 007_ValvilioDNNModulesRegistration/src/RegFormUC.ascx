@@ -62,7 +62,7 @@
 <div id="trState" runat="server" class="dnnFormItem">
 <label>State</label> <asp:DropDownList ID="ddlParentState" runat="server" />
 <asp:RequiredFieldValidator ID="rfvState" runat="server" ControlToValidate="ddlParentState" ValidationGroup="RegForm" Display="Dynamic" CssClass="dnnFormMessage dnnFormError" ErrorMessage="Required" InitialValue="0" />
-<label>Region</label> <asp:TextBox ID="txtState" runat="server" />
+<asp:TextBox ID="txtState" runat="server" />
 <asp:RequiredFieldValidator ID="rfvtxtState" runat="server" ControlToValidate="txtState" ValidationGroup="RegForm" Display="Dynamic" CssClass="dnnFormMessage dnnFormError" ErrorMessage="Required" Enabled="false" />
 </div>
 <div id="trZip" runat="server" class="dnnFormItem">
