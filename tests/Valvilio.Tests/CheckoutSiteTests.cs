@@ -39,18 +39,22 @@ namespace Valvilio.Tests
 		}
 
 		/// <summary>Goes through Step1 (product, registration fields) and Step2 (the payment method) and places the order on Confirm.</summary>
-		private string Checkout(SiteClient site, string user, int productId, IDictionary<string, string> payment)
+		private string Checkout(SiteClient site, string user, int productId, IDictionary<string, string> payment, string firstName = "Ann")
 		{
 			var page = "/Default.aspx?tabid=" + module.TabId;
 			var step1 = "ctr" + module.ModuleId + "_RegistrationMain$Step1$";
 			var form = step1 + "ucRegForm$";
-			site.PostBack(page, new Dictionary<string, string>
+			var registered = site.PostBack(page, new Dictionary<string, string>
 			{
-				[step1 + "rblProducts"] = productId.ToString(), [step1 + "txtQuantity"] = "1", [form + "txtParentFirstName"] = "Ann",
+				[step1 + "rblProducts"] = productId.ToString(), [step1 + "txtQuantity"] = "1", [form + "txtParentFirstName"] = firstName,
 				[form + "txtParentLastName"] = "Buyer", [form + "txtEmail"] = user + "@example.com", [form + "txtParentAddress"] = "1 Main St",
 				[form + "txtParentCity"] = "Springfield", [form + "ddlCountry"] = "US", [form + "ddlParentState"] = "IL", [form + "txtParentZip"] = "62701",
 				[form + "txtUserName"] = user, [form + "txtPassword"] = "Secret#2026", [form + "txtConfirmPassword"] = "Secret#2026", ["__EVENTTARGET"] = form + "btnSubmit"
 			});
+			if (payment == null)
+			{
+				return registered;
+			}
 			var step2 = "ctr" + module.ModuleId + "_RegistrationMain$Step2$";
 			var fields = new Dictionary<string, string>(payment)
 			{
@@ -102,6 +106,41 @@ namespace Valvilio.Tests
 				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID WHERE c.DNNLogin = @0", user));
 				Assert.Equal(0, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID WHERE c.DNNLogin = @0 AND p.Success = 1", user));
 				Assert.Equal(0, Count("SELECT COUNT(*) FROM Users WHERE Username = @0", user));
+			}
+		}
+
+		[Fact]
+		public void RegistrationWithoutAFirstNameIsRefused()
+		{
+			var product = Product();
+			var user = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (var site = new SiteClient())
+			{
+				var page = Checkout(site, user, product.ProductId, null, firstName: "");
+
+				Assert.Contains("ucRegForm_rfvFirstName\" class=\"dnnFormMessage dnnFormError\" style=\"color:Red;\">Required<", page);
+				Assert.DoesNotContain("rblPaymentMethods", site.Get("/Default.aspx?tabid=" + module.TabId + "&ctlname=Step2"));
+			}
+		}
+
+		[Fact]
+		public void HostedGatewayPageReturnsToConfirmWhereTheDeclineIsShown()
+		{
+			Settings("Gateway", "CBOSSHOSTED", "CreditCard", "True", "Check", "False", "ShowPPCheckout", "False", "Moderate", "None");
+			var product = Product();
+			var user = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			var step2 = "ctr" + module.ModuleId + "_RegistrationMain$Step2$";
+			using (var site = new SiteClient())
+			{
+				var page = Checkout(site, user, product.ProductId, new Dictionary<string, string>
+				{
+					["rblPaymentMethods"] = "CreditCard", [step2 + "txtAccountNumber"] = "4111111111111111", [step2 + "ddlExpireMonth"] = "12",
+					[step2 + "ddlExpireYear"] = (DateTime.Now.Year % 100 + 2).ToString(), [step2 + "txtCVV2"] = "123"
+				});
+
+				Assert.Contains("Your transaction has been declined", page);
+				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID " +
+					"WHERE c.DNNLogin = @0 AND p.Status = 'DECLINED' AND p.Success = 0", user));
 			}
 		}
 
