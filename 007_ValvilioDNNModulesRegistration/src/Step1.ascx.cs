@@ -145,7 +145,7 @@ namespace Valvilio.DNN.Modules.Registration
             Session["ClubCode"] = string.IsNullOrEmpty(form.ClubCode) ? null : form.ClubCode;
             Session["RegCustomerInfo"] = customer;
             Session["RegCart"] = Session["RegCartStep1"] = cart;
-            Session["RegCartConfirm"] = null;
+            Session["RegCartConfirm"] = Session["PayHistID"] = null;
             Session["InvoiceAmount"] = "NotSet";
             Response.Redirect(Globals.NavigateURL(string.Empty, "ctlname=" + (GetSettingsValue("SinglePageCheckout") ? "Step1" : "Step2")));
         }
