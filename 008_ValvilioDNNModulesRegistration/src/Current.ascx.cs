@@ -179,6 +179,11 @@ namespace Valvilio.DNN.Modules.Registration
             if (GetSettingsValue("HideSubTab"))
                 SubscriptionsTab.Visible = false;
 
+            // The transactions, deposit and inventory tabs have no setting: they are always shown.
+            BindTransactions();
+            BindDeposit();
+            BindInventory();
+
             if (GetSettingsValue("ShowInvoiceTab"))
             {
                 InvoiceTab.Visible = true;

@@ -27,6 +27,11 @@ namespace DotNetNuke.HostSite
             RenderMenu(settings, user);
 
             var controlKey = Request.QueryString["ctl"];
+            // ctl=Login is the host's sign-in, as in DNN; returnUrl comes back after it.
+            if (string.Equals(controlKey, "Login", StringComparison.OrdinalIgnoreCase))
+            {
+                Response.Redirect(FormsAuthentication.LoginUrl + "?ReturnUrl=" + HttpUtility.UrlEncode(Request.QueryString["returnUrl"] ?? Request.RawUrl));
+            }
             if (!string.IsNullOrEmpty(controlKey) && int.TryParse(Request.QueryString["mid"], out var moduleId))
             {
                 var module = ModuleController.Instance.GetModule(moduleId, settings.ActiveTab.TabID);
@@ -73,11 +78,26 @@ namespace DotNetNuke.HostSite
                 child.ID = "ctr" + module.ModuleID + "_" + System.IO.Path.GetFileNameWithoutExtension(control.ControlSrc);
                 if (child is PortalModuleBase portalModule) portalModule.ModuleConfiguration = module;
                 container.Controls.Add(child);
+                if (child is ModuleSettingsBase settingsControl) AddSettingsUpdate(container, settingsControl, module);
             }
             catch (Exception ex)
             {
                 Exceptions.ProcessModuleLoadException(container, ex);
             }
+        }
+
+        /// <summary>A settings control (ModuleSettingsBase) is shown as on DNN's module settings page: its settings are
+        /// loaded when it loads, and Update saves them and goes back to the module's page.</summary>
+        private void AddSettingsUpdate(Panel container, ModuleSettingsBase settingsControl, ModuleInfo module)
+        {
+            settingsControl.Load += (s, e) => settingsControl.LoadSettings();
+            var update = new LinkButton { ID = "cmdUpdate", Text = "Update", CssClass = "dnnPrimaryAction" };
+            update.Click += (s, e) =>
+            {
+                settingsControl.UpdateSettings();
+                Response.Redirect(Common.Globals.NavigateURL(module.TabID));
+            };
+            container.Controls.Add(update);
         }
     }
 
