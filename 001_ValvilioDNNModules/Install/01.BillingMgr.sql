@@ -592,7 +592,8 @@ CREATE OR REPLACE PROCEDURE Valvilio_BillMgrListInvoicesByLogin(IN pLogin VARCHA
 BEGIN
 	CALL Valvilio_BillMgrCustomers(pIntegrationType);
 	CALL Valvilio_BillMgrBalances(pIntegrationType);
-	SELECT i.*, c.FirstName, c.LastName, c.CompanyName, c.Email, i.GrandTotal - COALESCE(b.Paid, 0) + COALESCE(b.Credited, 0) AS BalanceDue
+	SELECT i.*, c.FirstName, c.LastName, c.CompanyName, c.Email, c.Address1, c.City, c.State, c.Zip, c.Country,
+		i.GrandTotal - COALESCE(b.Paid, 0) + COALESCE(b.Credited, 0) AS BalanceDue
 	FROM Valvilio_BillMgrInvoice i JOIN BillMgrCust c ON c.CustomerID = i.CustomerID LEFT JOIN BillMgrBal b ON b.InvoiceNo = i.InvoiceNo
 	WHERE c.DNNLogin = pLogin ORDER BY i.InvoiceDate DESC, i.InvoiceID DESC;
 END$$
