@@ -231,8 +231,6 @@ BEGIN
 		WHERE s.PortalID = pPortalId AND (COALESCE(pCustomerID, 0) <= 0 OR s.CustomerID = pCustomerID)
 			AND Valvilio_RegSubscriptionMatches(pFilter, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID)
 			AND Valvilio_RegSubscriptionMatches(pSearchText, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID);
-	-- Not cancelled reads as SQL Server's first date, which the screens show as active (My Account reads it as a date).
-	UPDATE tmpPage SET CancelDate = '1753-01-01' WHERE CancelDate IS NULL;
 	CALL Valvilio_RegPage(pPageNum, pPageSize, pSortField, pSortOrder, 'SubscriptionID');
 END$$
 
