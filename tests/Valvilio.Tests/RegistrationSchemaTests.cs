@@ -53,6 +53,24 @@ namespace Valvilio.Tests
 			}
 		}
 
+		[Fact]
+		public void BillingManagerReadsACustomerFromTheTableItsIntegrationTypeNames()
+		{
+			var portalId = 9000 + new Random().Next(1000);
+			var ownId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrCustomer (FirstName, LastName, PortalID) VALUES ('Own', 'Customer', @0); SELECT LAST_INSERT_ID();", portalId);
+			var run = ModuleDomain.Create<SchemaRun>(out var domain);
+			try
+			{
+				Assert.Equal("Reg Customer, Own Customer", run.ReadThroughBillingManager(portalId, ownId));
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrCustomer WHERE PortalID = @0", portalId);
+				ModuleDomain.Execute("DELETE FROM Valvilio_RegCustomer WHERE PortalID = @0", portalId);
+			}
+		}
+
 		/// <summary>Runs in an app domain set up as the site (see ModuleDomain), through the module's own controllers.</summary>
 		public class SchemaRun : MarshalByRefObject
 		{
@@ -119,6 +137,15 @@ namespace Valvilio.Tests
 				}
 				var rows = rc.ListCustomerByFilter(1, 10, sortField, "DESC", "ALL", "", new DateTime(1900, 1, 1), DateTime.Now, TabModuleId, portalId).Tables[0];
 				return string.Join(", ", rows.AsEnumerable().Select(row => row["FirstName"]));
+			}
+
+			public string ReadThroughBillingManager(int portalId, int ownId)
+			{
+				var registrationId = AddCustomer("Reg", "Customer", "billing-" + portalId, portalId);
+				var billing = new Valvilio.DNN.Modules.BillingMgr.BillMgrRegistrationController();
+				var registrationCustomer = billing.BillMgrGetCustomerByID(registrationId, "ValvilioRegPro");
+				var ownCustomer = billing.BillMgrGetCustomerByID(ownId, "Standalone");
+				return registrationCustomer.FirstName + " " + registrationCustomer.LastName + ", " + ownCustomer.FirstName + " " + ownCustomer.LastName;
 			}
 
 			private int AddCustomer(string firstName, string lastName, string login, int portalId)
