@@ -140,7 +140,7 @@ BEGIN
 	ORDER BY COALESCE(p.SortOrder, c.SortOrder), COALESCE(p.CategoryID, c.CategoryID), c.ParentID <> 0, c.SortOrder, c.CategoryName;
 END$$
 
--- A category goes with its sub-categories' link to it; its products keep their rows, without a category.
+-- Deleting a category makes its sub-categories top ones and leaves its products without a category.
 CREATE OR REPLACE PROCEDURE Valvilio_RegDeleteCategory(IN pCategoryID INT)
 BEGIN
 	UPDATE Valvilio_RegCategory SET ParentID = 0 WHERE ParentID = pCategoryID;

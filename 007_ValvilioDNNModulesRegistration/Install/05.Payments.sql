@@ -218,14 +218,14 @@ BEGIN
 END$$
 
 -- Every subscription of a portal (of one customer when pCustomerID > 0), cancelled ones too, one page, with the
--- amount and date of the payment that started it (007 ViewSubscriptionHistory, 008 My Account).
+-- amount, date, product and pay type of the payment that started it (007 ViewSubscriptionHistory, 008 My Account).
 CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscriptionHistoryByFilter(IN pPageNum INT, IN pPageSize INT, IN pSortField VARCHAR(100),
 	IN pSortOrder VARCHAR(10), IN pFilter VARCHAR(200), IN pSearchText VARCHAR(200), IN pCustomerID INT, IN pTabModuleId INT,
 	IN pPortalId INT)
 BEGIN
 	DROP TEMPORARY TABLE IF EXISTS tmpPage;
 	CREATE TEMPORARY TABLE tmpPage AS
-		SELECT s.*, c.Email, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscriptionRows s
+		SELECT s.*, c.Email, ph.Amount, ph.PayDate, ph.ProductID, ph.PayType FROM Valvilio_RegSubscriptionRows s
 		LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
 		LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
 		WHERE s.PortalID = pPortalId AND (COALESCE(pCustomerID, 0) <= 0 OR s.CustomerID = pCustomerID)
@@ -236,7 +236,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscriptionsByUserName(IN pDNNLogin VARCHAR(100))
 BEGIN
-	SELECT s.*, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscriptionRows s
+	SELECT s.*, ph.Amount, ph.PayDate, ph.ProductID, ph.PayType FROM Valvilio_RegSubscriptionRows s
 	LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
 	WHERE s.DNNLogin = pDNNLogin ORDER BY s.SubscriptionID DESC;
 END$$
