@@ -1,8 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Valvilio.DNN.Modules.Registration.RegProSettings, Valvilio.DNN.Modules.Registration" %>
 <%@ Register TagPrefix="dnn" Namespace="DotNetNuke.UI.UserControls" Assembly="DotNetNuke" %>
 <asp:PlaceHolder ID="phAdminMenu" runat="server" />
-<asp:ScriptManager ID="smRegProSettings" runat="server" />
-<asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate>
+<asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <table class="settings">
 <tr><td><dnn:LabelControl ID="lblRegName" runat="server" ResourceKey="lblRegName" /></td><td>
 <asp:TextBox ID="txtRegName" runat="server" />
@@ -518,7 +517,6 @@ Billing Terms</td><td>
 </table>
 <table id="tblOnCheckoutComplete" runat="server">
 </table>
-</ContentTemplate></asp:UpdatePanel>
 <asp:LinkButton ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
 <asp:LinkButton ID="btnCancel" runat="server" Text="Cancel" OnClick="btnCancel_Click" CausesValidation="false" />
 <asp:Label ID="lblMsg" runat="server" Visible="false" Text="Settings saved." />
