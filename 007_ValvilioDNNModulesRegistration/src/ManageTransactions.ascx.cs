@@ -201,11 +201,16 @@ namespace Valvilio.DNN.Modules.Registration
             if (TID > 0)
             {
                 tran.TranDetailID = TID;
+                tran.TranHeaderID = rc.GetTranDetail(TID).TranHeaderID;
+                rc.UpdateTranDetail(tran);
                 lblTransID.Text = "0";
             }
             else
             {
                 tran.PortalID = PortalId;
+                tran.TranHeaderID = rc.AddTranHeader(new RegTranHeaderInfo { CustomerID = CID, TranTypeID = Convert.ToInt32(ddlTranType.SelectedValue), TransDate = Convert.ToDateTime(txtTransDate.Value),
+                    IPAddress = tran.IPAddress, ModifiedBy = tran.ModifiedBy, DateModified = tran.DateModified, PortalID = PortalId });
+                rc.AddTranDetail(tran);
             }
 
 
@@ -366,6 +371,7 @@ namespace Valvilio.DNN.Modules.Registration
         private void DeleteCustomer(System.Web.UI.WebControls.DataGridCommandEventArgs e)
         {
             Label tranID = (Label)e.Item.FindControl("lblTID");
+            rc.DeleteTranDetail(Convert.ToInt32(tranID.Text));
             lblMessage.Visible = false;
             lblAddCustomerMsg.Visible = false;
             BindGridTransactions();
