@@ -125,7 +125,15 @@ CREATE TABLE IF NOT EXISTS Valvilio_BillMgrInvoice (
 
 CREATE TABLE IF NOT EXISTS Valvilio_BillMgrPaymentHistory (
 	PayHistID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	SubscriptionID INT NOT NULL DEFAULT 0,
 	CustomerID INT NOT NULL DEFAULT 0,
+	OrderID INT NOT NULL DEFAULT 0,
+	GiftCardID INT NOT NULL DEFAULT 0,
+	Name VARCHAR(200) NULL,
+	PayStatus VARCHAR(20) NULL,
+	Quantity INT NOT NULL DEFAULT 0,
+	OffsetID INT NOT NULL DEFAULT 0,
+	TabModuleId INT NOT NULL DEFAULT 0,
 	PayType VARCHAR(50) NULL,
 	TransType VARCHAR(50) NULL,
 	PayDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
@@ -329,18 +337,18 @@ BEGIN
 	END IF;
 END$$
 
--- BillMgrPay: the payments of the integration; OrderID is the payment's own number.
+-- BillMgrPay: the payments of the integration (Registration's have no order number: their own number stands for it).
 CREATE OR REPLACE PROCEDURE Valvilio_BillMgrPayments(IN pIntegrationType VARCHAR(50))
 BEGIN
 	DROP TEMPORARY TABLE IF EXISTS BillMgrPay;
 	IF pIntegrationType = 'ValvilioRegPro' THEN
-		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, PayHistID AS OrderID, CustomerID, PayType, TransType, PayDate, ClearDate, Amount, AcctNo, MaskAcctNo,
-			ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status, AuthCode, InvoiceNo,
-			PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_RegPaymentHistory;
+		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, PayHistID AS OrderID, CustomerID, ProductName AS Name, Quantity, PayType, TransType, PayDate, ClearDate,
+			Amount, AcctNo, MaskAcctNo, ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status,
+			AuthCode, InvoiceNo, PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_RegPaymentHistory;
 	ELSE
-		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, PayHistID AS OrderID, CustomerID, PayType, TransType, PayDate, ClearDate, Amount, AcctNo, MaskAcctNo,
-			ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status, AuthCode, InvoiceNo,
-			PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_BillMgrPaymentHistory;
+		CREATE TEMPORARY TABLE BillMgrPay AS SELECT PayHistID, OrderID, CustomerID, Name, Quantity, PayType, TransType, PayDate, ClearDate,
+			Amount, AcctNo, MaskAcctNo, ExpRoute, TransID, BillingName, BillingAddress, BillingCity, BillingState, BillingZip, BillingCountry, Coupon, Notes, Status,
+			AuthCode, InvoiceNo, PONumber, Success, AdminNotes, IPAddress, PortalID FROM Valvilio_BillMgrPaymentHistory;
 	END IF;
 END$$
 
@@ -592,7 +600,8 @@ CREATE OR REPLACE PROCEDURE Valvilio_BillMgrListInvoicesByLogin(IN pLogin VARCHA
 BEGIN
 	CALL Valvilio_BillMgrCustomers(pIntegrationType);
 	CALL Valvilio_BillMgrBalances(pIntegrationType);
-	SELECT i.*, c.FirstName, c.LastName, c.CompanyName, c.Email, i.GrandTotal - COALESCE(b.Paid, 0) + COALESCE(b.Credited, 0) AS BalanceDue
+	SELECT i.*, c.FirstName, c.LastName, c.CompanyName, c.Email, c.Address1, c.City, c.State, c.Zip, c.Country,
+		i.GrandTotal - COALESCE(b.Paid, 0) + COALESCE(b.Credited, 0) AS BalanceDue
 	FROM Valvilio_BillMgrInvoice i JOIN BillMgrCust c ON c.CustomerID = i.CustomerID LEFT JOIN BillMgrBal b ON b.InvoiceNo = i.InvoiceNo
 	WHERE c.DNNLogin = pLogin ORDER BY i.InvoiceDate DESC, i.InvoiceID DESC;
 END$$
@@ -1125,3 +1134,6 @@ DELIMITER ;
 -- The Billing Manager's scheduler task: invoice reminders, once a day (the host's Schedule table).
 INSERT IGNORE INTO Schedule (TypeFullName, FriendlyName, TimeLapse, TimeLapseMeasurement, Enabled)
 VALUES ('Valvilio.DNN.Modules.BillingMgr.RecurringScheduler, Valvilio.DNN.Modules.BillingMgr', 'Billing Manager invoice reminders', 1, 'd', 1);
+
+-- The role the aging report is kept to (its members are given by the portal's administrator).
+INSERT IGNORE INTO Roles (PortalID, RoleName, Description) VALUES (0, 'BillMgrAdmin', 'Billing managers');
