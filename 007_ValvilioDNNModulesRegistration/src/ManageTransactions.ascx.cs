@@ -36,7 +36,7 @@ namespace Valvilio.DNN.Modules.Registration
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            var adminMenuEngine = new RazorEngine(ControlPath + "../Views/AdminMenu.cshtml", ModuleContext, LocalResourceFile);
+            var adminMenuEngine = new RazorEngine(ControlPath + "Views/AdminMenu.cshtml", ModuleContext, LocalResourceFile);
             var stringWriter = new System.IO.StringWriter();
             adminMenuEngine.Render(stringWriter);
             // The rendered admin menu is HTML-decoded before it is added as a literal, so it
@@ -201,11 +201,16 @@ namespace Valvilio.DNN.Modules.Registration
             if (TID > 0)
             {
                 tran.TranDetailID = TID;
+                tran.TranHeaderID = rc.GetTranDetail(TID).TranHeaderID;
+                rc.UpdateTranDetail(tran);
                 lblTransID.Text = "0";
             }
             else
             {
                 tran.PortalID = PortalId;
+                tran.TranHeaderID = rc.AddTranHeader(new RegTranHeaderInfo { CustomerID = CID, TranTypeID = Convert.ToInt32(ddlTranType.SelectedValue), TransDate = Convert.ToDateTime(txtTransDate.Value),
+                    IPAddress = tran.IPAddress, ModifiedBy = tran.ModifiedBy, DateModified = tran.DateModified, PortalID = PortalId });
+                rc.AddTranDetail(tran);
             }
 
 
@@ -366,6 +371,7 @@ namespace Valvilio.DNN.Modules.Registration
         private void DeleteCustomer(System.Web.UI.WebControls.DataGridCommandEventArgs e)
         {
             Label tranID = (Label)e.Item.FindControl("lblTID");
+            rc.DeleteTranDetail(Convert.ToInt32(tranID.Text));
             lblMessage.Visible = false;
             lblAddCustomerMsg.Visible = false;
             BindGridTransactions();
