@@ -27,9 +27,10 @@ namespace Valvilio.Tests
 			{
 				AppDomain.Unload(domain);
 			}
+			var invoiceId = ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, PortalId) VALUES (@0, @1, 0); SELECT LAST_INSERT_ID()", invoiceNo, customerId);
 			var scheduledId = ModuleDomain.Execute(
 				"INSERT INTO Valvilio_RegScheduledPayment (CustomerID, InvoiceID, InvoiceNo, TotalOccurences, IsOngoing, PaymentDate, PaymentAmount, PortalID) " +
-				"VALUES (@0, @1, @2, 3, 1, CURDATE(), 25, 0); SELECT LAST_INSERT_ID()", customerId, InvoiceId(invoiceNo, customerId), invoiceNo);
+				"VALUES (@0, @1, @2, 3, 1, CURDATE(), 25, 0); SELECT LAST_INSERT_ID()", customerId, invoiceId, invoiceNo);
 			try
 			{
 				SetModuleSettings(tabModuleId, "USAEPAY", "True");
@@ -48,6 +49,7 @@ namespace Valvilio.Tests
 			finally
 			{
 				ModuleDomain.Execute("DELETE FROM Valvilio_RegScheduledPayment WHERE ScheduledPaymentID = @0", scheduledId);
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrInvoice WHERE InvoiceID = @0", invoiceId);
 				ModuleDomain.Execute("DELETE FROM TabModuleSettings WHERE TabModuleID = @0 AND SettingName IN ('Gateway', 'UseGatewayRecurring')", tabModuleId);
 			}
 		}
@@ -120,11 +122,6 @@ namespace Valvilio.Tests
 		{
 			ModuleDomain.Execute("REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, 'Gateway', @1), (@0, 'UseGatewayRecurring', @2)",
 				tabModuleId, gateway, useGatewayRecurring);
-		}
-
-		private static int InvoiceId(string invoiceNo, int customerId)
-		{
-			return ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, PortalID) VALUES (@0, @1, 0); SELECT LAST_INSERT_ID()", invoiceNo, customerId);
 		}
 
 		private static int PaymentsOf(string invoiceNo)
