@@ -135,13 +135,13 @@ BEGIN
 	END IF;
 END$$
 
--- Sales per day between the two dates (successful payments).
+-- Sales per day between the two dates (successful payments); the dashboard's chart reads OrderDate as text and TotalSales.
 CREATE OR REPLACE PROCEDURE Valvilio_RegDailySalesReport(IN pPortalId INT, IN pFromDate DATETIME, IN pToDate DATETIME)
 BEGIN
-	SELECT DATE(PayDate) AS SalesDate, COUNT(*) AS Orders, SUM(Quantity) AS Quantity, SUM(Amount) AS TotalSales
+	SELECT DATE_FORMAT(DATE(PayDate), '%m/%d/%Y') AS OrderDate, COUNT(*) AS Orders, SUM(Quantity) AS Quantity, SUM(Amount) AS TotalSales
 	FROM Valvilio_RegPaymentHistory
 	WHERE PortalID = pPortalId AND Success = 1 AND DATE(PayDate) BETWEEN DATE(pFromDate) AND DATE(pToDate)
-	GROUP BY DATE(PayDate) ORDER BY SalesDate;
+	GROUP BY DATE(PayDate) ORDER BY DATE(PayDate);
 END$$
 
 -- Sales per product between the two dates, best first (the dashboard's chart reads ModelName and TotalSales).
@@ -194,7 +194,7 @@ BEGIN
 	SELECT s.*, c.Email, c.CompanyName, ph.Amount, ph.PayDate FROM Valvilio_RegSubscriptionRows s
 	LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
 	LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
-	WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+	WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate < '1901-01-01' OR s.SubEndDate >= NOW())
 	ORDER BY s.SubscriptionID DESC;
 END$$
 
@@ -211,7 +211,7 @@ BEGIN
 	DROP TEMPORARY TABLE IF EXISTS tmpPage;
 	CREATE TEMPORARY TABLE tmpPage AS
 		SELECT s.*, c.Email FROM Valvilio_RegSubscriptionRows s LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
-		WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+		WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate < '1901-01-01' OR s.SubEndDate >= NOW())
 			AND Valvilio_RegSubscriptionMatches(pFilter, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID)
 			AND Valvilio_RegSubscriptionMatches(pSearchText, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID);
 	CALL Valvilio_RegPage(pPageNum, pPageSize, pSortField, pSortOrder, 'SubscriptionID');
