@@ -17,14 +17,21 @@ namespace Valvilio.Tests
 		private readonly (int TabId, int ModuleId) module;
 		private readonly string unique = Guid.NewGuid().ToString("N").Substring(0, 8);
 
+		private readonly int tabModuleId;
+
+		/// <summary>The module's settings are kept aside (under the negative id) and put back after the test, for the checkout's tests.</summary>
 		public RegistrationAdminSiteTests()
 		{
 			module = site.FindModule("EvvaRio");
+			tabModuleId = ModuleDomain.Execute("SELECT TabModuleID FROM TabModules WHERE ModuleID = @0", module.ModuleId);
+			ModuleDomain.Execute("DELETE FROM TabModuleSettings WHERE TabModuleID = -@0; INSERT INTO TabModuleSettings SELECT -TabModuleID, SettingName, SettingValue FROM TabModuleSettings WHERE TabModuleID = @0", tabModuleId);
 		}
 
-		public void Dispose() => site.Dispose();
-
-		private int TabModuleId => ModuleDomain.Execute("SELECT TabModuleID FROM TabModules WHERE ModuleID = @0", module.ModuleId);
+		public void Dispose()
+		{
+			ModuleDomain.Execute("DELETE FROM TabModuleSettings WHERE TabModuleID = @0; UPDATE TabModuleSettings SET TabModuleID = @0 WHERE TabModuleID = -@0", tabModuleId);
+			site.Dispose();
+		}
 
 		private string Url(string key) => "/Default.aspx?tabid=" + module.TabId + "&mid=" + module.ModuleId + "&ctl=" + key;
 
@@ -97,7 +104,7 @@ namespace Valvilio.Tests
 		[Fact]
 		public void ProductWithARoleDiscountIsSavedAndListed()
 		{
-			ModuleDomain.Execute("INSERT INTO Valvilio_RegCategory (CategoryName, ParentID, TabModuleId, PortalID, SortOrder) VALUES (@0, 0, @1, 0, 0)", "Cat " + unique, TabModuleId);
+			ModuleDomain.Execute("INSERT INTO Valvilio_RegCategory (CategoryName, ParentID, TabModuleId, PortalID, SortOrder) VALUES (@0, 0, @1, 0, 0)", "Cat " + unique, tabModuleId);
 			var page = Open("ManageProducts", "ManageProducts", out var p);
 			page = Post("ManageProducts", page, p + "btnShowAddScreen");
 			page = Post("ManageProducts", page, p + "btnAddProduct", (p + "txtProductName", "Plan " + unique), (p + "txtPrice", "20.00"));
@@ -159,7 +166,7 @@ namespace Valvilio.Tests
 		{
 			foreach (var setting in new[] { ("Gateway", "AUTHORIZE.NET"), ("MerchantID", "unknown-" + unique), ("RegKey", "key"), ("TestMode", "True") })
 			{
-				ModuleDomain.Execute("REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, @1, @2)", TabModuleId, setting.Item1, setting.Item2);
+				ModuleDomain.Execute("REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, @1, @2)", tabModuleId, setting.Item1, setting.Item2);
 			}
 			var customerId = AddCustomer("S" + unique);
 			var subscriptionId = ModuleDomain.Execute("INSERT INTO Valvilio_RegSubscription (CustomerID, PayHistID, ProductName, CreateDate, CancelDate, SubStartDate, TransID, FirstName, LastName, PortalID) " +
