@@ -1087,7 +1087,7 @@ BEGIN
 	DROP TEMPORARY TABLE IF EXISTS BillMgrDash;
 	CREATE TEMPORARY TABLE BillMgrDash (MonthStart DATE, Month VARCHAR(20), InvoiceCount INT, SentCount INT, PaidCount INT, UnpaidCount INT, TotalSales DECIMAL(19,4));
 	INSERT INTO BillMgrDash
-	SELECT DATE_FORMAT(InvoiceDate, '%Y-%m-01'), DATE_FORMAT(InvoiceDate, '%b %Y'), COUNT(*), SUM(Sent = 'Yes'), SUM(PayStatus = 'Paid'),
+	SELECT DATE_FORMAT(InvoiceDate, '%Y-%m-01'), DATE_FORMAT(InvoiceDate, '%b %Y'), COUNT(*), SUM(COALESCE(Sent, '') = 'Yes'), SUM(COALESCE(PayStatus, '') = 'Paid'),
 		SUM(COALESCE(PayStatus, '') <> 'Paid'), SUM(GrandTotal)
 	FROM Valvilio_BillMgrInvoice WHERE PortalId = pPortalId AND InvoiceDate BETWEEN pFromDate AND pToDate
 	GROUP BY DATE_FORMAT(InvoiceDate, '%Y-%m-01'), DATE_FORMAT(InvoiceDate, '%b %Y');
