@@ -148,6 +148,20 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void EditedLineGivesTheInvoiceItsNewTotal()
+		{
+			var data = Prerequisites();
+			using (var screen = new Screen())
+			{
+				var invoiceNo = AddInvoiceWithTwoLines(screen, data.CustomerId, data.ProductId);
+				screen.Post("dgOrderDetail$ctl02$btnEditDetail");
+				screen.Post("btnSaveDetail", ("txtQty", "4"));
+
+				Assert.Contains(Money(185.50m), ListedRow(screen, invoiceNo));
+			}
+		}
+
+		[Fact]
 		public void DashboardShowsTheMonthOfAnInvoice()
 		{
 			var data = Prerequisites();

@@ -800,10 +800,10 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				var discountTotal = Convert.ToDecimal(txtDiscount.Text);
 				}
 
+			BindInvoiceDetails(integrationType);
+
 			///save new header totals
 			SaveInvoiceHeader();
-
-			BindInvoiceDetails(integrationType);
 			lblGridMsg.Text = "Saved successfully";
 			lblGridMsg.CssClass = "dnnFormMessage dnnFormSuccess";
 			lblGridMsg.Visible = true;
