@@ -23,9 +23,14 @@
         <tr id="trRecur3" runat="server" visible="false"><td colspan="4">Recurring billing</td></tr>
         <tr><td><asp:Label ID="lblInvoiceDateLabel" runat="server" Text="Invoice Date:" /></td><td><input type="text" id="txtInvoiceDate" runat="server" /></td>
             <td>Pay Type:</td><td><asp:DropDownList ID="ddlPayType" runat="server">
-                <asp:ListItem>CreditCard</asp:ListItem><asp:ListItem>Check</asp:ListItem><asp:ListItem>ACHChecking</asp:ListItem><asp:ListItem>Cash</asp:ListItem><asp:ListItem>PO</asp:ListItem></asp:DropDownList></td></tr>
+                <asp:ListItem Value="CreditCard">Credit Card</asp:ListItem><asp:ListItem Value="Check">Check</asp:ListItem><asp:ListItem Value="Checking">Checking</asp:ListItem>
+                <asp:ListItem Value="CheckWithAccount">Check With Account</asp:ListItem><asp:ListItem Value="ACHChecking">ACH Checking</asp:ListItem><asp:ListItem Value="ACHSavings">ACH Savings</asp:ListItem>
+                <asp:ListItem Value="InternetBanking">Internet Banking</asp:ListItem><asp:ListItem Value="BankWire">Bank Wire</asp:ListItem><asp:ListItem Value="Cash">Cash</asp:ListItem>
+                <asp:ListItem Value="COD">COD</asp:ListItem><asp:ListItem Value="PO">Purchase Order</asp:ListItem><asp:ListItem Value="BillMeLater">Bill Me Later</asp:ListItem>
+                <asp:ListItem Value="PAYPALSTD">PayPal</asp:ListItem><asp:ListItem Value="PAYPALEXPRESS">PayPal Express</asp:ListItem><asp:ListItem Value="Telephone">Telephone</asp:ListItem>
+                <asp:ListItem Value="Transfer">Transfer</asp:ListItem></asp:DropDownList></td></tr>
         <tr id="trRecurringBilling1" runat="server" visible="false"><td>Interval:</td><td colspan="3"><asp:DropDownList ID="ddlRecurInterval" runat="server">
-                <asp:ListItem>Daily</asp:ListItem><asp:ListItem>Weekly</asp:ListItem><asp:ListItem>2Weeks</asp:ListItem><asp:ListItem>Monthly</asp:ListItem><asp:ListItem>2Months</asp:ListItem><asp:ListItem>Quarterly</asp:ListItem><asp:ListItem>Yearly</asp:ListItem></asp:DropDownList></td></tr>
+                <asp:ListItem>Daily</asp:ListItem><asp:ListItem>Weekly</asp:ListItem><asp:ListItem>2Weeks</asp:ListItem><asp:ListItem>Monthly</asp:ListItem><asp:ListItem>2Months</asp:ListItem><asp:ListItem>Quarterly</asp:ListItem><asp:ListItem>Semiannual</asp:ListItem><asp:ListItem>Yearly</asp:ListItem></asp:DropDownList></td></tr>
         <tr id="trRecurringBilling2" runat="server" visible="false"><td>Occurrences:</td><td colspan="3"><asp:TextBox ID="txtTotalOccurs" runat="server" /></td></tr>
         <tr><td>Terms:</td><td><asp:DropDownList ID="ddlTerms" runat="server" AutoPostBack="true" CausesValidation="false" OnSelectedIndexChanged="ddlTerms_SelectedIndexChanged">
                 <asp:ListItem Value="">-Select-</asp:ListItem><asp:ListItem Value="Receipt">Due On Receipt</asp:ListItem><asp:ListItem Value="DateSpecified">Due On Date Specified</asp:ListItem>
@@ -101,8 +106,8 @@
                     <asp:RequiredFieldValidator ID="rfvProductDD" runat="server" ControlToValidate="ddlProduct" InitialValue="0" ValidationGroup="Detail" ErrorMessage="Please select a product" CssClass="dnnFormMessage dnnFormError" /></td></tr>
                 <tr><td><asp:Label ID="Label1" runat="server" Text="Description:" /></td><td><asp:TextBox ID="txtProductDesc" runat="server" /></td></tr>
                 <tr><td><asp:Label ID="Label30" runat="server" Text="Units:" /></td><td><asp:DropDownList ID="ddlUnits" runat="server">
-                        <asp:ListItem Value="0">-Select-</asp:ListItem><asp:ListItem>Each</asp:ListItem><asp:ListItem>Hour</asp:ListItem><asp:ListItem>Day</asp:ListItem>
-                        <asp:ListItem>Week</asp:ListItem><asp:ListItem>Month</asp:ListItem><asp:ListItem>Year</asp:ListItem></asp:DropDownList>
+                        <asp:ListItem Value="0">-Select-</asp:ListItem><asp:ListItem>Each</asp:ListItem><asp:ListItem>Hours</asp:ListItem><asp:ListItem>Days</asp:ListItem>
+                        <asp:ListItem>Months</asp:ListItem></asp:DropDownList>
                     <asp:RequiredFieldValidator ID="rfvUnits" runat="server" ControlToValidate="ddlUnits" InitialValue="0" ValidationGroup="Detail" ErrorMessage="Please select units" CssClass="dnnFormMessage dnnFormError" /></td></tr>
                 <tr><td><asp:Label ID="Label25" runat="server" Text="Quantity:" /></td><td><asp:TextBox ID="txtQty" runat="server" />
                     <asp:RequiredFieldValidator ID="rfvQty" runat="server" ControlToValidate="txtQty" ValidationGroup="Detail" ErrorMessage="Quantity is required" CssClass="dnnFormMessage dnnFormError" />
@@ -150,7 +155,8 @@
                 <tr><td>Process payment:</td><td><asp:CheckBox ID="chkProcessPayment" runat="server" /></td></tr>
                 <tr id="trPaymentMethod" runat="server"><td>Payment Method:</td><td><asp:DropDownList ID="ddlPaymentMethod" runat="server" AutoPostBack="true" CausesValidation="false" OnSelectedIndexChanged="ddlPaymentMethod_SelectedIndexChanged">
                         <asp:ListItem Value="CreditCard">Credit Card</asp:ListItem><asp:ListItem Value="Check">Check</asp:ListItem><asp:ListItem Value="ACHChecking">ACH Checking</asp:ListItem>
-                        <asp:ListItem Value="ACHSavings">ACH Savings</asp:ListItem><asp:ListItem Value="Cash">Cash</asp:ListItem><asp:ListItem Value="PO">Purchase Order</asp:ListItem></asp:DropDownList>
+                        <asp:ListItem Value="ACHSavings">ACH Savings</asp:ListItem><asp:ListItem Value="InternetBanking">Internet Banking</asp:ListItem><asp:ListItem Value="Cash">Cash</asp:ListItem>
+                        <asp:ListItem Value="PO">Purchase Order</asp:ListItem><asp:ListItem Value="Transfer">Transfer</asp:ListItem></asp:DropDownList>
                     <asp:RequiredFieldValidator ID="rfvPaymentMethod" runat="server" ControlToValidate="ddlPaymentMethod" ValidationGroup="Payment" ErrorMessage="Please select a payment method" CssClass="dnnFormMessage dnnFormError" /></td></tr>
                 <tr id="trTransType" runat="server"><td>Transaction Type:</td><td><asp:DropDownList ID="ddlTransType" runat="server">
                         <asp:ListItem Value="Sale">Sale</asp:ListItem><asp:ListItem Value="Credit">Credit</asp:ListItem><asp:ListItem Value="BlindCredit">Blind Credit</asp:ListItem></asp:DropDownList>
