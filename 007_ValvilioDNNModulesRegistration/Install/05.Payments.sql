@@ -135,13 +135,13 @@ BEGIN
 	END IF;
 END$$
 
--- Sales per day between the two dates (successful payments).
+-- Sales per day between the two dates (successful payments); the dashboard's chart reads OrderDate as text and TotalSales.
 CREATE OR REPLACE PROCEDURE Valvilio_RegDailySalesReport(IN pPortalId INT, IN pFromDate DATETIME, IN pToDate DATETIME)
 BEGIN
-	SELECT DATE(PayDate) AS SalesDate, COUNT(*) AS Orders, SUM(Quantity) AS Quantity, SUM(Amount) AS TotalSales
+	SELECT DATE_FORMAT(DATE(PayDate), '%m/%d/%Y') AS OrderDate, COUNT(*) AS Orders, SUM(Quantity) AS Quantity, SUM(Amount) AS TotalSales
 	FROM Valvilio_RegPaymentHistory
 	WHERE PortalID = pPortalId AND Success = 1 AND DATE(PayDate) BETWEEN DATE(pFromDate) AND DATE(pToDate)
-	GROUP BY DATE(PayDate) ORDER BY SalesDate;
+	GROUP BY DATE(PayDate) ORDER BY DATE(PayDate);
 END$$
 
 -- Sales per product between the two dates, best first (the dashboard's chart reads ModelName and TotalSales).
@@ -152,6 +152,14 @@ BEGIN
 	WHERE PortalID = pPortalId AND Success = 1 AND DATE(PayDate) BETWEEN DATE(pFromDate) AND DATE(pToDate)
 	GROUP BY ProductName ORDER BY TotalSales DESC, ModelName;
 END$$
+
+-- Subscriptions as the lists show them: a subscription not cancelled has the date 1900-01-01 as its CancelDate (the
+-- screens take any date before 1999 for "not cancelled" and convert it without a null check).
+CREATE OR REPLACE VIEW Valvilio_RegSubscriptionRows AS
+	SELECT SubscriptionID, CustomerID, PayHistID, ProductName, CreateDate, COALESCE(CancelDate, CAST('1900-01-01' AS DATETIME)) AS CancelDate,
+		SubStartDate, SubEndDate, TransID, GwCustID, DNNLogin, FirstName, LastName, Address1, Address2, City, State, Country, Zip, PortalID,
+		CancelDate IS NOT NULL AS Cancelled
+	FROM Valvilio_RegSubscription$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegGetSubscription(IN pSubscriptionID INT)
 BEGIN
@@ -167,7 +175,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegGetSubsciptionByPHID(IN pPayHistID INT)
 BEGIN
-	SELECT * FROM Valvilio_RegSubscription WHERE PayHistID = pPayHistID ORDER BY SubscriptionID;
+	SELECT * FROM Valvilio_RegSubscriptionRows WHERE PayHistID = pPayHistID ORDER BY SubscriptionID;
 END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegGetSubscriptionByPayHistID(IN pPayHistID INT)
@@ -183,10 +191,10 @@ END$$
 -- The subscriptions still running (not cancelled, not ended), with their customer and first payment.
 CREATE OR REPLACE PROCEDURE Valvilio_RegListManageSub()
 BEGIN
-	SELECT s.*, c.Email, c.CompanyName, ph.Amount, ph.PayDate FROM Valvilio_RegSubscription s
+	SELECT s.*, c.Email, c.CompanyName, ph.Amount, ph.PayDate FROM Valvilio_RegSubscriptionRows s
 	LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
 	LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
-	WHERE s.CancelDate IS NULL AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+	WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate < '1901-01-01' OR s.SubEndDate >= NOW())
 	ORDER BY s.SubscriptionID DESC;
 END$$
 
@@ -202,22 +210,22 @@ CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscribersByFilter(IN pPageNum INT,
 BEGIN
 	DROP TEMPORARY TABLE IF EXISTS tmpPage;
 	CREATE TEMPORARY TABLE tmpPage AS
-		SELECT s.*, c.Email FROM Valvilio_RegSubscription s LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
-		WHERE s.CancelDate IS NULL AND (s.SubEndDate IS NULL OR s.SubEndDate >= NOW())
+		SELECT s.*, c.Email FROM Valvilio_RegSubscriptionRows s LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
+		WHERE NOT s.Cancelled AND (s.SubEndDate IS NULL OR s.SubEndDate < '1901-01-01' OR s.SubEndDate >= NOW())
 			AND Valvilio_RegSubscriptionMatches(pFilter, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID)
 			AND Valvilio_RegSubscriptionMatches(pSearchText, s.FirstName, s.LastName, s.DNNLogin, s.ProductName, s.TransID);
 	CALL Valvilio_RegPage(pPageNum, pPageSize, pSortField, pSortOrder, 'SubscriptionID');
 END$$
 
 -- Every subscription of a portal (of one customer when pCustomerID > 0), cancelled ones too, one page, with the
--- amount and date of the payment that started it (007 ViewSubscriptionHistory, 008 My Account).
+-- amount, date, product and pay type of the payment that started it (007 ViewSubscriptionHistory, 008 My Account).
 CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscriptionHistoryByFilter(IN pPageNum INT, IN pPageSize INT, IN pSortField VARCHAR(100),
 	IN pSortOrder VARCHAR(10), IN pFilter VARCHAR(200), IN pSearchText VARCHAR(200), IN pCustomerID INT, IN pTabModuleId INT,
 	IN pPortalId INT)
 BEGIN
 	DROP TEMPORARY TABLE IF EXISTS tmpPage;
 	CREATE TEMPORARY TABLE tmpPage AS
-		SELECT s.*, c.Email, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscription s
+		SELECT s.*, c.Email, ph.Amount, ph.PayDate, ph.ProductID, ph.PayType FROM Valvilio_RegSubscriptionRows s
 		LEFT JOIN Valvilio_RegCustomer c ON c.CustomerID = s.CustomerID
 		LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
 		WHERE s.PortalID = pPortalId AND (COALESCE(pCustomerID, 0) <= 0 OR s.CustomerID = pCustomerID)
@@ -228,7 +236,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_RegListSubscriptionsByUserName(IN pDNNLogin VARCHAR(100))
 BEGIN
-	SELECT s.*, ph.Amount, ph.PayDate, ph.ProductID FROM Valvilio_RegSubscription s
+	SELECT s.*, ph.Amount, ph.PayDate, ph.ProductID, ph.PayType FROM Valvilio_RegSubscriptionRows s
 	LEFT JOIN Valvilio_RegPaymentHistory ph ON ph.PayHistID = s.PayHistID
 	WHERE s.DNNLogin = pDNNLogin ORDER BY s.SubscriptionID DESC;
 END$$

@@ -27,6 +27,11 @@ namespace DotNetNuke.HostSite
             RenderMenu(settings, user);
 
             var controlKey = Request.QueryString["ctl"];
+            // ctl=Login is the host's sign-in, as in DNN; returnUrl comes back after it.
+            if (string.Equals(controlKey, "Login", StringComparison.OrdinalIgnoreCase))
+            {
+                Response.Redirect(FormsAuthentication.LoginUrl + "?ReturnUrl=" + HttpUtility.UrlEncode(Request.QueryString["returnUrl"] ?? Request.RawUrl));
+            }
             if (!string.IsNullOrEmpty(controlKey) && int.TryParse(Request.QueryString["mid"], out var moduleId))
             {
                 var module = ModuleController.Instance.GetModule(moduleId, settings.ActiveTab.TabID);
@@ -79,11 +84,26 @@ namespace DotNetNuke.HostSite
                     foreach (var action in actionable.ModuleActions.FindAll(a => a.Visible && !string.IsNullOrEmpty(a.Url)))
                         container.Controls.AddAt(1, new LiteralControl("<a class=\"dnnModuleAction\" href=\"" + HttpUtility.HtmlAttributeEncode(action.Url) + "\">" + HttpUtility.HtmlEncode(action.Title) + "</a>"));
                 }
+                if (child is ModuleSettingsBase settingsControl) AddSettingsUpdate(container, settingsControl, module);
             }
             catch (Exception ex)
             {
                 Exceptions.ProcessModuleLoadException(container, ex);
             }
+        }
+
+        /// <summary>A settings control (ModuleSettingsBase) is shown as on DNN's module settings page: its settings are
+        /// loaded when it loads, and Update saves them and goes back to the module's page.</summary>
+        private void AddSettingsUpdate(Panel container, ModuleSettingsBase settingsControl, ModuleInfo module)
+        {
+            settingsControl.Load += (s, e) => settingsControl.LoadSettings();
+            var update = new LinkButton { ID = "cmdUpdate", Text = "Update", CssClass = "dnnPrimaryAction" };
+            update.Click += (s, e) =>
+            {
+                settingsControl.UpdateSettings();
+                Response.Redirect(Common.Globals.NavigateURL(module.TabID));
+            };
+            container.Controls.Add(update);
         }
     }
 
