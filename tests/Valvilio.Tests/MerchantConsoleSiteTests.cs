@@ -40,7 +40,7 @@ namespace Valvilio.Tests
 			/// <summary>The form's name of a control of this screen.</summary>
 			public string Name(string id) => "ctr" + Module.ModuleId + "_" + control + "$" + id;
 
-			/// <summary>Posts the form as it stands, with the fields given (by control ID), as raised by target (a control ID or an event name).</summary>
+			/// <summary>Posts the form as it stands, with the fields given (by control ID), as raised by target: a control ID, or "event:argument".</summary>
 			public string Post(string target, params (string Id, string Value)[] fields)
 			{
 				var form = new Dictionary<string, string>();
@@ -61,12 +61,8 @@ namespace Valvilio.Tests
 				{
 					form[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value.TrimStart('\r', '\n'));
 				}
-				foreach (var field in fields)
-				{
-					if (field.Value == null) form.Remove(Name(field.Id));
-					else form[Name(field.Id)] = field.Value;
-				}
-				var isControl = Regex.IsMatch(target, "^[A-Za-z]\\w*(\\$\\w+)*$") && target != "CustomerChanged";
+				foreach (var field in fields) form[Name(field.Id)] = field.Value;
+				var isControl = !target.Contains(":");
 				form["__EVENTTARGET"] = isControl ? Name(target) : target.Split(':')[0];
 				form["__EVENTARGUMENT"] = isControl ? "" : target.Substring(target.IndexOf(':') + 1);
 				var response = Site.Http.PostAsync(path, new FormUrlEncodedContent(form)).Result;
