@@ -64,7 +64,7 @@
                 <asp:TemplateField HeaderText="ID" SortExpression="SubscriptionID">
                     <ItemTemplate><asp:Label ID="lblSubscriptionID" runat="server" Text='<%# Eval("SubscriptionID") %>' />
                         <asp:Label ID="lblProductID" runat="server" Visible="false" Text='<%# Eval("ProductID") %>' />
-                        <asp:Label ID="lblPayType" runat="server" Visible="false" /></ItemTemplate>
+                        <asp:Label ID="lblPayType" runat="server" Visible="false" Text='<%# Eval("PayType") %>' /></ItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Product" SortExpression="ProductName">
                     <ItemTemplate><asp:Label ID="lblProduct" runat="server" Text='<%# Eval("ProductName") %>' /></ItemTemplate>

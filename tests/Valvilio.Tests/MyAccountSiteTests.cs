@@ -8,8 +8,10 @@ using Xunit;
 namespace Valvilio.Tests
 {
 	/// <summary>The My Account module (008) on the running site, used by `user` on data put in by SQL.</summary>
-	public class MyAccountSiteTests
+	public class MyAccountSiteTests : IDisposable
 	{
+		private readonly List<(int TabModule, string Name, string Value)> changedSettings = new List<(int, string, string)>();
+
 		/// <summary>One visitor's page: each post sends back the hidden fields of the page it came from.</summary>
 		private sealed class Page
 		{
@@ -30,7 +32,7 @@ namespace Valvilio.Tests
 			/// <summary>The posted name of the control whose name ends with "$" + id.</summary>
 			public string Name(string id)
 			{
-				var match = Regex.Match(Html, "[\\w$]*\\$" + Regex.Escape(id) + "\\b");
+				var match = Regex.Match(Html, "(?<![\\w$])[\\w$]*\\$" + Regex.Escape(id) + "\\b");
 				Assert.True(match.Success, "no control " + id);
 				return match.Value;
 			}
@@ -54,10 +56,10 @@ namespace Valvilio.Tests
 		/// <summary>The My Account page, set up as an administrator would: on the Registration page (paying through the
 		/// gateway given, Authorize.Net with CIM by default), tabs shown; and `user` a Registration customer with a CIM
 		/// profile. Returns the page's path.</summary>
-		private static string MyAccountPage(SiteClient site, string gateway = "AUTHORIZE.NET")
+		private string MyAccountPage(SiteClient site, string gateway = "AUTHORIZE.NET")
 		{
-			var myAccount = site.FindModule("My Account");
-			var registration = site.FindModule("EvvaRio");
+			var myAccount = FindModule("My Account");
+			var registration = FindModule("EvvaRio");
 			Settings(myAccount.ModuleId, ("MyAccountRegPage", registration.TabId.ToString()), ("ShowWalletTab", "True"), ("ShowAddressTab", "True"),
 				("ShowInvoiceTab", "True"), ("ShowPayNow", "True"), ("HidePaymentTab", "False"), ("MyAccountPayMethods", "Credit Card,CreditCard"));
 			Settings(registration.ModuleId, ("Gateway", gateway), ("AUTHORIZE.NET-CIM", "True"), ("MerchantID", "login1"), ("RegKey", "key1"),
@@ -68,12 +70,46 @@ namespace Valvilio.Tests
 			return "/Default.aspx?tabid=" + myAccount.TabId;
 		}
 
-		private static void Settings(int moduleId, params (string Name, string Value)[] settings)
+		/// <summary>Sets the module's tab-module settings; the test puts the old values back when it ends.</summary>
+		private void Settings(int moduleId, params (string Name, string Value)[] settings)
 		{
 			var tabModule = ModuleDomain.Execute("SELECT TabModuleID FROM TabModules WHERE ModuleID = @0", moduleId);
 			foreach (var setting in settings)
 			{
+				if (!changedSettings.Exists(s => s.TabModule == tabModule && s.Name == setting.Name))
+				{
+					changedSettings.Add((tabModule, setting.Name, Setting(tabModule, setting.Name)));
+				}
 				ModuleDomain.Execute("REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, @1, @2)", tabModule, setting.Name, setting.Value);
+			}
+		}
+
+		/// <summary>The page and module of the module definition of that name (as the menu finds it, without loading the pages).</summary>
+		private static (int TabId, int ModuleId) FindModule(string definition)
+		{
+			const string query = "SELECT {0} FROM TabModules tm JOIN Modules m ON m.ModuleID = tm.ModuleID JOIN ModuleDefinitions md ON md.ModuleDefID = m.ModuleDefID " +
+				"WHERE md.FriendlyName = @0 ORDER BY tm.TabModuleID LIMIT 1";
+			return (ModuleDomain.Execute(string.Format(query, "tm.TabID"), definition), ModuleDomain.Execute(string.Format(query, "m.ModuleID"), definition));
+		}
+
+		private static string Setting(int tabModule, string name)
+		{
+			using (var connection = new MySqlConnector.MySqlConnection(ModuleDomain.ConnectionString))
+			using (var command = new MySqlConnector.MySqlCommand("SELECT SettingValue FROM TabModuleSettings WHERE TabModuleID = @0 AND SettingName = @1", connection))
+			{
+				command.Parameters.AddWithValue("@0", tabModule);
+				command.Parameters.AddWithValue("@1", name);
+				connection.Open();
+				return command.ExecuteScalar() as string;
+			}
+		}
+
+		public void Dispose()
+		{
+			foreach (var setting in changedSettings)
+			{
+				ModuleDomain.Execute(setting.Value == null ? "DELETE FROM TabModuleSettings WHERE TabModuleID = @0 AND SettingName = @1"
+					: "REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, @1, @2)", setting.TabModule, setting.Name, setting.Value);
 			}
 		}
 
@@ -141,8 +177,8 @@ namespace Valvilio.Tests
 			using (var site = new SiteClient().SignIn("user", "User#2026"))
 			{
 				var path = MyAccountPage(site);
-				var myAccount = site.FindModule("My Account");
-				var regTab = site.FindModule("EvvaRio").TabId.ToString();
+				var myAccount = FindModule("My Account");
+				var regTab = FindModule("EvvaRio").TabId.ToString();
 				var settings = "/Default.aspx?tabid=" + myAccount.TabId + "&ctl=Settings&mid=" + myAccount.ModuleId;
 
 				new Page(admin, settings).Click("=cmdUpdate", ("ddlRegPage", regTab), ("chkHidePaymentTab", "on"), ("chkShowAddressTab", "on"));
@@ -175,7 +211,7 @@ namespace Valvilio.Tests
 				var page = new Page(site, path).Click("=ChangeSubSubmit", ("=__EVENTARGUMENT", silver.ToString()), ("hdSubscriptionID", subscription.ToString()));
 				Assert.Contains("User authentication failed due to invalid authentication values.", page.Html);
 
-				Settings(site.FindModule("EvvaRio").ModuleId, ("Gateway", "USAEPAY"));
+				Settings(FindModule("EvvaRio").ModuleId, ("Gateway", "USAEPAY"));
 				page.Click("lkCancelSubscription1");
 				Assert.Contains("The gateway configured does not support cancel subscriptions!", page.Html);
 				Assert.Equal(0, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_RegSubscription WHERE SubscriptionID = @0 AND CancelDate IS NOT NULL", subscription));
