@@ -64,7 +64,7 @@ namespace Valvilio.Tests
 			try
 			{
 				data.AddSettings(RegistrationTabModule(), "token-before");
-				serialId = data.AddDueSerialNumber(serial);
+				serialId = data.AddDueSerialNumber(serial, data.AddCustomer("Card", "Holder", "card.holder@example.com"));
 			}
 			finally
 			{
@@ -159,13 +159,13 @@ namespace Valvilio.Tests
 				new RegistrationController().AddRegSettings(true, gavaToken, false, "", "", "", tabModuleId, 0);
 			}
 
-			public int AddDueSerialNumber(string serial)
+			public int AddDueSerialNumber(string serial, int customerId)
 			{
 				var controller = new RegistrationController();
 				var info = new SerialNumberInfo { SerialNumber = serial };
 				info.SerialNumberID = controller.AddSerialNumber(info);
 				info.Status = "Assigned";
-				info.CustomerID = 1;
+				info.CustomerID = customerId;
 				info.OccurDate = DateTime.Today.AddDays(-1);
 				info.Visits = 8;
 				info.ExpirationDate = DateTime.Today.AddYears(1);
