@@ -215,7 +215,7 @@ namespace Valvilio.Tests
 			using (var screen = new Screen())
 			{
 				var template = screen.Site.Get("/DesktopModules/BelvoRa/Templates/Invoice/InvoiceStoreTemplate.htm");
-				ModuleDomain.Execute("INSERT IGNORE INTO Valvilio_BillMgrInvoiceTemplate (Name, Template, PortalID, LanguageLocale) VALUES ('Invoice Template', @0, 0, 'en-US')", template);
+				ModuleDomain.Execute("REPLACE INTO Valvilio_BillMgrInvoiceTemplate (Name, Template, PortalID, LanguageLocale) VALUES ('Invoice Template', @0, 0, 'en-US')", template);
 				var invoiceNo = AddInvoiceWithTwoLines(screen, data.CustomerId, data.ProductId);
 
 				var pdf = screen.Site.Http.GetAsync(screen.Url("Invoice", "&OrderID=" + invoiceNo + "&Type=BillMgrInvoice")).Result;
