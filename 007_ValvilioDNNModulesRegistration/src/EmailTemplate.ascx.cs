@@ -100,6 +100,14 @@ namespace Valvilio.DNN.Modules.Registration {
             btnSubmit.Text = "Update";
         }
         /// <summary>
+        /// Used when user clicks on Delete in the GridView on the Template View
+        /// </summary>
+        protected void lkDelete_Click(object sender, EventArgs e){
+            GridViewRow gvr = (GridViewRow)((LinkButton)sender).NamingContainer;
+            objEmailTemplateController.DeleteEmailTemplate(Convert.ToInt32(((Label)gvr.FindControl("lblTemplateID")).Text));
+            BindEmailTemplates();
+        }
+        /// <summary>
         /// Used when user clicks on ShowAddScreen Button when on the Template Grid View
         /// </summary>
         protected void btnShowAddScreen_Click(object sender, EventArgs e) {

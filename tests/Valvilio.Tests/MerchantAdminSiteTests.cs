@@ -381,7 +381,7 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
-		public void EmailAndInvoiceTemplatesAreAddedThenEdited()
+		public void EmailAndInvoiceTemplatesAreAddedThenEditedAndAnEmailTemplateDeleted()
 		{
 			using (var site = Admin())
 			{
@@ -399,6 +399,9 @@ namespace Valvilio.Tests
 				Assert.Contains("Edit Email Template", email.Html);
 				email.Post("btnSubmit", ("txtTemplateSubject", "Sixty days overdue"), ("teTemplate$Text", "Dear [FIRSTNAME], [BALANCE]"));
 				Assert.Contains("<td>Sixty days overdue</td>", email.Html);
+				email.Post("grdEmailTemplates$" + row + "$lkDelete");
+				Assert.DoesNotContain("Sixty days overdue", email.Html);
+				Assert.Equal(0, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_BillMgrEmailTemplate WHERE ModuleID = @0 AND Name = '60 Day Email'", moduleId));
 
 				var invoice = new Screen(site, "InvoiceTemplate").Post("btnShowAddScreen").Post("ddlTemplateName", ("ddlTemplateName", "My Account Template"));
 				Assert.Contains("Payment: [BILLINGPAYMENTTYPE]", invoice.Html);

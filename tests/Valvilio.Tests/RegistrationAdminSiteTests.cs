@@ -219,7 +219,7 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
-		public void EmailTemplateIsEdited()
+		public void EmailTemplateIsEditedThenDeleted()
 		{
 			var page = Open("EmailTemplate", "EmailTemplate", out var p);
 			if (!page.Contains("Admin Email Template"))
@@ -230,6 +230,8 @@ namespace Valvilio.Tests
 			page = Post("EmailTemplate", page, InRow(page, "Admin Email Template", "lkEdit"));
 			page = Post("EmailTemplate", page, p + "btnSubmit", (p + "txtTemplateSubject", "Order " + unique), (p + "teTemplate$Text", "<p>Order [InvoiceNo]</p>"));
 			Assert.Contains("Admin Email Template Order " + unique, Text(page));
+			page = Post("EmailTemplate", page, InRow(page, "Admin Email Template", "lkDelete"));
+			Assert.DoesNotContain("Admin Email Template Order", Text(page));
 		}
 
 		[Fact]

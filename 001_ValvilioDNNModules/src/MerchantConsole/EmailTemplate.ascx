@@ -10,7 +10,7 @@
                 <asp:TemplateField HeaderText="ID"><ItemTemplate><asp:Label ID="lblTemplateID" runat="server" Text='<%# Eval("TemplateID") %>' /></ItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="Name" HeaderText="Name" />
                 <asp:BoundField DataField="Subject" HeaderText="Subject" />
-                <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lkEdit" runat="server" Text="Edit" OnClick="lkEdit_Click" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lkEdit" runat="server" Text="Edit" OnClick="lkEdit_Click" /> <asp:LinkButton ID="lkDelete" runat="server" Text="Delete" OnClick="lkDelete_Click" /></ItemTemplate></asp:TemplateField>
             </Columns>
         </asp:GridView>
     </asp:View>

@@ -96,6 +96,12 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             mvMain.SetActiveView(viewAddTemplate);
             btnSubmit.Text = "Update";
         }
+        protected void lkDelete_Click(object sender, EventArgs e)
+        {
+            GridViewRow grdrow = (GridViewRow)((LinkButton)sender).NamingContainer;
+            objEmailTemplateController.DeleteEmailTemplate(Convert.ToInt32((grdrow.FindControl("lblTemplateID") as Label).Text));
+            BindEmailTemplates();
+        }
         protected void btnShowAddScreen_Click(object sender, EventArgs e)
         {
             ClearTextBoxes();
