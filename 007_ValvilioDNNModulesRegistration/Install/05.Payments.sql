@@ -153,10 +153,10 @@ BEGIN
 	GROUP BY ProductName ORDER BY TotalSales DESC, ModelName;
 END$$
 
--- Subscriptions as the lists show them: a subscription not cancelled has the date 1900-01-01 as its CancelDate (the
--- screens take any date before 1999 for "not cancelled" and convert it without a null check).
+-- Subscriptions as the lists show them: a subscription not cancelled has SQL Server's minimum date 1753-01-01 as its
+-- CancelDate (the screens blank that date, take any date before 1999 for "not cancelled" and convert it without a null check).
 CREATE OR REPLACE VIEW Valvilio_RegSubscriptionRows AS
-	SELECT SubscriptionID, CustomerID, PayHistID, ProductName, CreateDate, COALESCE(CancelDate, CAST('1900-01-01' AS DATETIME)) AS CancelDate,
+	SELECT SubscriptionID, CustomerID, PayHistID, ProductName, CreateDate, COALESCE(CancelDate, CAST('1753-01-01' AS DATETIME)) AS CancelDate,
 		SubStartDate, SubEndDate, TransID, GwCustID, DNNLogin, FirstName, LastName, Address1, Address2, City, State, Country, Zip, PortalID,
 		CancelDate IS NOT NULL AS Cancelled
 	FROM Valvilio_RegSubscription$$
