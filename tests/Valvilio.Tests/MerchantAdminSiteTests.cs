@@ -55,11 +55,7 @@ namespace Valvilio.Tests
 
 			private Screen Send(string target, string argument, (string Name, string Value)[] fields, (string Name, string FileName, byte[] Content)? file)
 			{
-				var form = new Dictionary<string, string>();
-				foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-				{
-					form[hidden.Groups[1].Value] = WebUtility.HtmlDecode(hidden.Groups[2].Value);
-				}
+				var form = SiteClient.HiddenFields(Html);
 				form["__EVENTTARGET"] = target == null ? "" : Prefix + target;
 				form["__EVENTARGUMENT"] = argument;
 				foreach (var field in fields) form[Prefix + field.Name] = field.Value;

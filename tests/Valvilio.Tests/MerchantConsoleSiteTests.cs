@@ -43,24 +43,7 @@ namespace Valvilio.Tests
 			/// <summary>Posts the form as it stands, with the fields given (by control ID), as raised by target: a control ID, or "event:argument".</summary>
 			public string Post(string target, params (string Id, string Value)[] fields)
 			{
-				var form = new Dictionary<string, string>();
-				foreach (Match input in Regex.Matches(Page, "<input ([^>]*)>"))
-				{
-					string Attr(string name) => Regex.Match(input.Groups[1].Value, "\\b" + name + "=\"([^\"]*)\"") is var m && m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
-					var type = Attr("type") ?? "text";
-					if (Attr("name") == null || type == "submit" || type == "image" || ((type == "checkbox" || type == "radio") && Attr("checked") == null)) continue;
-					form[Attr("name")] = Attr("value") ?? (type == "checkbox" ? "on" : "");
-				}
-				foreach (Match select in Regex.Matches(Page, "<select name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-				{
-					var option = Regex.Match(select.Groups[2].Value, "selected=\"selected\" value=\"([^\"]*)\"");
-					if (!option.Success) option = Regex.Match(select.Groups[2].Value, "value=\"([^\"]*)\"");
-					if (option.Success) form[select.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value);
-				}
-				foreach (Match area in Regex.Matches(Page, "<textarea name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-				{
-					form[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value.TrimStart('\r', '\n'));
-				}
+				var form = SiteClient.FormFields(Page);
 				foreach (var field in fields) form[Name(field.Id)] = field.Value;
 				var isControl = !target.Contains(":");
 				form["__EVENTTARGET"] = isControl ? Name(target) : target.Split(':')[0];

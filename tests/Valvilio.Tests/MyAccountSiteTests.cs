@@ -40,11 +40,9 @@ namespace Valvilio.Tests
 			/// <summary>Clicks the control (a postback with it as the event target), with fields by control id.</summary>
 			public Page Click(string id, params (string Id, string Value)[] fields)
 			{
-				var form = new Dictionary<string, string> { ["__EVENTTARGET"] = id.StartsWith("=") ? id.Substring(1) : Name(id), ["__EVENTARGUMENT"] = "" };
-				foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-				{
-					if (!form.ContainsKey(hidden.Groups[1].Value)) form[hidden.Groups[1].Value] = WebUtility.HtmlDecode(hidden.Groups[2].Value);
-				}
+				var form = SiteClient.HiddenFields(Html);
+				form["__EVENTTARGET"] = id.StartsWith("=") ? id.Substring(1) : Name(id);
+				form["__EVENTARGUMENT"] = "";
 				foreach (var field in fields) form[field.Id.StartsWith("=") ? field.Id.Substring(1) : Name(field.Id)] = field.Value;
 				var response = site.Http.PostAsync(path, new FormUrlEncodedContent(form)).Result;
 				Url = response.RequestMessage.RequestUri.ToString();

@@ -45,24 +45,7 @@ namespace Valvilio.Tests
 		/// <summary>Posts the page's form back as a browser does (its fields as shown, changed by fields), raising the target's event.</summary>
 		private string Post(string key, string page, string target, params (string Name, string Value)[] fields)
 		{
-			var form = new Dictionary<string, string>();
-			foreach (Match input in Regex.Matches(page, "<input ([^>]*)>"))
-			{
-				string Attr(string name) => WebUtility.HtmlDecode(Regex.Match(input.Groups[1].Value, name + "=\"([^\"]*)\"").Groups[1].Value);
-				var type = Attr("type");
-				if (Attr("name") == "" || type == "submit" || type == "file" || ((type == "checkbox" || type == "radio") && !input.Value.Contains("checked"))) continue;
-				form[Attr("name")] = type == "checkbox" && Attr("value") == "" ? "on" : Attr("value");
-			}
-			foreach (Match select in Regex.Matches(page, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-			{
-				var chosen = Regex.Match(select.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-				if (!chosen.Success) chosen = Regex.Match(select.Groups[2].Value, "<option value=\"([^\"]*)\"");
-				if (chosen.Success) form[select.Groups[1].Value] = WebUtility.HtmlDecode(chosen.Groups[1].Value);
-			}
-			foreach (Match area in Regex.Matches(page, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-			{
-				form[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value);
-			}
+			var form = SiteClient.FormFields(page);
 			form["__EVENTTARGET"] = target;
 			foreach (var field in fields) form[field.Name] = field.Value;
 			return site.Http.PostAsync(Url(key), new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;

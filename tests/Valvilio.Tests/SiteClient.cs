@@ -31,13 +31,45 @@ namespace Valvilio.Tests
 		/// <summary>Posts a page's form back (a postback) with the given fields.</summary>
 		public string PostBack(string path, IDictionary<string, string> fields)
 		{
-			var page = Get(path);
-			var form = new Dictionary<string, string>(fields);
+			var form = HiddenFields(Get(path));
+			foreach (var field in fields) form[field.Key] = field.Value;
+			return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+		}
+
+		/// <summary>The page's hidden fields (view state, event validation), by name.</summary>
+		public static Dictionary<string, string> HiddenFields(string page)
+		{
+			var form = new Dictionary<string, string>();
 			foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
 			{
-				if (!form.ContainsKey(hidden.Groups[1].Value)) form[hidden.Groups[1].Value] = WebUtility.HtmlDecode(hidden.Groups[2].Value);
+				form[hidden.Groups[1].Value] = WebUtility.HtmlDecode(hidden.Groups[2].Value);
 			}
-			return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+			return form;
+		}
+
+		/// <summary>The page's form as a browser posts it: its inputs (checked boxes only, no buttons or files), the chosen
+		/// option of each list (else the first) and its text areas, by name.</summary>
+		public static Dictionary<string, string> FormFields(string page)
+		{
+			var form = new Dictionary<string, string>();
+			foreach (Match input in Regex.Matches(page, "<input ([^>]*)>"))
+			{
+				string Attr(string name) => Regex.Match(input.Groups[1].Value, "\\b" + name + "=\"([^\"]*)\"") is var m && m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+				var type = Attr("type") ?? "text";
+				if (string.IsNullOrEmpty(Attr("name")) || type == "submit" || type == "image" || type == "file" || ((type == "checkbox" || type == "radio") && Attr("checked") == null)) continue;
+				form[Attr("name")] = string.IsNullOrEmpty(Attr("value")) && type == "checkbox" ? "on" : Attr("value") ?? "";
+			}
+			foreach (Match select in Regex.Matches(page, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+			{
+				var option = Regex.Match(select.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+				if (!option.Success) option = Regex.Match(select.Groups[2].Value, "<option value=\"([^\"]*)\"");
+				if (option.Success) form[select.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value);
+			}
+			foreach (Match area in Regex.Matches(page, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+			{
+				form[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value.TrimStart('\r', '\n'));
+			}
+			return form;
 		}
 
 		public SiteClient SignIn(string username, string password)
