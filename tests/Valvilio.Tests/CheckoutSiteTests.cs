@@ -87,20 +87,26 @@ namespace Valvilio.Tests
 			}
 		}
 
+		/// <summary>Step2's fields for paying by a card that expires in two years.</summary>
+		private Dictionary<string, string> CardFields()
+		{
+			var step2 = "ctr" + module.ModuleId + "_RegistrationMain$Step2$";
+			return new Dictionary<string, string>
+			{
+				["rblPaymentMethods"] = "CreditCard", [step2 + "txtAccountNumber"] = "4111111111111111", [step2 + "ddlExpireMonth"] = "12",
+				[step2 + "ddlExpireYear"] = (DateTime.Now.Year % 100 + 2).ToString(), [step2 + "txtCVV2"] = "123"
+			};
+		}
+
 		[Fact]
 		public void DeclinedCardIsShownAndLeavesNoPaidPayment()
 		{
 			Settings("Gateway", "USAEPAY", "CreditCard", "True", "Check", "False", "ShowPPCheckout", "False", "Moderate", "None");
 			var product = Product();
 			var user = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			var step2 = "ctr" + module.ModuleId + "_RegistrationMain$Step2$";
 			using (var site = new SiteClient())
 			{
-				var page = Checkout(site, user, product.ProductId, new Dictionary<string, string>
-				{
-					["rblPaymentMethods"] = "CreditCard", [step2 + "txtAccountNumber"] = "4111111111111111", [step2 + "ddlExpireMonth"] = "12",
-					[step2 + "ddlExpireYear"] = (DateTime.Now.Year % 100 + 2).ToString(), [step2 + "txtCVV2"] = "123"
-				});
+				var page = Checkout(site, user, product.ProductId, CardFields());
 
 				Assert.Contains("Your payment was declined.", page);
 				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID WHERE c.DNNLogin = @0", user));
@@ -129,14 +135,9 @@ namespace Valvilio.Tests
 			Settings("Gateway", "CBOSSHOSTED", "CreditCard", "True", "Check", "False", "ShowPPCheckout", "False", "Moderate", "None");
 			var product = Product();
 			var user = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			var step2 = "ctr" + module.ModuleId + "_RegistrationMain$Step2$";
 			using (var site = new SiteClient())
 			{
-				var page = Checkout(site, user, product.ProductId, new Dictionary<string, string>
-				{
-					["rblPaymentMethods"] = "CreditCard", [step2 + "txtAccountNumber"] = "4111111111111111", [step2 + "ddlExpireMonth"] = "12",
-					[step2 + "ddlExpireYear"] = (DateTime.Now.Year % 100 + 2).ToString(), [step2 + "txtCVV2"] = "123"
-				});
+				var page = Checkout(site, user, product.ProductId, CardFields());
 
 				Assert.Contains("Your transaction has been declined", page);
 				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID " +
