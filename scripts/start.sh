@@ -58,6 +58,7 @@ http {
 		location = / { return 302 /Default.aspx; }
 		location / {
 			include /etc/nginx/fastcgi_params;
+			fastcgi_param SERVER_NAME \$host;
 			fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
 			fastcgi_param PATH_INFO "";
 			fastcgi_pass 127.0.0.1:$FCGI_PORT;

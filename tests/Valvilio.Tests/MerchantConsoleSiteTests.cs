@@ -233,6 +233,19 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void TrialLabelShowsUnderAnotherHostNameButNotUnderLocalhost()
+		{
+			using (var screen = new Screen())
+			{
+				var request = new HttpRequestMessage(HttpMethod.Get, screen.Url(""));
+				request.Headers.Host = "trial.example.test";
+
+				Assert.Contains("Trial Mode. Activation will occur with the next Order.", screen.Site.Http.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
+				Assert.DoesNotContain("Trial Mode", screen.Open(""));
+			}
+		}
+
+		[Fact]
 		public void LicenseKeyIsAddedAndListed()
 		{
 			var key = Unique("KEY-");
