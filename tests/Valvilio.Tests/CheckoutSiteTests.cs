@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Valvilio.Tests
@@ -142,6 +144,24 @@ namespace Valvilio.Tests
 				Assert.Contains("Your transaction has been declined", page);
 				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID " +
 					"WHERE c.DNNLogin = @0 AND p.Status = 'DECLINED' AND p.Success = 0", user));
+			}
+		}
+
+		[Fact]
+		public void PayPalCancelReturnReachesConfirmWhereThePaymentIsDeclined()
+		{
+			Settings("Gateway", "PAYPALSTD", "MerchantID", "seller@example.test", "StoreCurrency", "en-US", "CreditCard", "True", "Check", "False", "ShowPPCheckout", "False", "Moderate", "None");
+			var product = Product();
+			var user = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (var site = new SiteClient(followRedirects: false))
+			{
+				var toPayPal = WebUtility.HtmlDecode(Checkout(site, user, product.ProductId, CardFields()));
+				var cancelReturn = new Uri(WebUtility.UrlDecode(Regex.Match(toPayPal, "cancel_return=([^&\"]+)").Groups[1].Value));
+
+				Assert.EndsWith("&hosted=1?success=0", cancelReturn.Query);
+				Assert.Contains("Your payment has been declined.", site.Get(cancelReturn.PathAndQuery));
+				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID " +
+					"WHERE c.DNNLogin = @0 AND p.Status = 'DECLINED'", user));
 			}
 		}
 

@@ -13,10 +13,11 @@ namespace Valvilio.Tests
 
 		private readonly HttpClient client;
 
-		public SiteClient()
+		/// <summary>A visitor whose browser follows redirects; with followRedirects false, a redirect's page names its address.</summary>
+		public SiteClient(bool followRedirects = true)
 		{
 			Cookies = new CookieContainer();
-			client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true }) { BaseAddress = new Uri(BaseUrl) };
+			client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = followRedirects }) { BaseAddress = new Uri(BaseUrl) };
 		}
 
 		public CookieContainer Cookies { get; }

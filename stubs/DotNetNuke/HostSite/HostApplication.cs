@@ -21,6 +21,13 @@ namespace DotNetNuke.HostSite
 
         protected void Application_BeginRequest(object sender, EventArgs e)
         {
+            // DNN's page addresses carry their values in the path, so a gateway may append "?name=value" to a return
+            // address; such a second "?" is read as "&".
+            var query = Request.Url.Query;
+            if (query.LastIndexOf('?') > 0)
+            {
+                Context.RewritePath(Request.FilePath, Request.PathInfo, query.Substring(1).Replace('?', '&'));
+            }
             var settings = new PortalSettings(0);
             var tabId = Request.QueryString["tabid"] ?? Request.Headers["TabId"];
             if (int.TryParse(tabId, out var id))
