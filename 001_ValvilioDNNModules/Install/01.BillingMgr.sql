@@ -290,7 +290,8 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Valvilio_BillMgrListProduct(IN pPortalId INT)
 BEGIN
-	SELECT * FROM Valvilio_BillMgrProduct WHERE PortalId = pPortalId ORDER BY SortOrder, Description;
+	-- ManageProducts' edit row reads the unit as the third column.
+	SELECT ProductID, Description, Units, Price, Taxable, SortOrder FROM Valvilio_BillMgrProduct WHERE PortalId = pPortalId ORDER BY SortOrder, Description;
 END$$
 
 -- The store's (cart's) catalogue is the Billing Manager's own product list.
@@ -912,7 +913,7 @@ CREATE OR REPLACE PROCEDURE Valvilio_BillMgrUpdateMerchant(IN pMerchantID INT, I
 	IN pWebsite VARCHAR(200), IN pTaxRate DECIMAL(19,4), IN pLogo VARCHAR(500), IN pPortalId INT, IN pPayURL VARCHAR(500), IN pInvoiceSeed INT)
 BEGIN
 	UPDATE Valvilio_BillMgrMerchant SET MerchantName = pMerchantName, Address1 = pAddress1, Address2 = pAddress2, City = pCity, State = pState, Country = pCountry,
-		Zip = pZip, WorkPhone = pWorkPhone, Fax = pFax, Email = pEmail, Website = pWebsite, TaxRate = COALESCE(pTaxRate, 0), Logo = pLogo, PortalId = pPortalId,
+		Zip = pZip, WorkPhone = pWorkPhone, Fax = pFax, Email = pEmail, Website = pWebsite, TaxRate = COALESCE(pTaxRate, 0), Logo = COALESCE(pLogo, Logo), PortalId = pPortalId,
 		PayURL = pPayURL, InvoiceSeed = COALESCE(pInvoiceSeed, 0)
 	WHERE MerchantID = pMerchantID;
 END$$

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -137,6 +138,7 @@ namespace Valvilio.Tests
 					screen.Command("grdProduct", "Edit$" + index);
 					var editRow = "grdProduct$ctl" + row.Groups[1].Value + "$";
 					Assert.Contains("name=\"" + screen.Prefix + editRow + "txtDescription\"", screen.Html);
+					Assert.Contains("<option selected=\"selected\" value=\"Hours\">", screen.Html);
 					screen.Command("grdProduct", "Update$" + index, (editRow + "txtDescription", description + " v2"), (editRow + "ddlUnits", "Days"),
 						(editRow + "txtPrice", "15"), (editRow + "txtSortOrder", "4"));
 					Assert.Contains("<td>" + description + " v2</td><td>Days</td>", screen.Html);
@@ -167,6 +169,9 @@ namespace Valvilio.Tests
 				Assert.Contains("<option selected=\"selected\" value=\"TX\">", screen.Html);
 				Assert.Contains("Portals/0/ValvilioInvoice/Images/" + name + ".png", screen.Html);
 				Assert.Equal(logo, site.Http.GetByteArrayAsync("/Portals/0/ValvilioInvoice/Images/" + name + ".png").Result);
+
+				screen.Post("btnSubmit", fields.Append(("txtTaxRate", "9")).ToArray());
+				Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_BillMgrMerchant WHERE MerchantName = @0 AND TaxRate = 9 AND Logo = @1", name, name + ".png"));
 
 				screen.Upload("btnSubmit", ("FileUpload1", name + ".exe", logo), fields);
 				Assert.Contains("The selected logo file type is not allowed", screen.Html);
