@@ -80,8 +80,7 @@ namespace Valvilio.Tests
 		[Fact]
 		public void ReminderTaskRunFromTheHostMailsTheInvoicesItsRuleSelects()
 		{
-			var root = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(root, "Valvilio.sln"))) root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+			var root = SiteClient.Root;
 			var portalId = 1000 + new Random().Next(8999);
 			var due = "due" + portalId + "@example.com";
 			var later = "later" + portalId + "@example.com";

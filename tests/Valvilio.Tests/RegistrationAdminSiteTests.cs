@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -215,6 +216,42 @@ namespace Valvilio.Tests
 			Assert.Contains("Admin Email Template Order " + unique, Text(page));
 			page = Post("EmailTemplate", page, InRow(page, "Admin Email Template", "lkDelete"));
 			Assert.DoesNotContain("Admin Email Template Order", Text(page));
+		}
+
+		[Fact]
+		public void PageTemplateIsCopiedToThePortalThenAddedAndEdited()
+		{
+			ModuleDomain.Execute("REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@0, 'RegName', @1)", tabModuleId, "Camp " + unique);
+			ModuleDomain.Execute("DELETE FROM Valvilio_RegPageTemplate WHERE TabModuleID = @0 AND Name = 'ProductMultiColumn'", tabModuleId);
+			var file = Path.Combine(SiteClient.Root, ".site", "Portals", "0", "ValvilioRegPro", "Templates", "Camp" + unique + "ProductMultiColumn.ascx");
+			try
+			{
+				var page = Open("PageTemplate", "PageTemplate", out var p);
+				Assert.Equal(File.ReadAllText(Path.Combine(SiteClient.Root, ".site", "DesktopModules", "EvvaRio", "Templates", "ProductMultiColumn.ascx")), File.ReadAllText(file));
+
+				page = Post("PageTemplate", Post("PageTemplate", page, p + "btnShowAddScreen"), p + "btnSubmit", (p + "teTemplate", "<p>Added</p>"));
+				Assert.Contains("Saved Successfully", page);
+				page = Post("PageTemplate", Post("PageTemplate", page, InRow(page, "ProductMultiColumn", "lkEdit")), p + "btnSubmit", (p + "teTemplate", "<p>Edited</p>"));
+				Assert.Equal("<p>Edited</p>", File.ReadAllText(file));
+
+				page = Post("PageTemplate", Post("PageTemplate", page, p + "btnShowAddScreen"), p + "btnSubmit", (p + "teTemplate", "<p>Again</p>"));
+				Assert.Contains("Template Already Exits", page);
+				Assert.Equal("<p>Edited</p>", File.ReadAllText(file));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void DeclinedRecurringPaymentPostIsLoggedToTheFileAndTheAuthorizeNetLog()
+		{
+			var log = Path.Combine(SiteClient.Root, ".site", "DesktopModules", "EvvaRio", "SilentPostUrl.log");
+			site.Get(Url("Recurring") + "&x_response_code=2&x_response_reason_text=Declined&x_subscription_id=S" + unique + "&x_trans_id=T" + unique + "&x_amount=19.95");
+
+			Assert.Contains("x_subscription_id=S" + unique, File.ReadAllText(log));
+			Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_RegAuthorizeNetLog WHERE x_trans_id = @0 AND x_response_code = 2 AND x_amount = 19.95", "T" + unique));
 		}
 
 		[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -10,6 +11,17 @@ namespace Valvilio.Tests
 	public sealed class SiteClient : IDisposable
 	{
 		public static readonly string BaseUrl = (Environment.GetEnvironmentVariable("VALVILIO_SITE") ?? "http://127.0.0.1:8080").TrimEnd('/');
+
+		/// <summary>The repository's folder; scripts/start.sh serves the site from its .site folder.</summary>
+		public static string Root
+		{
+			get
+			{
+				var root = AppDomain.CurrentDomain.BaseDirectory;
+				while (!File.Exists(Path.Combine(root, "Valvilio.sln"))) root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+				return root;
+			}
+		}
 
 		private readonly HttpClient client;
 
