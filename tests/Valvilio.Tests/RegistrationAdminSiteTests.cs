@@ -240,7 +240,7 @@ namespace Valvilio.Tests
 			}
 			finally
 			{
-				File.Delete(file);
+				foreach (var copy in Directory.GetFiles(Path.GetDirectoryName(file), "*Camp" + unique + "*")) File.Delete(copy);
 			}
 		}
 
