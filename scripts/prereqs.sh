@@ -7,6 +7,7 @@ if [ "${1:-}" = "--site" ]; then
 	command -v mariadbd >/dev/null || [ -x /usr/sbin/mariadbd ] || need+=(mariadb-server)
 	command -v fastcgi-mono-server4 >/dev/null || need+=(mono-fastcgi-server4)
 	[ -x /usr/sbin/nginx ] || need+=(nginx-light)
+	[ -f /usr/share/publicsuffix/effective_tld_names.dat ] || need+=(publicsuffix)
 fi
 [ ${#need[@]} -eq 0 ] && exit 0
 SUDO=; [ "$(id -u)" = 0 ] || SUDO=sudo

@@ -14,7 +14,7 @@ namespace SelsaVan.Service.License
         private static string[] tldNames;
 
         /// <summary>
-        /// The public suffixes of the list at tldListlUrl (one a line, "//" comments), read once.
+        /// The public suffixes of the list at the TldListUrl setting, else at tldListlUrl (one a line, "//" comments), read once.
         /// </summary>
         private static string[] GetTldNames()
         {
@@ -22,7 +22,7 @@ namespace SelsaVan.Service.License
             {
                 using (var client = new WebClient())
                 {
-                    tldNames = client.DownloadString(tldListlUrl).Split('\n')
+                    tldNames = client.DownloadString(System.Configuration.ConfigurationManager.AppSettings["TldListUrl"] ?? tldListlUrl).Split('\n')
                         .Select(line => line.Trim())
                         .Where(line => line.Length > 0 && !line.StartsWith("//"))
                         .ToArray();

@@ -73,6 +73,22 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void RegistrationPageUnderAnotherHostNameShowsTheTrialNotice()
+		{
+			using (var site = new SiteClient())
+			{
+				var request = new HttpRequestMessage(HttpMethod.Get, "/Default.aspx?tabid=" + module.TabId);
+				request.Headers.Host = "shop.example.test";
+				var response = site.Http.SendAsync(request).Result;
+				var page = response.Content.ReadAsStringAsync().Result;
+
+				Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+				Assert.Contains("trial version!", page);
+				Assert.DoesNotContain("trial period has expired", page);
+			}
+		}
+
+		[Fact]
 		public void PaidCheckoutLeavesACustomerAPaymentAndTheProductsRole()
 		{
 			Settings("Gateway", "MANUAL", "Check", "True", "CreditCard", "False", "ShowPPCheckout", "False", "Moderate", "None");
