@@ -366,8 +366,12 @@ namespace Valvilio.DNN.Modules.BillingMgr
         }
         public string loadDate(Object str)
         {
-            // Convert.ToDateTime is called before the null checks, so a value that does not parse
-            // as a date throws.
+            // Convert.ToDateTime is called after the null-string check, so any other value that does
+            // not parse as a date throws.
+            if (str.ToString() == DotNetNuke.Common.Utilities.Null.NullString)
+            {
+                return DotNetNuke.Common.Utilities.Null.NullString;
+            }
             DateTime getDate = Convert.ToDateTime(str.ToString());
             // DNN null dates and the SQL Server minimum date 1/1/1753 both show as an empty value
             // instead of a date.
