@@ -65,6 +65,11 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                 txtParentEmail.Text = BillMgrComCustomerInfo.Email;
                 txtParentHomePhone.Text = BillMgrComCustomerInfo.HomePhone;
                 txtSecondPhone.Text = BillMgrComCustomerInfo.WorkPhone;
+                rblCustomerType.ClearSelection();
+                if (rblCustomerType.Items.FindByValue(BillMgrComCustomerInfo.CustomerType) != null)
+                {
+                    rblCustomerType.Items.FindByValue(BillMgrComCustomerInfo.CustomerType).Selected = true;
+                }
 
                 // A customer with no stored country is treated as US, which shows the state
                 // dropdown.
