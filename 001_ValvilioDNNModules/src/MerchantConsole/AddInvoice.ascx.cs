@@ -153,7 +153,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				lblDateCreated.Text = invoiceInfo.DateCreated.ToShortDateString();
 				txtInvoiceNo.Text = invoiceInfo.InvoiceNo;
 				txtInvoiceDate.Value = invoiceInfo.InvoiceDate.ToShortDateString();
-				lblDueDate.Text = invoiceInfo.DueDate.ToString("MM/dd/yyyy");
+				lblDueDate.Text = invoiceInfo.DueDate.ToShortDateString();
 				ddlPayType.SelectedValue = invoiceInfo.PayType;
 				ddlTerms.SelectedValue = invoiceInfo.Terms;
 				lblSubTotal.Text = string.Format("{0:f2}", invoiceInfo.SubTotal);
@@ -179,7 +179,13 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 					}
 
 				ddlPayStatus.SelectedValue = invoiceInfo.PayStatus;
-				ddlSent.SelectedItem.Value = invoiceInfo.Sent;
+				ddlSent.ClearSelection();
+				ListItem sentItem = ddlSent.Items.FindByValue(invoiceInfo.Sent);
+
+				if (sentItem != null)
+					{
+					sentItem.Selected = true;
+					}
 				}
 			else
 				{
@@ -690,23 +696,23 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				case "Net10":
 					// The Net terms add days to the invoice date. For example, Net30 on the first
 					// of a 31-day month falls on the 31st.
-					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(10).ToString("MM/dd/yyyy");
+					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(10).ToShortDateString();
 					break;
 
 				case "Net15":
-					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(15).ToString("MM/dd/yyyy");
+					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(15).ToShortDateString();
 					break;
 
 				case "Net30":
-					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(30).ToString("MM/dd/yyyy");
+					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(30).ToShortDateString();
 					break;
 
 				case "Net45":
-					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(45).ToString("MM/dd/yyyy");
+					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(45).ToShortDateString();
 					break;
 
 				case "Net60":
-					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(60).ToString("MM/dd/yyyy");
+					lblDueDate.Text = Convert.ToDateTime(txtInvoiceDate.Value).AddDays(60).ToShortDateString();
 					break;
 				}
 			}
@@ -979,6 +985,8 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 			else
 				{
 				BindInvoiceDetails(GetIntegrationType());
+				SaveInvoiceHeader();
+				lblMsg.Visible = false;
 				lblGridMsg.Text = "Deleted successfully";
 				lblGridMsg.CssClass = "dnnFormMessage dnnFormSuccess";
 				}
@@ -1242,14 +1250,15 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 			txtPayMsg.Text = payhist.Notes;
 			txtAdminNotes.Text = payhist.AdminNotes;
 
-			// The form title says whether an existing payment is open. Only then do the paid flag
-			// and the process option follow the stored success value.
+			// The form title says whether an existing payment is open. Only then does the paid
+			// flag follow the stored success value, and processing is offered only when unpaid.
+			lblPayFormTitle.Text = "Update Payment";
 			if (lblPayFormTitle.Text == "Update Payment")
 				{
 				trModifiedBy.Visible = true;
 				trDateModified.Visible = true;
 				chkPaymentPaid.Checked = payhist.Success;
-				chkProcessPayment.Enabled = payhist.Success;
+				chkProcessPayment.Enabled = !payhist.Success;
 				}
 			else
 				{
@@ -1293,9 +1302,9 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				case "CreditCard":
 				case "BillMeLater":
 					// The account number is stored encrypted, and the mask is built from the
-					// stored value.
+					// entered number.
 					payhist.AcctNo = txtAccountNumber.Text.EncryptAcctNo();
-					payhist.MaskAcctNo = payhist.AcctNo.MaskAccountNumber();
+					payhist.MaskAcctNo = txtAccountNumber.Text.MaskAccountNumber();
 					// Stored as month value plus two-digit year value, which is the form
 					// btnEditPayment_Click splits back apart.
 					payhist.ExpRoute = ddlExpireMonth.SelectedValue + ddlExpireYear.SelectedValue;
@@ -1308,21 +1317,21 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				case "Checking":
 				case "CheckWithAccount":
 					payhist.AcctNo = txtACHAccountNumber.Text.EncryptAcctNo();
-					payhist.MaskAcctNo = payhist.AcctNo.MaskAccountNumber();
+					payhist.MaskAcctNo = txtACHAccountNumber.Text.MaskAccountNumber();
 					payhist.ExpRoute = txtRoutingNo.Text;
 					payhist.CVV = "";
 					break;
 
 				case "InternetBanking":
 					payhist.AcctNo = txtACHAccountNumber.Text.EncryptAcctNo();
-					payhist.MaskAcctNo = payhist.AcctNo.MaskAccountNumber();
+					payhist.MaskAcctNo = txtACHAccountNumber.Text.MaskAccountNumber();
 					payhist.ExpRoute = txtRoutingNo.Text;
 					payhist.CVV = "";
 					break;
 
 				case "PO":
 					payhist.AcctNo = txtAccountNumber.Text.EncryptAcctNo();
-					payhist.MaskAcctNo = payhist.AcctNo.MaskAccountNumber();
+					payhist.MaskAcctNo = txtAccountNumber.Text.MaskAccountNumber();
 					payhist.CVV = "";
 					break;
 
@@ -1739,6 +1748,15 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				case "CheckWithAccount":
 					ShowACHFields();
 					HideCreditCardFields();
+
+					if (txtRoutingNo.ReadOnly)
+						{
+						txtRoutingNo.ReadOnly = false;
+						txtRoutingNo.Text = "";
+						txtACHAccountNumber.ReadOnly = false;
+						txtACHAccountNumber.Text = "";
+						}
+
 					lblACHAccountNumber.Text = Localization.GetString("txtAccount_Number.Text", LocalResourceFile);
 					lblACHRoutingNumber.Text = Localization.GetString("txtBank_Routing_No.Text", LocalResourceFile);
 					break;
@@ -1918,6 +1936,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 			trModifiedBy.Visible = false;
 			trDateModified.Visible = false;
 			chkProcessPayment.Checked = false;
+			chkProcessPayment.Enabled = true;
 
 			///Reset our alert defaults for the display box.
 			trPayMessage.Visible = false;
