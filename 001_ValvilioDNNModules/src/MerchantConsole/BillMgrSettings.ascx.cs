@@ -242,15 +242,14 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                     if (Settings["MerchantID"] != null)
                         txtMerchantID.Text = txtPPPMerchantID.Text =
                             txtSageMID.Text = txtElavonMerchantID.Text = txtEwayCustomerID.Text =
-                                (string) Settings["MerchantID"];
+                                txtGoogleMerchantId.Text = (string) Settings["MerchantID"];
                     // "RegKey" is shared in the same way. On save it takes the partner, Sage key,
                     // connection ticket or Google key, depending on the gateway.
                     if (Settings["RegKey"] != null)
                         txtRegKey.Text = txtPPPPartner.Text = txtSageKey.Text = txtConnectionTicket.Text =
-                            (string) Settings["RegKey"];
+                            txtGoogleMerchantKey.Text = (string) Settings["RegKey"];
                     // QuickBooks keeps its own value under "AppID". Other gateways fill the
-                    // gateway ID box from "ElavonGatewayID", and the "AppID" check only decides
-                    // whether that read happens.
+                    // gateway ID box from "ElavonGatewayID" and the App ID box from "AppID".
                     if (gateway == "QUICKBOOK")
                     {
                         if (Settings["AppID"] != null)
@@ -259,7 +258,9 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                     else
                     {
                         if (Settings["AppID"] != null)
-                            txtAppID.Text = txtElavonGatewayID.Text = Settings["ElavonGatewayID"].ToString();
+                            txtAppID.Text = Settings["AppID"].ToString();
+                        if (Settings["ElavonGatewayID"] != null)
+                            txtElavonGatewayID.Text = Settings["ElavonGatewayID"].ToString();
                     }
 
                     // "NMIGatewayURL" is also the slot for the PayPal signature and the
@@ -476,9 +477,9 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             objModules.UpdateTabModuleSetting(TabModuleId, "ElavonUserID", txtElavonUserID.Text);
             objModules.UpdateTabModuleSetting(TabModuleId, "ElavonPin", txtElavonPin.Text);
             objModules.UpdateTabModuleSetting(TabModuleId, "ElavonGatewayID", txtElavonGatewayID.Text);
-            // "AppID" is written again here from the AppID box, after the value chosen in the
-            // switch above, and the later write is the one kept.
-            objModules.UpdateTabModuleSetting(TabModuleId, "AppID", txtAppID.Text);
+            // "AppID" is written again here with the value chosen in the switch above, so the
+            // later write keeps that value.
+            objModules.UpdateTabModuleSetting(TabModuleId, "AppID", appId);
 
             objModules.UpdateTabModuleSetting(TabModuleId, "EwayCustomerID", txtEwayCustomerID.Text);
             objModules.UpdateTabModuleSetting(TabModuleId, "FDRWSUid", txtFDRWSUid.Text);
