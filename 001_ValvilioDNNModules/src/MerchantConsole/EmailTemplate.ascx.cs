@@ -15,7 +15,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 {
     public class EmailTemplate : PortalModuleBase
     {
-        static int TemplateID;
+        int TemplateID { get { return ViewState["TemplateID"] == null ? 0 : (int)ViewState["TemplateID"]; } set { ViewState["TemplateID"] = value; } }
         protected PlaceHolder phAdminMenu;
         protected MultiView mvMain;
         protected View viewEditTemplate;
