@@ -2,9 +2,9 @@
 <%@ Register TagPrefix="dnn" Namespace="DotNetNuke.UI.UserControls" Assembly="DotNetNuke" %>
 <asp:Panel ID="pnlMainForm" runat="server">
 <asp:PlaceHolder ID="phAdminMenu" runat="server" />
+<asp:Label ID="lblMessage" runat="server" />
 <asp:MultiView ID="mvMain" runat="server">
     <asp:View ID="viewEditTemplate" runat="server">
-        <asp:Label ID="lblMessage" runat="server" />
         <asp:LinkButton ID="btnShowAddScreen" runat="server" Text="Add Template" OnClick="btnShowAddScreen_Click" />
         <asp:GridView ID="grdInvoiceTemplates" runat="server" AutoGenerateColumns="false">
             <Columns>

@@ -82,6 +82,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                     else
                     {
                         lblMessage.Text = "Template Already Exits";
+                        lblMessage.Visible = true;
                     }
                     break;
                 case "Update":
@@ -98,7 +99,8 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             }
 
             BindInvoiceTemplates();
-            ClearTextBoxes();
+            if (mvMain.GetActiveView() != viewAddTemplate)
+                ClearTextBoxes();
         }
         public void SetMessageLabels()
         {
