@@ -155,13 +155,18 @@ objEventLog = new EventLogController();
             DateTime fromDate = new DateTime(1900, 1, 1);
             DateTime toDate = System.DateTime.Now;
             // The date range applies only when both boxes are filled. With only one filled, the
-            // range stays 1900-01-01 to now. An unparsable date makes Convert.ToDateTime throw.
+            // range stays 1900-01-01 to now. An unparsable date shows a validation message instead.
             if (!String.IsNullOrEmpty(txtFromDate.Value))
             {
                 if (!String.IsNullOrEmpty(txtToDate.Value))
                 {
-                    fromDate = System.Convert.ToDateTime(txtFromDate.Value);
-                    toDate = System.Convert.ToDateTime(txtToDate.Value);
+                    if (!DateTime.TryParse(txtFromDate.Value, out fromDate) || !DateTime.TryParse(txtToDate.Value, out toDate))
+                    {
+                        lblTopMessage.Text = "Please enter valid dates";
+                        lblTopMessage.CssClass = "dnnFormMessage dnnFormValidationSummary";
+                        lblTopMessage.Visible = true;
+                        return;
+                    }
                 }
 
             }
