@@ -548,6 +548,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             // Hides the ID row, which only applies when editing.
             trCID.Visible = false;
             this.lblTopMessage.Visible = false;
+            this.hdEmployeeID.Value = "0";
             ClearBoxes();
         }
 
