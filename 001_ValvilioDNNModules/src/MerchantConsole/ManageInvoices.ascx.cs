@@ -142,14 +142,19 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             //1-1-1900
             DateTime fromDate = new DateTime(1900, 1, 1);
             // Both dates are needed. Without both, the range stays 1900-01-01 to 2299-01-01, so
-            // every invoice matches. An unparsable date throws.
+            // every invoice matches. An unparsable date shows a message instead.
             DateTime toDate = new DateTime(2299, 1, 1);
             if (!String.IsNullOrEmpty(txtFromDate.Value))
             {
                 if (!String.IsNullOrEmpty(txtToDate.Value))
                 {
-                    fromDate = System.Convert.ToDateTime(txtFromDate.Value);
-                    toDate = System.Convert.ToDateTime(txtToDate.Value);
+                    if (!DateTime.TryParse(txtFromDate.Value, out fromDate) || !DateTime.TryParse(txtToDate.Value, out toDate))
+                    {
+                        lblTopMessage.Text = "Please enter valid dates";
+                        lblTopMessage.CssClass = "dnnFormMessage dnnFormValidationSummary";
+                        lblTopMessage.Visible = true;
+                        return;
+                    }
                 }
 
             }
@@ -165,7 +170,13 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                 integrationType = Settings["BillingMgrIntegration"].ToString();
             }
             // Because of DataBind, grdInvoice_RowCreated runs for each row and sets the pager.
-            // Unlike the customer screen, there is no reset here for an empty result.
+            // The pager is reset first so that an empty result leaves no values behind.
+            TotalRecords = 0;
+            lblResult.Text = "";
+            lbFirst.Enabled = false;
+            lbPrev.Enabled = false;
+            lbNext.Enabled = false;
+            lbLast.Enabled = false;
             grdInvoice.DataSource = ic.BillMgrListInvoiceByFilter(PageNum, Records, SortField, SortOrder, integrationType, ddlPayStatus.SelectedValue, orderType, txtSearch.Text, auctionID, fromDate, toDate, TabModuleId, PortalId);
             grdInvoice.DataBind();
         }
@@ -419,7 +430,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
         }
 
         /// <summary>
-        /// Changing the order type rebinds at once, without resetting PageNum.
+        /// Changing the order type rebinds at once, starting again from page 1.
         /// </summary>
         private void ShowAuctionFilters()
         {
@@ -431,6 +442,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             {
                 trAuctionFilter.Visible = false;
             }
+            PageNum = 1;
             BindInvoice();
         }
 
@@ -492,8 +504,9 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                 lblTopMessage.Text = "No invoices due.  Email not sent";
                 lblTopMessage.CssClass = "dnnFormMessage dnnFormWarning";
             }
-            // The message row is shown, not the label itself, unlike the delete handler.
+            // The message row and the label are both shown.
             trTopMessage.Visible = true;
+            lblTopMessage.Visible = true;
         }
 
 
