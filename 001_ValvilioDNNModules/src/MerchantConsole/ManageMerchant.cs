@@ -147,6 +147,8 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                 txtState.Text = mMerchant.State;
                 txtState.Visible = true;
                 ddlParentState.Visible = false;
+                rfvState.Enabled = false;
+                rfvState.Visible = false;
             }
         }
 
