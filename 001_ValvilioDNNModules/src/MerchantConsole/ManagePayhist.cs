@@ -181,11 +181,15 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             var toDate = System.DateTime.Now;
             if (!string.IsNullOrEmpty(txtFromDate.Value) && !string.IsNullOrEmpty(txtToDate.Value))
             {
-                // Convert.ToDateTime uses the server culture and throws on text that cannot be
-                // parsed as a date.
-                fromDate = Convert.ToDateTime(txtFromDate.Value);
-                toDate = Convert.ToDateTime(txtToDate.Value);
+                // Dates are parsed with the server culture; text that cannot be read as a date
+                // shows a message and leaves the grid as it is.
+                if (!System.DateTime.TryParse(txtFromDate.Value, out fromDate) || !System.DateTime.TryParse(txtToDate.Value, out toDate))
+                {
+                    lblMessage.Text = "Please enter valid dates.";
+                    return;
+                }
             }
+            lblMessage.Text = string.Empty;
             int mid = 0;
 
             DataSet ds = null;
