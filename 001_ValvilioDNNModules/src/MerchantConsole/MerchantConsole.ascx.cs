@@ -80,9 +80,13 @@ namespace Valvilio.DNN.Modules.MerchantConsole
            
                 if (!String.IsNullOrEmpty(txtFromDate.Value))
                 {
-                    // Parsing follows the server culture; text that does not parse throws
-                    // FormatException.
-                    fromDate = Convert.ToDateTime(txtFromDate.Value);
+                    // Parsing follows the server culture; text that does not parse falls back
+                    // to the default date and shows a message.
+                    if (!DateTime.TryParse(txtFromDate.Value, out fromDate))
+                    {
+                        fromDate = DateTime.Now.AddDays(-365);
+                        DotNetNuke.UI.Skins.Skin.AddModuleMessage(this, "The from date is not a valid date.", DotNetNuke.UI.Skins.Controls.ModuleMessage.ModuleMessageType.RedError);
+                    }
                 }
                 else
                 {
@@ -91,7 +95,11 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 
                 if (!String.IsNullOrEmpty(txtToDate.Value))
                 {
-                    toDate = Convert.ToDateTime(txtToDate.Value);
+                    if (!DateTime.TryParse(txtToDate.Value, out toDate))
+                    {
+                        toDate = DateTime.Now;
+                        DotNetNuke.UI.Skins.Skin.AddModuleMessage(this, "The to date is not a valid date.", DotNetNuke.UI.Skins.Controls.ModuleMessage.ModuleMessageType.RedError);
+                    }
                 }
                 else
                 {

@@ -1,4 +1,4 @@
-// Stand-in for DotNetNuke (DotNetNuke.UI.*): client script helpers.
+// Stand-in for DotNetNuke (DotNetNuke.UI.*): client script helpers, user controls and module messages.
 using System.Web.UI;
 
 namespace DotNetNuke.UI.Utilities
@@ -92,6 +92,34 @@ namespace DotNetNuke.UI.UserControls
         {
             EnsureChildControls();
             base.OnInit(e);
+        }
+    }
+}
+
+namespace DotNetNuke.UI.Skins.Controls
+{
+    public class ModuleMessage
+    {
+        public enum ModuleMessageType
+        {
+            RedError
+        }
+    }
+}
+
+namespace DotNetNuke.UI.Skins
+{
+    using System.Web;
+    using DotNetNuke.UI.Skins.Controls;
+
+    public class Skin
+    {
+        /// <summary>Shows an error message above the module that holds control.</summary>
+        public static void AddModuleMessage(Control control, string message, ModuleMessage.ModuleMessageType moduleMessageType)
+        {
+            Control module = UserControls.LabelControl.FindModule(control) ?? control;
+            module.Parent.Controls.AddAt(module.Parent.Controls.IndexOf(module),
+                new LiteralControl("<div class=\"dnnFormMessage dnnFormError\">" + HttpUtility.HtmlEncode(message) + "</div>"));
         }
     }
 }
