@@ -33,7 +33,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             {
                 Results = employees
             });
-            placeHolderOutput.Controls.Add(new LiteralControl(Server.HtmlDecode(stringWriter.ToString())));
+            placeHolderOutput.Controls.Add(new LiteralControl(stringWriter.ToString()));
         }
     }
 }
