@@ -8,6 +8,12 @@ namespace Valvilio.Modules.Common
     {
         public static string GetString(string key, Control control)
         {
+            // Outside a module (a skin, say) there is no resource file to read.
+            if (control == null)
+            {
+                return null;
+            }
+
             if (control is PortalModuleBase module)
             {
                 return Localization.GetString(key, module.LocalResourceFile);
