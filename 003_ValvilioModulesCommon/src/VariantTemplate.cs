@@ -114,6 +114,8 @@ namespace Valvilio.Modules.Common
 
 			var uxVariant = VariantControl.Create(item.Key, item);
 			tdVariant.Visible = !item.Key.Hidden;
+			if (uxVariant == null)
+				return;
 
 			// Kept so Variants can read selections later; every binding adds another entry.
 			variantControls.Add(uxVariant);
