@@ -28,6 +28,10 @@ namespace Valvilio.DNN.Modules.FormBuilder.Models
         public List<CustomControl> lstCustomControls { get; set; }
         public IList<RegProductsInfo> lstRegProducts { get; set; }
 
+        private static readonly XmlSerializer customControlsSerializer = new XmlSerializer(
+                                                typeof(List<CustomControl>),
+                                                new XmlRootAttribute("CustomControls"));
+
         public TemplateEditorModel()
         {
         }
@@ -99,10 +103,6 @@ namespace Valvilio.DNN.Modules.FormBuilder.Models
             string pathCustomControls = HttpContext.Current.Server.MapPath("~/Controls/ValvilioRegPro/CustomControls/");
             if (System.IO.Directory.Exists(pathCustomControls))
             {
-                XmlSerializer serializer = new XmlSerializer(
-                                                typeof(List<CustomControl>),
-                                                new XmlRootAttribute("CustomControls"));
-
                 foreach (var dir in System.IO.Directory.EnumerateDirectories(pathCustomControls))
                 {
                     DirectoryInfo di = new DirectoryInfo(dir);
@@ -113,7 +113,7 @@ namespace Valvilio.DNN.Modules.FormBuilder.Models
                             System.IO.FileMode.Open,
                             System.IO.FileAccess.Read))
                         {
-                            var controlCustomControlPro = (List<CustomControl>)serializer
+                            var controlCustomControlPro = (List<CustomControl>)customControlsSerializer
                                 .Deserialize(reader);
                             foreach (var custCtrl in controlCustomControlPro)
                             {
