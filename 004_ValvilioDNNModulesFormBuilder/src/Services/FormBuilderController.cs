@@ -68,7 +68,7 @@ namespace Valvilio.DNN.Modules.FormBuilder.Services
                     foreach (string file in System.IO.Directory.GetFiles(strReviewPageFile))
                     {
                         string fileName = System.IO.Path.GetFileName(file);
-                        if (fileName.StartsWith(ActiveModule.TabModuleID.ToString()) && fileName.Contains(objRazorHtmlTemplate.ModuleType))
+                        if (fileName.StartsWith(ActiveModule.TabModuleID.ToString()) && fileName.Contains(TemplateTypes.ValvilioRegPro.ToString()))
                         {
                             System.IO.File.SetAttributes(file, System.IO.FileAttributes.Normal);
                             System.IO.File.Delete(file);
@@ -157,7 +157,7 @@ namespace Valvilio.DNN.Modules.FormBuilder.Services
                 string resxFileresources = "~/DesktopModules/TelneLio/App_LocalResources/" + strTemplateFileFormat.Replace(".cshtml.sys", ".resx");
                 if (System.IO.File.Exists(HttpContext.Current.Server.MapPath(resxFileresources)))
                 {
-                    foreach (Match objMatch in Regex.Matches(strTemplate, @"lbl.*\.Text"))
+                    foreach (Match objMatch in Regex.Matches(strTemplate, @"lbl.*?\.Text"))
                     {
                         strTemplate = strTemplate.Replace(objMatch.Value, Localization.GetString(objMatch.Value, resxFileresources));
                     }
