@@ -138,8 +138,8 @@ namespace Valvilio.Modules.Gateway.AuthCIM
                 // Reached when no parsed response came back. The error code and text come from the
                 // controller's error response.
                 var errorResponse = controller.GetErrorResponse();
-                returnResponse.ErrorCode = errorResponse.messages.message.FirstOrDefault()?.code;
-                returnResponse.ErrorMessage = errorResponse.messages.message.FirstOrDefault()?.text ?? "No Response";
+                returnResponse.ErrorCode = errorResponse?.messages?.message?.FirstOrDefault()?.code;
+                returnResponse.ErrorMessage = errorResponse?.messages?.message?.FirstOrDefault()?.text ?? "No Response";
             }
 
             return returnResponse;
