@@ -89,29 +89,29 @@ namespace Valvilio.Modules.Gateway
             HttpContext.Current.Response.Write("</head><body onload='document.form1.submit()'>");
             HttpContext.Current.Response.Write("<form action='" + HostedRedirectUrl + "' name='form1' method='post'>");
             HttpContext.Current.Response.Write(strRawOut);
-            HttpContext.Current.Response.Write("<input type='hidden' name='returnurl' value='" + HostedReturnUrl + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='merchantdisplayname' value='" + StoreName + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='email' value='" + customer.Email + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='returnurl' value='" + HttpUtility.HtmlEncode(HostedReturnUrl) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='merchantdisplayname' value='" + HttpUtility.HtmlEncode(StoreName) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='email' value='" + HttpUtility.HtmlEncode(customer.Email) + "'>");
 
-            HttpContext.Current.Response.Write("<input type='hidden' name='baddr1' value='" + customer.Address1 + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='baddr2' value='" + customer.Address2 + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='bcity' value='" + customer.City + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='bcountyprovince' value='" + customer.StateText + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='baddr1' value='" + HttpUtility.HtmlEncode(customer.Address1) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='baddr2' value='" + HttpUtility.HtmlEncode(customer.Address2) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='bcity' value='" + HttpUtility.HtmlEncode(customer.City) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='bcountyprovince' value='" + HttpUtility.HtmlEncode(customer.StateText) + "'>");
             if (customer.Country == "US")
-                HttpContext.Current.Response.Write("<input type='hidden' name='bstate' value='" + customer.State + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='bcountry' value='" + customer.Country + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='bpostalcode' value='" + customer.Zip + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='btelephonenumber' value='" + customer.HomePhone + "'>");
+                HttpContext.Current.Response.Write("<input type='hidden' name='bstate' value='" + HttpUtility.HtmlEncode(customer.State) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='bcountry' value='" + HttpUtility.HtmlEncode(customer.Country) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='bpostalcode' value='" + HttpUtility.HtmlEncode(customer.Zip) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='btelephonenumber' value='" + HttpUtility.HtmlEncode(customer.HomePhone) + "'>");
 
-            HttpContext.Current.Response.Write("<input type='hidden' name='saddr1' value='" + customer.Address1 + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='saddr2' value='" + customer.Address2 + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='scity' value='" + customer.City + "'>"); 
-            HttpContext.Current.Response.Write("<input type='hidden' name='scountyprovince' value='" + customer.StateText + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='saddr1' value='" + HttpUtility.HtmlEncode(customer.Address1) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='saddr2' value='" + HttpUtility.HtmlEncode(customer.Address2) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='scity' value='" + HttpUtility.HtmlEncode(customer.City) + "'>"); 
+            HttpContext.Current.Response.Write("<input type='hidden' name='scountyprovince' value='" + HttpUtility.HtmlEncode(customer.StateText) + "'>");
             if (customer.Country == "US")
-                HttpContext.Current.Response.Write("<input type='hidden' name='sstate' value='" + customer.State + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='scountry' value='" + customer.Country + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='spostalcode' value='" + customer.Zip + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='stelephonenumber' value='" + customer.HomePhone + "'>");
+                HttpContext.Current.Response.Write("<input type='hidden' name='sstate' value='" + HttpUtility.HtmlEncode(customer.State) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='scountry' value='" + HttpUtility.HtmlEncode(customer.Country) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='spostalcode' value='" + HttpUtility.HtmlEncode(customer.Zip) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='stelephonenumber' value='" + HttpUtility.HtmlEncode(customer.HomePhone) + "'>");
 
             HttpContext.Current.Response.Write("<input type='hidden' name='shipping' value='" + temp + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='tax' value='" + ShoppingCart.TaxTotal.ToString() + "'>"); 
