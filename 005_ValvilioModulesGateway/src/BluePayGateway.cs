@@ -47,7 +47,7 @@ namespace Valvilio.Modules.Gateway
             string data = "ACCOUNT_ID=" + HttpUtility.UrlEncode(this.MerchantId);
             data = data + "&TRANS_TYPE=SALE";
             data = data + "&MODE=" + HttpUtility.UrlEncode(mode);
-            data = data + "&AMOUNT=" + HttpUtility.UrlEncode(amount.ToString());
+            data = data + "&AMOUNT=" + HttpUtility.UrlEncode(amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
             String[] name = new String[10];
             name = account.NameOnAccount.Split(' ');
             data = data + "&NAME1=" + HttpUtility.UrlEncode(name[0]);
@@ -78,7 +78,7 @@ namespace Valvilio.Modules.Gateway
 
             //create TAMPER_PROOF_SEAL
             string password = this.MerchantKey;
-            string secretKey = password + this.MerchantId + "SALE" + amount.ToString() + name[0] + account.AccountNumber;
+            string secretKey = password + this.MerchantId + "SALE" + amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + name[0] + account.AccountNumber;
             MD5CryptoServiceProvider md5CSP = new MD5CryptoServiceProvider();
             byte[] bytes = encoding.GetBytes(secretKey);
             byte[] hash = md5CSP.ComputeHash(bytes);
@@ -142,9 +142,9 @@ namespace Valvilio.Modules.Gateway
 
                         data = "";
                         data = "ACCOUNT_ID=" + HttpUtility.UrlEncode(this.MerchantId);
-                        data = data + "&TRANS_TYPE=SALE";
+                        data = data + "&TRANS_TYPE=AUTH";
                         data = data + "&MODE=" + HttpUtility.UrlEncode(mode);
-                        data = data + "&AMOUNT=" + HttpUtility.UrlEncode(recurringAmount.ToString());
+                        data = data + "&AMOUNT=" + HttpUtility.UrlEncode("0.00");
                         data = data + "&NAME1=" + HttpUtility.UrlEncode(name[0].TrimEnd());
                         data = data + "&NAME2=" + HttpUtility.UrlEncode(tmpLname.TrimEnd());
                         data = data + "&ADDR1=" + HttpUtility.UrlEncode(account.CardHolderAddress);
@@ -186,11 +186,11 @@ namespace Valvilio.Modules.Gateway
                         }
 
 
-                        data = data + "&REB_AMOUNT=" + HttpUtility.UrlEncode(recurringAmount.ToString());
+                        data = data + "&REB_AMOUNT=" + HttpUtility.UrlEncode(recurringAmount.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 
                         //create TAMPER_PROOF_SEAL
-                        secretKey = password + this.MerchantId + "SALE" + recurringAmount.ToString() + name[0] + account.AccountNumber;
+                        secretKey = password + this.MerchantId + "AUTH" + "0.00" + name[0] + account.AccountNumber;
                         MD5CryptoServiceProvider recur_md5CSP = new MD5CryptoServiceProvider();
                         encoding = new System.Text.ASCIIEncoding();
                         bytes = encoding.GetBytes(secretKey);
