@@ -57,7 +57,7 @@ namespace Valvilio.Modules.Gateway
                     status.Notes = "";
                 }
             }
-            catch (SoapException ex)
+            catch (Exception ex)
             {
                 status.Success = false;
                 status.Status = "Declined";
@@ -105,7 +105,7 @@ namespace Valvilio.Modules.Gateway
                     status.Notes = "";
                 }
             }
-            catch (SoapException ex)
+            catch (Exception ex)
             {
                 status.Success = false;
                 status.Status = "Declined";
