@@ -35,7 +35,7 @@ namespace Valvilio.Modules.Gateway
             var url = this.GatewayKey;
             var test_mode = (this.TestMode ? "1" : "0");
             var return_url = this.HostedReturnUrl;
-            var shipping = Convert.ToString(Math.Round(ShoppingCart.ShippingTotal + ShoppingCart.HandlingTotal));
+            var shipping = Convert.ToString(ShoppingCart.ShippingTotal + ShoppingCart.HandlingTotal);
 
             HttpContext.Current.Response.Clear();
 
@@ -49,17 +49,17 @@ namespace Valvilio.Modules.Gateway
             HttpContext.Current.Response.Write("<input type='hidden' name='return_url' value='" + return_url + "'>");
 
             HttpContext.Current.Response.Write("<input type='hidden' name='trans_type' value='creditcard'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='first_name' value='" + customer.FirstName + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='last_name' value='" + customer.LastName + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='address1' value='" + customer.Address1 + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='address2' value='" + customer.Address2 + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='city' value='" + customer.City + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='state' value='" + customer.State + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='country' value='" + customer.Country + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='postalcode' value='" + customer.Zip + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='email' value='" + customer.Email + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='telephone' value='" + customer.HomePhone + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='company_name' value='" + customer.CompanyName + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='first_name' value='" + HttpUtility.HtmlEncode(customer.FirstName) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='last_name' value='" + HttpUtility.HtmlEncode(customer.LastName) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='address1' value='" + HttpUtility.HtmlEncode(customer.Address1) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='address2' value='" + HttpUtility.HtmlEncode(customer.Address2) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='city' value='" + HttpUtility.HtmlEncode(customer.City) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='state' value='" + HttpUtility.HtmlEncode(customer.State) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='country' value='" + HttpUtility.HtmlEncode(customer.Country) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='postalcode' value='" + HttpUtility.HtmlEncode(customer.Zip) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='email' value='" + HttpUtility.HtmlEncode(customer.Email) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='telephone' value='" + HttpUtility.HtmlEncode(customer.HomePhone) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='company_name' value='" + HttpUtility.HtmlEncode(customer.CompanyName) + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='order_id' value='" + this.ShoppingCart.OrderID + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='ship_amount' value='" + shipping + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='tax_amount' value='" + this.ShoppingCart.TaxTotal.ToString() + "'>");
