@@ -4,6 +4,7 @@ using System.Web;
 namespace Valvilio.Modules.Gateway
 {
     using System;
+    using System.ServiceModel;
     using System.Web.Services.Protocols;
     using Valvilio.Modules.Common;
     using Valvilio.Modules.Gateway.CyberSource;
@@ -131,12 +132,21 @@ namespace Valvilio.Modules.Gateway
                 else
                 {
                     status.Status = "Declined";
-                    status.Notes = reply.ccAuthReply.processorResponse + " ccAuthReply.reasonCode = " + reply.ccAuthReply.reasonCode;
+                    status.Notes = reply.ccAuthReply != null
+                        ? reply.ccAuthReply.processorResponse + " ccAuthReply.reasonCode = " + reply.ccAuthReply.reasonCode
+                        : "decision = " + reply.decision;
                 }
 
             }
             // Catch SOAP Errors
             catch (SoapException exc)
+            {
+                status.Success = false;
+                status.Status = "false";
+                status.Notes = exc.Message;
+            }
+            // Catch WCF Fault And Communication Errors
+            catch (CommunicationException exc)
             {
                 status.Success = false;
                 status.Status = "false";
