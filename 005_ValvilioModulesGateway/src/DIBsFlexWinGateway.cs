@@ -127,6 +127,7 @@ namespace Valvilio.Modules.Gateway {
                 case "fr-CA":
                     currencyCode = "124";
                     break;
+                case "en-GB":
                 case "en-gb":
                     currencyCode = "826";
                     break;
@@ -136,6 +137,7 @@ namespace Valvilio.Modules.Gateway {
                 case "en-AU":
                     currencyCode = "036";
                     break;
+                case "ja-JP":
                 case "ja-jp":
                     currencyCode = "392";
                     break;
