@@ -24,7 +24,7 @@ namespace Valvilio.Modules.Gateway
         {
             var payUrl = this.PaymentUrl;
             string resp;
-            var total = ShoppingCart.Total.ToString("0.00");
+            var total = ShoppingCart.Total.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
             NameValueCollection req = new NameValueCollection();
             var status = new PaymentStatus();
 
