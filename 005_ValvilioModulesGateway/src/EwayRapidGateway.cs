@@ -140,6 +140,11 @@ namespace Valvilio.Modules.Gateway {
         public override PaymentStatus HandleHostedReturn()
         {
             var AccessCode = HttpContext.Current.Request.QueryString["AccessCode"];
+            var storedAccessCode = HttpContext.Current.Session["CreateAccessCodeResponse"] as CreateAccessCodeResponse;
+            if (storedAccessCode == null || string.IsNullOrEmpty(AccessCode) || AccessCode != storedAccessCode.AccessCode)
+            {
+                return new PaymentStatus { Success = false, TransID = " ", Notes = "Declined - Error Proccessing Transaction.", Status = "DECLINED" };
+            }
             var response = string.Empty;
             var url = string.Format("{0}/AccessCode/{1}", HostedRedirectUrl, AccessCode);
 
