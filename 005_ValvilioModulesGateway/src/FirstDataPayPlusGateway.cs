@@ -42,7 +42,7 @@ namespace Valvilio.Modules.Gateway
 
         public override void HostedRedirect(Common.ICustomer customer)
         {
-            var amount = ShoppingCart.Total.ToString();
+            var amount = ShoppingCart.Total.ToString("0.00", CultureInfo.InvariantCulture);
             HttpContext.Current.Response.Clear();
             HttpContext.Current.Response.Write("<html><head>");
             HttpContext.Current.Response.Write("</head><body onload='document.form1.submit()'>");
@@ -54,9 +54,9 @@ namespace Valvilio.Modules.Gateway
             HttpContext.Current.Response.Write("<input type='hidden' name='chargetotal' value='" + amount + "'>");
             var ri = new RegionInfo(DefaultCountry);
             HttpContext.Current.Response.Write("<input type='hidden' name='currency' value='" + ri.ISOCurrencySymbol + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='bname' value='" + customer.FirstName + " " + customer.LastName + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='baddr1' value='" + customer.Address1 + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='bzip' value='" + customer.Zip + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='bname' value='" + HttpUtility.HtmlAttributeEncode(customer.FirstName + " " + customer.LastName) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='baddr1' value='" + HttpUtility.HtmlAttributeEncode(customer.Address1) + "'>");
+            HttpContext.Current.Response.Write("<input type='hidden' name='bzip' value='" + HttpUtility.HtmlAttributeEncode(customer.Zip) + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='responseSuccessURL' value='" + HostedReturnUrl + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='responseFailURL' value='" + HostedReturnUrl + "'>");
             HttpContext.Current.Response.Write("</form>");
