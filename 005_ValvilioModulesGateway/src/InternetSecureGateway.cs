@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Text;
 
 namespace Valvilio.Modules.Gateway
@@ -43,14 +44,14 @@ namespace Valvilio.Modules.Gateway
                 sb.Append("<Products>" + amount + "::1::001::Shopping Cart Order::{TEST}</Products>");
             else
                 sb.Append("<Products>" + amount + "::1::001::Shopping Cart Order</Products>");
-            sb.Append("<xxxName>" + account.NameOnAccount + "</xxxName>");
-            sb.Append("<xxxAddress>" + account.CardHolderAddress + "</xxxAddress>");
-            sb.Append("<xxxCity>" + account.CardHolderCity + "</xxxCity>");
-            sb.Append("<xxxProvince>" + account.CardHolderState + "</xxxProvince>");
-            sb.Append("<xxxPostal>" + account.CardHolderZip + "</xxxPostal>");
-            sb.Append("<xxxCountry>" + account.CardHolderCountry + "</xxxCountry>");
-            sb.Append("<xxxPhone>" + customer.HomePhone + "</xxxPhone>");
-            sb.Append("<xxxEmail>" + customer.Email + "</xxxEmail>");
+            sb.Append("<xxxName>" + SecurityElement.Escape(account.NameOnAccount) + "</xxxName>");
+            sb.Append("<xxxAddress>" + SecurityElement.Escape(account.CardHolderAddress) + "</xxxAddress>");
+            sb.Append("<xxxCity>" + SecurityElement.Escape(account.CardHolderCity) + "</xxxCity>");
+            sb.Append("<xxxProvince>" + SecurityElement.Escape(account.CardHolderState) + "</xxxProvince>");
+            sb.Append("<xxxPostal>" + SecurityElement.Escape(account.CardHolderZip) + "</xxxPostal>");
+            sb.Append("<xxxCountry>" + SecurityElement.Escape(account.CardHolderCountry) + "</xxxCountry>");
+            sb.Append("<xxxPhone>" + SecurityElement.Escape(customer.HomePhone) + "</xxxPhone>");
+            sb.Append("<xxxEmail>" + SecurityElement.Escape(customer.Email) + "</xxxEmail>");
             sb.Append("<xxxCard_Number>" + account.AccountNumber + "</xxxCard_Number>");
             sb.Append("<xxxCCMonth>" + account.ExpireDate.Substring(0, 2) + "</xxxCCMonth>");
             sb.Append("<xxxCCYear>20" + account.ExpireDate.Substring(2, 2) + "</xxxCCYear>");
