@@ -109,7 +109,7 @@ namespace Valvilio.Modules.Gateway.MerchantESolutions
 	         reader.Close ();
 	         dataStream.Close ();
 	         webResponse.Close ();
-	         result = hasError();
+	         result = !hasError();
 	     } catch (Exception e) {
 	         Console.WriteLine("submitAPIRequest("+serverUrl+") failed: "+e);
 	     }
