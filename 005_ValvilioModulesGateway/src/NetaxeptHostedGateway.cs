@@ -46,7 +46,6 @@ namespace Valvilio.Modules.Gateway {
             HttpContext.Current.Response.Write("</head><body onload='document.form1.submit()'>");
             HttpContext.Current.Response.Write("<form action='" + HostedRedirectUrl + "' name='form1' method='post'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='merchantId' value='" + MerchantId + "'>");
-            HttpContext.Current.Response.Write("<input type='hidden' name='token' value='" + MerchantKey + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='TransactionAmount' value='" + orderTotalInCents.ToString() + "'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='Operation' value='SALE'>");
             HttpContext.Current.Response.Write("<input type='hidden' name='TransactionId' value='" + response.TransactionId + "'>");
