@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Net;
 using System.Text;
 using System.Web;
@@ -57,7 +58,7 @@ namespace Valvilio.Modules.Gateway
             }
 
             decimal amount = 0M;
-            if (decimal.TryParse(HttpContext.Current.Request.Form["mc_gross"], out amount) && amount > 0M)
+            if (decimal.TryParse(HttpContext.Current.Request.Form["mc_gross"], NumberStyles.Number, CultureInfo.InvariantCulture, out amount) && amount > 0M)
             {
                 paymentStatus.Amount = amount;
             }
