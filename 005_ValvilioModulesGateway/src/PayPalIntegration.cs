@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -101,12 +102,12 @@ namespace Valvilio.Modules.Gateway
             var query = Common.ValvilioWebClient.SplitParameters(uri.Query);
             query.Add(this.OrderKey, this.ShoppingCart.OrderID.ToString());
             var queryString = Common.ValvilioWebClient.JoinParameters(query);
-            var strIpnNotificationUrl = string.Format("{0}?{1}", this.NotificationUrl, queryString);
+            var strIpnNotificationUrl = string.Format("{0}?{1}", uri.GetLeftPart(UriPartial.Path), queryString);
 
             var strFeesPayer = "EACHRECEIVER";
 
             var sngTotal = Math.Round(ShoppingCart.Total, 2);
-            var strTotal = sngTotal.ToString();
+            var strTotal = sngTotal.ToString(CultureInfo.InvariantCulture);
             var strSenderEmail = customer.Email;
             var strGuid = Guid.NewGuid().ToString();
             var objRequestString = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
@@ -123,7 +124,7 @@ namespace Valvilio.Modules.Gateway
             objRequestString.Append("<requestEnvelope><errorLanguage>");
             objRequestString.Append(strLocale);
             objRequestString.Append("</errorLanguage><detailLevel>");
-            objRequestString.Append(strMemo);
+            objRequestString.Append("ReturnAll");
             objRequestString.Append("</detailLevel></requestEnvelope>");
             objRequestString.Append("<clientDetails><applicationId>");
             objRequestString.Append(strAppId);
@@ -144,7 +145,7 @@ namespace Valvilio.Modules.Gateway
             objRequestString.Append("</returnUrl>");
 
             objRequestString.Append("<ipnNotificationUrl>");
-            objRequestString.Append(strIpnNotificationUrl);
+            objRequestString.Append(HttpUtility.HtmlEncode(strIpnNotificationUrl));
             objRequestString.Append("</ipnNotificationUrl>");
             
             objRequestString.Append("<currencyCode>");
@@ -358,13 +359,13 @@ namespace Valvilio.Modules.Gateway
                    "&ACCT=" + account.AccountNumber +
                    "&EXPDATE=" + account.ExpireDate.Substring(0, 2) +
                    "20" + account.ExpireDate.Substring(2, 2) +
-                   "&CVV2=" + account.CVV2 + "&EMAIL=" + customer.Email +
-                   "&FIRSTNAME=" + strFirstName + "&LASTNAME=" +
-                   strLastName + "&STREET=" + account.CardHolderAddress + "&STREET2=" +
-                   "&CITY=" + account.CardHolderCity +
+                   "&CVV2=" + account.CVV2 + "&EMAIL=" + HttpUtility.UrlEncode(customer.Email) +
+                   "&FIRSTNAME=" + HttpUtility.UrlEncode(strFirstName) + "&LASTNAME=" +
+                   HttpUtility.UrlEncode(strLastName) + "&STREET=" + HttpUtility.UrlEncode(account.CardHolderAddress) + "&STREET2=" +
+                   "&CITY=" + HttpUtility.UrlEncode(account.CardHolderCity) +
                    "&STATE=" + account.CardHolderState +
                    "&COUNTRYCODE=" + strCountry +
-                   "&ZIP=" + account.CardHolderZip + "&AMT=" + sngTotal +
+                   "&ZIP=" + account.CardHolderZip + "&AMT=" + sngTotal.ToString(CultureInfo.InvariantCulture) +
                    "&CURRENCYCODE=" + currencyCode + "&DESC=Web Store" +
                    "&INVNUM=";
 
@@ -490,7 +491,7 @@ namespace Valvilio.Modules.Gateway
             }
 
             objEncoder["TENDER"] = "C";
-            objEncoder["AMT"] = sngTotal.ToString();
+            objEncoder["AMT"] = sngTotal.ToString(CultureInfo.InvariantCulture);
             objEncoder["CREDITCARDTYPE"] = strCreditCardType;
             objEncoder["ACCT"] = account.AccountNumber;
             objEncoder["EXPDATE"] = account.ExpireDate.Substring(0, 2) + account.ExpireDate.Substring(2, 2);
