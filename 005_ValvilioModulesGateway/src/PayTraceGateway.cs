@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Web;
 
@@ -68,7 +69,7 @@ namespace Valvilio.Modules.Gateway {
                                         if ( recurringProduct.RecurringStartDate.Length >= 2 ) {
                                             int currentMonth = DateTime.Now.Month;
                                             startMonth = Convert.ToInt32(recurringProduct.RecurringStartDate.Substring(0, 2));
-                                            if ( currentMonth > startMonth ) {
+                                            if ( currentMonth > startMonth || Convert.ToDateTime(recurringProduct.RecurringStartDate + "-" + DateTime.Now.Year) < DateTime.Now.Date ) {
                                                 startYear = DateTime.Now.Year + 1;
                                                 recurStartDate = Convert.ToDateTime(recurringProduct.RecurringStartDate + "-" + startYear);
                                             } else {
@@ -93,6 +94,10 @@ namespace Valvilio.Modules.Gateway {
 
         #region Helper Functions
 
+        private static string CleanField(string value) {
+            return value == null ? value : value.Replace("|", "").Replace("~", "");
+        }
+
         public string CreatePayTraceCustomer(ICustomer customer, IAccount account) {
             string custId = "none";
             WebClient client = new WebClient();
@@ -105,9 +110,9 @@ namespace Valvilio.Modules.Gateway {
                 account.ExpireDate.Substring(0, 2), // mm
                 account.ExpireDate.Substring(2, 2), // yy
                 customer.DNNLogin,
-                account.NameOnAccount,
-                account.CardHolderAddress,
-                account.CardHolderCity,
+                CleanField(account.NameOnAccount),
+                CleanField(account.CardHolderAddress),
+                CleanField(account.CardHolderCity),
                 account.CardHolderState,
                 account.CardHolderCountry,
                 account.CardHolderZip
@@ -188,7 +193,7 @@ namespace Valvilio.Modules.Gateway {
                     }
                     break;
             }
-            string start = recurringStartDate.ToString("MM/dd/yyyy");
+            string start = recurringStartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             WebClient client = new WebClient();
 
             string parm = string.Format("UN~{0}|PSWD~{1}|{2}|{3}|{4}|start~{5}|totalcount~{6}|frequency~{7}|AMOUNT~{8}|custid~{9}|custreceipt~{10}|",
@@ -199,7 +204,7 @@ namespace Valvilio.Modules.Gateway {
             start,
             recurCount,
             orderFrequency,
-            recurPayment,
+            recurPayment.ToString(CultureInfo.InvariantCulture),
             customer.DNNLogin,
             "N" // (are we going to send a receipt to the customer?)
             );
@@ -248,10 +253,10 @@ namespace Valvilio.Modules.Gateway {
                 account.AccountNumber,
                 account.ExpireDate.Substring(0, 2),  //mm
                 account.ExpireDate.Substring(2, 2), // yy 
-                orderTotal,  // amount for transaction
-                account.NameOnAccount,
-                account.CardHolderAddress,
-                account.CardHolderCity,
+                orderTotal.ToString(CultureInfo.InvariantCulture),  // amount for transaction
+                CleanField(account.NameOnAccount),
+                CleanField(account.CardHolderAddress),
+                CleanField(account.CardHolderCity),
                 account.CardHolderState,
                 account.CardHolderCountry,
                 account.CardHolderZip
