@@ -7,6 +7,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.IO;
 using System.Web;
+using System.Globalization;
 
 namespace Valvilio.Modules.Gateway
 {
@@ -120,16 +121,16 @@ namespace Valvilio.Modules.Gateway
 
             parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_PAYMENT_REFERENCE + intReference.ToString());
             parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_REFERENCE_CHANGE + TOKEN_BUILD_VALUE_FALSE);
-            parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_RECEIPT_ADDRESS + customer.Email);
-            parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_AMOUNT + sngTotal);
-            parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_NAME + customer.FirstName + " " + customer.LastName);
+            parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_RECEIPT_ADDRESS + HttpUtility.UrlEncode(customer.Email));
+            parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_AMOUNT + sngTotal.ToString(CultureInfo.InvariantCulture));
+            parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_NAME + HttpUtility.UrlEncode(customer.FirstName + " " + customer.LastName));
 
             foreach (Common.IProduct objProduct in ShoppingCart)
             {
                 parameters.Append(AMPERSAND);
                 parameters.Append(HttpUtility.UrlEncode(objProduct.ProductName));
                 parameters.Append("=");
-                parameters.AppendFormat("{0},{1}", objProduct.Quantity, Math.Round(objProduct.Price, 2));
+                parameters.AppendFormat(CultureInfo.InvariantCulture, "{0},{1}", objProduct.Quantity, Math.Round(objProduct.Price, 2));
             }
 
             parameters.Append(AMPERSAND + TOKEN_BUILD_KEY_RETURN_LINK_URL + HostedReturnUrl);
