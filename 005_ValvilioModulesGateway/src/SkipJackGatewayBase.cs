@@ -55,13 +55,13 @@ namespace Valvilio.Modules.Gateway
 
             requestStringBuilder.Append("SerialNumber=" + MerchantId + seperator);
             requestStringBuilder.Append("developerserialnumber=" + MerchantKey + seperator);
-            requestStringBuilder.Append("sjname=" + account.NameOnAccount + seperator);
-            requestStringBuilder.Append("streetaddress=" + account.CardHolderAddress + seperator);
-            requestStringBuilder.Append("city=" + customer.City + seperator);
-            requestStringBuilder.Append("state=" + account.CardHolderState + seperator);
-            requestStringBuilder.Append("zipcode=" + account.CardHolderZip + seperator);
-            requestStringBuilder.Append("shiptophone=" + customer.HomePhone + seperator);
-            requestStringBuilder.Append("email=" + customer.Email + seperator);
+            requestStringBuilder.Append("sjname=" + HttpUtility.UrlEncode(account.NameOnAccount) + seperator);
+            requestStringBuilder.Append("streetaddress=" + HttpUtility.UrlEncode(account.CardHolderAddress) + seperator);
+            requestStringBuilder.Append("city=" + HttpUtility.UrlEncode(customer.City) + seperator);
+            requestStringBuilder.Append("state=" + HttpUtility.UrlEncode(account.CardHolderState) + seperator);
+            requestStringBuilder.Append("zipcode=" + HttpUtility.UrlEncode(account.CardHolderZip) + seperator);
+            requestStringBuilder.Append("shiptophone=" + HttpUtility.UrlEncode(customer.HomePhone) + seperator);
+            requestStringBuilder.Append("email=" + HttpUtility.UrlEncode(customer.Email) + seperator);
 
             // create a random seed number to use as the order number for the transaction
             int rndOrderNumber = rnd.Next();
@@ -159,13 +159,13 @@ namespace Valvilio.Modules.Gateway
                         requestStringBuilder.Append("szDeveloperSerialNumber=" + MerchantKey + seperator);
                     }
 
-                    requestStringBuilder.Append("rtName=" + account.NameOnAccount + seperator);
-                    requestStringBuilder.Append("rtAddress1=" + account.CardHolderAddress + seperator);
-                    requestStringBuilder.Append("rtCity=" + customer.City + seperator);
-                    requestStringBuilder.Append("rtState=" + account.CardHolderState + seperator);
-                    requestStringBuilder.Append("rtPostalCode=" + account.CardHolderZip + seperator);
-                    requestStringBuilder.Append("rtPhone=" + customer.HomePhone + seperator);
-                    requestStringBuilder.Append("rtEmail=" + customer.Email + seperator);
+                    requestStringBuilder.Append("rtName=" + HttpUtility.UrlEncode(account.NameOnAccount) + seperator);
+                    requestStringBuilder.Append("rtAddress1=" + HttpUtility.UrlEncode(account.CardHolderAddress) + seperator);
+                    requestStringBuilder.Append("rtCity=" + HttpUtility.UrlEncode(customer.City) + seperator);
+                    requestStringBuilder.Append("rtState=" + HttpUtility.UrlEncode(account.CardHolderState) + seperator);
+                    requestStringBuilder.Append("rtPostalCode=" + HttpUtility.UrlEncode(account.CardHolderZip) + seperator);
+                    requestStringBuilder.Append("rtPhone=" + HttpUtility.UrlEncode(customer.HomePhone) + seperator);
+                    requestStringBuilder.Append("rtEmail=" + HttpUtility.UrlEncode(customer.Email) + seperator);
 
                     // create a transaction number
                     Random rnd = new Random();
