@@ -52,7 +52,7 @@ namespace Valvilio.Modules.Gateway{
 		public override void HostedRedirect (ICustomer customer)
 		{
 
-            string shippingTotal = Convert.ToString (Math.Round (ShoppingCart.ShippingTotal + ShoppingCart.HandlingTotal));
+            string shippingTotal = Convert.ToString (Math.Round (ShoppingCart.ShippingTotal + ShoppingCart.HandlingTotal, 2));
             string subTotal = Convert.ToString (Math.Round (ShoppingCart.Subtotal, 2));
             string total = ShoppingCart.Total.ToString ("0.00");
             
@@ -65,15 +65,15 @@ namespace Valvilio.Modules.Gateway{
             HttpContext.Current.Response.Write ("<input type='hidden' name='NPPPassword' value='" + this.MerchantKey + "'>");
             HttpContext.Current.Response.Write ("<input type='hidden' name='BillingAmount' value='" + total + "'>");
             
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingAccountName' value='" + customer.FirstName + " " + customer.LastName + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingAddress1' value='" + customer.Address1 + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingAddress2' value='" + customer.Address2 + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingCity' value='" + customer.City + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingState' value='" + customer.State + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingCountry' value='" + customer.Country + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingZip' value='" + customer.Zip + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingTelephone' value='" + customer.HomePhone + "'>");
-            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingCompany' value='" + customer.CompanyName + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingAccountName' value='" + HttpUtility.HtmlEncode (customer.FirstName + " " + customer.LastName) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingAddress1' value='" + HttpUtility.HtmlEncode (customer.Address1) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingAddress2' value='" + HttpUtility.HtmlEncode (customer.Address2) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingCity' value='" + HttpUtility.HtmlEncode (customer.City) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingState' value='" + HttpUtility.HtmlEncode (customer.State) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingCountry' value='" + HttpUtility.HtmlEncode (customer.Country) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingZip' value='" + HttpUtility.HtmlEncode (customer.Zip) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingTelephone' value='" + HttpUtility.HtmlEncode (customer.HomePhone) + "'>");
+            HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingCompany' value='" + HttpUtility.HtmlEncode (customer.CompanyName) + "'>");
             HttpContext.Current.Response.Write ("<input type='hidden' name='ShippingMethod' value='" + ShoppingCart.ShippingMethod + "'>");
             
             HttpContext.Current.Response.Write ("<input type='hidden' name='CartSubTotal' value='" + subTotal + "'>");
