@@ -46,7 +46,7 @@ namespace Valvilio.Modules.Gateway{
 
 	        var invoiceNum = rand.Next(0, 1000).ToString();
 
-	        var result = ccSerivce.CCSale(merchantId, merchantKey, total.ToString(), "0", "0", "", account.AccountNumber, account.NameOnAccount, account.ExpireDate, account.CVV2, invoiceNum, account.CardHolderAddress, account.CardHolderZip, "Web Store Order", "", "", "", "", "", "", "", "", "", "", "", "", "");
+	        var result = ccSerivce.CCSale(merchantId, merchantKey, total.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", "0", "", account.AccountNumber, account.NameOnAccount, account.ExpireDate, account.CVV2, invoiceNum, account.CardHolderAddress, account.CardHolderZip, "Web Store Order", "", "", "", "", "", "", "", "", "", "", "", "", "");
 
 	        return new PaymentStatus
 		               {Success = (result.Status == StatusCode.Authorized),
