@@ -33,7 +33,7 @@ namespace Valvilio.Modules.Gateway
             parameters.Add("ccnumber", account.AccountNumber);
             parameters.Add("ccexp", account.ExpireDate);
 			parameters.Add("cvv", account.CVV2);
-			parameters.Add("amount", orderAmount.ToString());
+			parameters.Add("amount", orderAmount.ToString(CultureInfo.InvariantCulture));
             string result;
 
             string[] nameSplit = new string[10];
@@ -84,7 +84,7 @@ namespace Valvilio.Modules.Gateway
             status.AuthCode = paramters.Get("authcode");
             status.TransID = paramters.Get("transactionid");
             status.Notes = paramters.Get("responsetext");
-            status.Success = response.Equals("1");
+            status.Success = "1".Equals(response);
             if (status.Success)
             {
                 status.Status = "Approved";
@@ -106,7 +106,7 @@ namespace Valvilio.Modules.Gateway
                             parameters.Add("ccnumber", account.AccountNumber);
                             parameters.Add("ccexp", account.ExpireDate);
                             parameters.Add("cvv", account.CVV2);
-                            parameters.Add("amount", recurringTotal.ToString());
+                            parameters.Add("amount", recurringTotal.ToString(CultureInfo.InvariantCulture));
 
                             nameSplit = null;
                             nameSplit = new string[10];
@@ -146,6 +146,12 @@ namespace Valvilio.Modules.Gateway
                             }
 
                            paramters = ValvilioWebClient.SplitParameters("?" + result);
+                            // The sale above was taken; a failed charge for the recurring item
+                            // leaves its result as it is.
+                            if (paramters == null || !"1".Equals(paramters.Get("response")))
+                            {
+                                continue;
+                            }
                             
                              response = paramters.Get("response");
                              status.AuthCode = paramters.Get("authcode");
