@@ -187,7 +187,7 @@ namespace Valvilio.Modules.Gateway
                 details.PaymentDetails[0].PaymentDetailsItem[i] = new PaymentDetailsItemType();
                 details.PaymentDetails[0].PaymentDetailsItem[i].Amount = new BasicAmountType();
                 details.PaymentDetails[0].PaymentDetailsItem[i].Amount.currencyID = ccType;
-                details.PaymentDetails[0].PaymentDetailsItem[i].Amount.Value = p.UnitCost.ToString("F2");
+                details.PaymentDetails[0].PaymentDetailsItem[i].Amount.Value = p.UnitCost.ToString("F2", CultureInfo.InvariantCulture);
                 details.PaymentDetails[0].PaymentDetailsItem[i].Name = p.ProductName;
                 details.PaymentDetails[0].PaymentDetailsItem[i].Number = p.ProductSKU;
                 details.PaymentDetails[0].PaymentDetailsItem[i].Quantity = p.Quantity.ToString();
@@ -205,25 +205,25 @@ namespace Valvilio.Modules.Gateway
 
             details.PaymentDetails[0].ItemTotal = new BasicAmountType();
             details.PaymentDetails[0].ItemTotal.currencyID = ccType;
-            details.PaymentDetails[0].ItemTotal.Value = Convert.ToDecimal(HttpContext.Current.Session["SubTotal"]).ToString("F2");
+            details.PaymentDetails[0].ItemTotal.Value = Convert.ToDecimal(HttpContext.Current.Session["SubTotal"]).ToString("F2", CultureInfo.InvariantCulture);
 
             details.PaymentDetails[0].TaxTotal = new BasicAmountType();
             details.PaymentDetails[0].TaxTotal.currencyID = ccType;
-            details.PaymentDetails[0].TaxTotal.Value = ShoppingCart.TaxTotal.ToString();
+            details.PaymentDetails[0].TaxTotal.Value = ShoppingCart.TaxTotal.ToString("F2", CultureInfo.InvariantCulture);
 
             details.PaymentDetails[0].ShippingTotal = new BasicAmountType();
             details.PaymentDetails[0].ShippingTotal.currencyID = ccType;
-            details.PaymentDetails[0].ShippingTotal.Value = ShoppingCart.ShippingTotal.ToString();
+            details.PaymentDetails[0].ShippingTotal.Value = ShoppingCart.ShippingTotal.ToString("F2", CultureInfo.InvariantCulture);
 
             details.PaymentDetails[0].HandlingTotal = new BasicAmountType();
             details.PaymentDetails[0].HandlingTotal.currencyID = ccType;
-            details.PaymentDetails[0].HandlingTotal.Value = ShoppingCart.HandlingTotal.ToString();
+            details.PaymentDetails[0].HandlingTotal.Value = ShoppingCart.HandlingTotal.ToString("F2", CultureInfo.InvariantCulture);
 
             details.PaymentDetails[0].OrderTotal = new BasicAmountType();
             details.PaymentDetails[0].OrderTotal.currencyID = ccType;
 
 
-            details.PaymentDetails[0].OrderTotal.Value = (ShoppingCart.Total).ToString("F2");
+            details.PaymentDetails[0].OrderTotal.Value = (ShoppingCart.Total).ToString("F2", CultureInfo.InvariantCulture);
             SetExpressCheckoutReq request = new SetExpressCheckoutReq
             {
                 SetExpressCheckoutRequest = new SetExpressCheckoutRequestType
@@ -378,7 +378,7 @@ namespace Valvilio.Modules.Gateway
                             period.BillingFrequency = theinterval;
 
                             BasicAmountType amt = new BasicAmountType();
-                            amt.Value = p.UnitCost.ToString("F2");
+                            amt.Value = p.UnitCost.ToString("F2", CultureInfo.InvariantCulture);
                             CurrencyCodeType ccType = ConvertToPayPalCurrencyCode(GetCurrency(StoreCulture ?? "en-US"));
 
                             
@@ -387,17 +387,17 @@ namespace Valvilio.Modules.Gateway
 
 
                             BasicAmountType shipping = new BasicAmountType();
-                            shipping.Value = (ShoppingCart.ShippingTotal / ShoppingCart.Count).ToString("F2");
+                            shipping.Value = (ShoppingCart.ShippingTotal / ShoppingCart.Count).ToString("F2", CultureInfo.InvariantCulture);
                             shipping.currencyID = ccType;
                             period.ShippingAmount = shipping;
 
                             BasicAmountType tax = new BasicAmountType();
-                            tax.Value = (ShoppingCart.TaxTotal / ShoppingCart.Count).ToString("F2");
+                            tax.Value = (ShoppingCart.TaxTotal / ShoppingCart.Count).ToString("F2", CultureInfo.InvariantCulture);
                             tax.currencyID = ccType;
                             period.TaxAmount = tax;
 
                             RecurringPaymentsProfileDetailsType recurringDetails = new RecurringPaymentsProfileDetailsType();
-                            DateTime StartDate = DateTime.Today;
+                            DateTime StartDate = GetRecurStartDate(rp.SubscriptionInterval);
                             if (HttpContext.Current.Session["MyAccountNextPayDate"] != null)
                             {
                                 StartDate = (DateTime)HttpContext.Current.Session["MyAccountNextPayDate"];
@@ -443,6 +443,11 @@ namespace Valvilio.Modules.Gateway
                                 // profile created successfully
                                 status.TransID = profileResponse.CreateRecurringPaymentsProfileResponseDetails.ProfileID;
                                 status.Status = "SUBSCRIPTION CREATED";
+                            }
+                            else
+                            {
+                                // The payment itself was taken; the notes tell that the profile is missing.
+                                status.Notes = (profileResponse.Errors != null && profileResponse.Errors.Length > 0) ? profileResponse.Errors[0].LongMessage : "The recurring payment profile could not be created.";
                             }
 
                         }
@@ -523,7 +528,7 @@ namespace Valvilio.Modules.Gateway
                         break;
                     case "DKK": ccType = CurrencyCodeType.DKK;
                         break;
-                    default: ccType = CurrencyCodeType.USD;
+                    default: ccType = (CurrencyCodeType)Enum.Parse(typeof(CurrencyCodeType), curr);
                         break;
                 }
             }
