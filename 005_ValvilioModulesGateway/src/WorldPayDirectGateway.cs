@@ -72,7 +72,7 @@ namespace Valvilio.Modules.Gateway{
 			builder.Append("<expiryDate>");
 			builder.Append("<date month='" + account.ExpireDate.Substring(0,2) + "' year='20" + account.ExpireDate.Substring(2,2) + "'/>");
 			builder.Append("</expiryDate>");
-            AddXmlElement ("cardHolderName", "3D", builder);
+            AddXmlElement ("cardHolderName", strCardHolderName, builder);
 			builder.Append("</VISA-SSL>");
 			builder.Append("<session shopperIPAddress='" + HttpContext.Current.Request.UserHostAddress + "' id='112233'/>");
             builder.Append ("<info3DSecure>");
@@ -95,7 +95,7 @@ namespace Valvilio.Modules.Gateway{
 			//Create Request
 			HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(this.PaymentUrl);
 			httpRequest.Method = "POST";
-			httpRequest.ContentLength = xmlRequest.Length;
+			httpRequest.ContentLength = Encoding.UTF8.GetByteCount(xmlRequest);
 			httpRequest.ContentType = "application/x-www-form-urlencoded";
 
 			UTF8Encoding encoding = new UTF8Encoding();
