@@ -151,7 +151,7 @@ namespace Valvilio.DNN.Modules.Registration
 
                                 // When invoices are moderated, no real date is known yet, so a
                                 // localized pending text replaces the date.
-                                if (Settings["Moderate"].ToString() == "ModerateInvoices")
+                                if (Convert.ToString(Settings["Moderate"]) == "ModerateInvoices")
                                 {
                                     lblRecurDate1.Text = Localization.GetString("lblPendingDate.Text", LocalResourceFile);
                                 }
@@ -181,7 +181,7 @@ namespace Valvilio.DNN.Modules.Registration
                                     // The last payment uses the same amount as the first recurring
                                     // one, so this copies the already formatted text.
                                     lblRecurAmt2.Text = lblRecurAmt1.Text;
-                                    if (Settings["Moderate"].ToString() == "ModerateInvoices")
+                                    if (Convert.ToString(Settings["Moderate"]) == "ModerateInvoices")
                                     {
                                         lblRecurDate2.Text = Localization.GetString("lblPendingDate.Text", LocalResourceFile);
                                     }
