@@ -12,7 +12,10 @@ using System.IO;
 namespace Valvilio.DNN.Modules.Registration {    
     public partial class EmailTemplate : PortalModuleBase {
         #region Properties
-        private static int TemplateID = 0;
+        private int TemplateID {
+            get { return ViewState["TemplateID"] == null ? 0 : (int)ViewState["TemplateID"]; }
+            set { ViewState["TemplateID"] = value; }
+        }
 
         
         #endregion
