@@ -118,9 +118,13 @@ namespace Valvilio.DNN.Modules.Registration {
                 }
                 if (category.StartDate > new DateTime(1901, 1, 1)){
                     txtStartDate.Value = category.StartDate.ToShortDateString();
+                }else{
+                    txtStartDate.Value = string.Empty;
                 }
                 if (category.EndDate > new DateTime(1901, 1, 1)){
                     txtEndDate.Value = category.EndDate.ToShortDateString();
+                }else{
+                    txtEndDate.Value = string.Empty;
                 }
 
                 this.CategoryId = categoryid;
@@ -153,6 +157,9 @@ namespace Valvilio.DNN.Modules.Registration {
         public void ClearTextBoxes() {
             txtCategory.Text = string.Empty;
             txtSortOrder.Text = string.Empty;
+            txtStartDate.Value = string.Empty;
+            txtEndDate.Value = string.Empty;
+            teDescription.Text = string.Empty;
             ddlParentCategory.SelectedValue = "0";
             CategoryId = 0;
         }
