@@ -483,6 +483,10 @@ namespace Valvilio.DNN.Modules.Registration
             txtCouponName.Text = string.Empty;
             txtCouponCode.Text = string.Empty;
             chkDiscountFirstPaymentOnly.Checked = false;
+            txtDiscountPercent.Text = string.Empty;
+            txtValidFrom.Text = string.Empty;
+            txtValidTo.Text = string.Empty;
+            txtMaxUsage.Text = string.Empty;
             lblWarning.Text = string.Empty;
         }
         protected void cvValidFrom_CheckCouponDates(object source, ServerValidateEventArgs args)
