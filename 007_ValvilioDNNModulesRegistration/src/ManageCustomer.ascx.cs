@@ -191,8 +191,13 @@ namespace Valvilio.DNN.Modules.Registration
 
 			if (!string.IsNullOrEmpty(txtFromDate.Value) && !string.IsNullOrEmpty(txtToDate.Value))
 			{
-				dtFrom = Convert.ToDateTime(txtFromDate.Value);
-				dtTo = Convert.ToDateTime(txtToDate.Value);
+				if (!DateTime.TryParse(txtFromDate.Value, out dtFrom) || !DateTime.TryParse(txtToDate.Value, out dtTo))
+				{
+					lblMessage.Text = "Please enter valid dates";
+					lblMessage.CssClass = "dnnFormMessage dnnFormValidationSummary";
+					lblMessage.Visible = true;
+					return;
+				}
 			}
 
 			var ds = rc.ListCustomerByFilter(PageNum, Records, SortField, SortOrder, Filter, txtSearch.Text, dtFrom, dtTo, TabModuleId,
@@ -260,6 +265,9 @@ namespace Valvilio.DNN.Modules.Registration
 			{
 				ddlCountry.Items.FindByValue(country).Selected = true;
 			}
+
+			BindState();
+			ddlState.ClearSelection();
 
 			if (country == "US" || country == "CA")
 			{
@@ -334,10 +342,10 @@ namespace Valvilio.DNN.Modules.Registration
 					}
 					else
 					{
-						from = ((PageNum - 1) * Convert.ToInt32(ddlRecords.SelectedItem.Value)) + 1;
+						from = ((PageNum - 1) * Records) + 1;
 					}
 
-					to = PageNum * Convert.ToInt32(ddlRecords.SelectedItem.Value);
+					to = PageNum * Records;
 					if (iMore == 0)
 					{
 						lblResult.Text = from + "-" + TotalRecords + " of " + TotalRecords;
@@ -527,8 +535,13 @@ namespace Valvilio.DNN.Modules.Registration
 
 			if (!string.IsNullOrEmpty(txtFromDate.Value) && !string.IsNullOrEmpty(txtToDate.Value))
 			{
-				dtFrom = Convert.ToDateTime(txtFromDate.Value);
-				dtTo = Convert.ToDateTime(txtToDate.Value);
+				if (!DateTime.TryParse(txtFromDate.Value, out dtFrom) || !DateTime.TryParse(txtToDate.Value, out dtTo))
+				{
+					lblMessage.Text = "Please enter valid dates";
+					lblMessage.CssClass = "dnnFormMessage dnnFormValidationSummary";
+					lblMessage.Visible = true;
+					return;
+				}
 			}
 
 			var ds = rc.ListCustomerByFilter(1, 999999, SortField, SortOrder, Filter, txtSearch.Text, dtFrom, dtTo, TabModuleId,
