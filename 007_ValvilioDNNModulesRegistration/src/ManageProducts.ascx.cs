@@ -380,8 +380,12 @@ namespace Valvilio.DNN.Modules.Registration
 
                     foreach (var removerole in removerole11arr)
                     {
-                        // The value must exist among the portal roles bound on first load.
-                        chkRemoveRoles.Items.FindByValue(removerole).Selected = true;
+                        // A value that is no longer among the portal roles bound on first load is skipped.
+                        var removeItem = chkRemoveRoles.Items.FindByValue(removerole);
+                        if (removeItem != null)
+                        {
+                            removeItem.Selected = true;
+                        }
                     }
                 }
 
@@ -421,8 +425,12 @@ namespace Valvilio.DNN.Modules.Registration
             {
                 foreach (DataRow dr in dsPRoles.Tables[0].Rows)
                 {
-                    // Each stored role ID must exist in the portal roles bound to the list.
-                    chkHideProductRoles.Items.FindByValue(dr["roleid"].ToString()).Selected = true;
+                    // A stored role ID that is no longer in the portal roles bound to the list is skipped.
+                    var hideItem = chkHideProductRoles.Items.FindByValue(dr["roleid"].ToString());
+                    if (hideItem != null)
+                    {
+                        hideItem.Selected = true;
+                    }
                 }
             }
 
@@ -760,6 +768,7 @@ namespace Valvilio.DNN.Modules.Registration
 
         protected void btnShowAddScreen_Click(object sender, EventArgs e)
         {
+            ProductId = 0;
             clearTextBoxes();
             btnAddProduct.Text = "Add Product";
             lblEditorTitle.Text = "Add Product";
@@ -836,6 +845,7 @@ namespace Valvilio.DNN.Modules.Registration
             txtProductName.Text = string.Empty;
             txtProductSku.Text = string.Empty;
             imgProductThumb.ImageUrl = "~/DesktopModules/EvvaRio/Images/No_Picture_Small.jpg";
+            imgProductThumb.AlternateText = string.Empty;
             txtPrice.Text = string.Empty;
             txtPriceUnits.Text = string.Empty;
             txtSalePrice.Text = string.Empty;
@@ -889,7 +899,7 @@ namespace Valvilio.DNN.Modules.Registration
             chkEnableRecurAmount.Checked = false;
             txtRecurAmount.Text = string.Empty;
             txtRecurDepositAmount.Text = string.Empty;
-            chkShowRecurMsg.Checked = false;
+            chkShowRecurMsg.Checked = Convert.ToBoolean(Settings["ShowRecurMsg"] ?? bool.FalseString);
             txtRecurMsg.Text = string.Empty;
             ShowRecurStartDate();
 
