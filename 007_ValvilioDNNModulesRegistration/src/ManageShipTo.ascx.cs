@@ -221,6 +221,7 @@ namespace Valvilio.DNN.Modules.Registration {
         /// Used when user clicks on Cancel button on the Add Address View
         /// </summary>
         protected void btnCancel_Click(object sender, EventArgs e) {
+            ViewState["ShipToID"] = 0;
             mvMain.SetActiveView(viewEditAddress);
         }
         /// <summary>
