@@ -194,8 +194,13 @@ namespace Valvilio.DNN.Modules.Registration
 
 			if (!String.IsNullOrEmpty(txtFromDate.Value) && !String.IsNullOrEmpty(txtToDate.Value))
 			{
-				fromDate = Convert.ToDateTime(txtFromDate.Value);
-				toDate = Convert.ToDateTime(txtToDate.Value);
+				if (!DateTime.TryParse(txtFromDate.Value, out fromDate) || !DateTime.TryParse(txtToDate.Value, out toDate))
+				{
+					lblMessage.Text = "Please enter valid dates";
+					lblMessage.CssClass = "dnnFormMessage dnnFormValidationSummary";
+					lblMessage.Visible = true;
+					return;
+				}
 			}
 			var status = 0;
 			// The status argument is always 0 here. The pay status filter comes from ddlPayStatus.
@@ -282,11 +287,11 @@ namespace Valvilio.DNN.Modules.Registration
 					}
 					else
 					{
-						// The page size comes from the dropdown, not from Records. For example,
+						// The page size comes from Records, the same size the query used. For example,
 						// page 3 with 10 per page gives from = 21 and to = 30.
-						from = ((PageNum - 1) * Convert.ToInt32(ddlRecords.SelectedItem.Value)) + 1;
+						from = ((PageNum - 1) * Records) + 1;
 					}
-					to = PageNum * Convert.ToInt32(ddlRecords.SelectedItem.Value);
+					to = PageNum * Records;
 					if (iMore == 0)
 					{
 						// With no further rows this is the last page, so the range ends at
