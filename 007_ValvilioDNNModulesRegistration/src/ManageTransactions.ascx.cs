@@ -282,6 +282,9 @@ namespace Valvilio.DNN.Modules.Registration
             // the list, for example a product left out of the current product list.
             ddlCategory.SelectedValue = tran.CategoryID.ToString();
             ddlProducts.SelectedValue = tran.ProductID.ToString();
+            txtQuantity.Text = tran.Quantity.ToString();
+            txtAmount.Text = tran.Amount.ToString();
+            txtNotes.Text = tran.Notes;
 
             lblEditorTitle.Text = "Update Transaction";
             trTransID.Visible = true;
@@ -351,6 +354,7 @@ namespace Valvilio.DNN.Modules.Registration
         private void BindSortData()
         {
             System.Data.DataView dv = new DataView(((DataSet)Session["dsContacts"]).Tables[0]);
+            dv.RowFilter = (string)Session["sdavefilter"];
             dv.Sort = strOrderBy;
             // The sort is saved so later rebinds (paging, filtering, show all) keep the chosen
             // order.
