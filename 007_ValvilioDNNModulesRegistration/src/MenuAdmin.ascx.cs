@@ -64,7 +64,11 @@ namespace Valvilio.DNN.Modules.Registration
             DateTime FromDateValue, ToDateValue;
             if (!string.IsNullOrEmpty(txtFromDate.Value))
             {
-                FromDateValue = Convert.ToDateTime(txtFromDate.Value);
+                if (!DateTime.TryParse(txtFromDate.Value, out FromDateValue))
+                {
+                    FromDateValue = DateTime.Now.AddDays(-30);
+                    DotNetNuke.UI.Skins.Skin.AddModuleMessage(this, "The from date is not a valid date.", DotNetNuke.UI.Skins.Controls.ModuleMessage.ModuleMessageType.RedError);
+                }
             }
             else
             {
@@ -72,7 +76,11 @@ namespace Valvilio.DNN.Modules.Registration
             }
             if (!string.IsNullOrEmpty(txtToDate.Value))
             {
-                ToDateValue = Convert.ToDateTime(txtToDate.Value);
+                if (!DateTime.TryParse(txtToDate.Value, out ToDateValue))
+                {
+                    ToDateValue = DateTime.Now;
+                    DotNetNuke.UI.Skins.Skin.AddModuleMessage(this, "The to date is not a valid date.", DotNetNuke.UI.Skins.Controls.ModuleMessage.ModuleMessageType.RedError);
+                }
             }
             else
             {
@@ -110,28 +118,28 @@ namespace Valvilio.DNN.Modules.Registration
                 {
                     case 1:
                         Total1 = dr["TotalSales"].ToString();
-                        Product1 = "'" + dr["ModelName"].ToString() + "'";
+                        Product1 = "'" + HttpUtility.JavaScriptStringEncode(dr["ModelName"].ToString()) + "'";
                         Product1Legend = dr["ModelName"].ToString() + " - " + FormatCurrency(dr["TotalSales"]);
                         
                         break;
                     case 2:
                         Total2 = dr["TotalSales"].ToString();
-                        Product2 = "'" + dr["ModelName"].ToString() + "'";
+                        Product2 = "'" + HttpUtility.JavaScriptStringEncode(dr["ModelName"].ToString()) + "'";
                         Product2Legend = dr["ModelName"].ToString() + " - " + FormatCurrency(dr["TotalSales"]);
                         break;
                     case 3:
                         Total3 = dr["TotalSales"].ToString();
-                        Product3 = "'" + dr["ModelName"].ToString() + "'";
+                        Product3 = "'" + HttpUtility.JavaScriptStringEncode(dr["ModelName"].ToString()) + "'";
                         Product3Legend = dr["ModelName"].ToString() + " - " + FormatCurrency(dr["TotalSales"]);
                         break;
                     case 4:
                         Total4 = dr["TotalSales"].ToString();
-                        Product4 = "'" + dr["ModelName"].ToString() + "'";
+                        Product4 = "'" + HttpUtility.JavaScriptStringEncode(dr["ModelName"].ToString()) + "'";
                         Product4Legend = dr["ModelName"].ToString() + " - " + FormatCurrency(dr["TotalSales"]);
                         break;
                     case 5:
                         Total5 = dr["TotalSales"].ToString();
-                        Product5 =  "'" + dr["ModelName"].ToString() + "'";
+                        Product5 =  "'" + HttpUtility.JavaScriptStringEncode(dr["ModelName"].ToString()) + "'";
                         Product5Legend = dr["ModelName"].ToString() + " - " + FormatCurrency(dr["TotalSales"]);
                         break;
                 }
