@@ -16,16 +16,18 @@ namespace Valvilio.DNN.Modules.Registration
         /// </summary>
         public DateTime AnniversaryDate { get; set; }
 
+        private string _countryText;
+        private string _stateText;
+
         /// <summary>
         /// Gets or sets the country text.
         /// </summary>
         /// <value>The country text.</value>
         public string CountryText
         {
-            // CountryText and Country share one backing value, so setting either one overwrites
-            // the other.
-            get { return Country; }
-            set { Country = value; }
+            // CountryText has its own backing value and falls back to Country when it is not set.
+            get { return _countryText ?? Country; }
+            set { _countryText = value; }
         }
 
         /// <summary>
@@ -34,10 +36,9 @@ namespace Valvilio.DNN.Modules.Registration
         /// <value>The state text.</value>
         public string StateText
         {
-            // StateText and State share one backing value, so setting either one overwrites the
-            // other.
-            get { return State; }
-            set { State = value; }
+            // StateText has its own backing value and falls back to State when it is not set.
+            get { return _stateText ?? State; }
+            set { _stateText = value; }
         }
 
         /// <summary>
@@ -54,12 +55,10 @@ namespace Valvilio.DNN.Modules.Registration
             Address2 = customer.Address2;
             City = customer.City;
             State = customer.State;
-            // This runs after State is assigned and writes the same value. State therefore ends up
-            // as the source's StateText.
+            // StateText is stored separately, so State keeps the source's code.
             StateText = customer.StateText;
             Country = customer.Country;
-            // This overwrites the Country assigned just above. For example, Country "US" followed
-            // by CountryText "United States" leaves Country as "United States".
+            // CountryText is stored separately, so Country keeps the source's code.
             CountryText = customer.CountryText;
             Zip = customer.Zip;
             Email = customer.Email;
