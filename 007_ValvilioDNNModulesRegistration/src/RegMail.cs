@@ -142,7 +142,7 @@ namespace Valvilio.DNN.Modules.Registration
                 emailValvilioUserBody = emailValvilioUserBody.Replace("[HOMEPHONE]", customer.HomePhone ?? string.Empty);
                 emailValvilioUserBody = emailValvilioUserBody.Replace("[EMAIL]", customer.Email ?? string.Empty);
                 emailValvilioUserBody = emailValvilioUserBody.Replace("[USERNAME]", customer.DNNLogin);
-                emailValvilioUserBody = emailValvilioUserBody.Replace("[PASSWORD]", password);
+                emailValvilioUserBody = emailValvilioUserBody.Replace("[PASSWORD]", string.Empty);
 
                 emailValvilioAdminBody = emailValvilioAdminBody.Replace("[COMPANYNAME]", customer.CompanyName ?? string.Empty);
                 emailValvilioAdminBody = emailValvilioAdminBody.Replace("[FIRSTNAME]", customer.FirstName ?? string.Empty);
