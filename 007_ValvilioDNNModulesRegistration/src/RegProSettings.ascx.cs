@@ -159,7 +159,7 @@ namespace Valvilio.DNN.Modules.Registration
                     chkUseDNNUser.Checked = Convert.ToBoolean(Settings["UseDNNUser"].ToString());
                 }
 
-                if (Settings["AccountStatementTabID"] != null)
+                if (Settings["AccountStatementTabID"] != null && ddlAccountStatementPage.Items.FindByValue(Settings["AccountStatementTabID"].ToString()) != null)
                 {
                     ddlAccountStatementPage.Items.FindByValue(Settings["AccountStatementTabID"].ToString()).Selected = true;
                 }
@@ -417,7 +417,7 @@ namespace Valvilio.DNN.Modules.Registration
                     {
                         // Each stored card value must exist in cblAcceptedCreditCards, since the
                         // result of FindByValue is used directly.
-                        foreach (string creditCard in Settings["AcceptedCreditCards"].ToString().Split(','))
+                        foreach (string creditCard in Settings["AcceptedCreditCards"].ToString().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             cblAcceptedCreditCards.Items.FindByValue(creditCard).Selected = true;
                         }
@@ -1115,7 +1115,8 @@ namespace Valvilio.DNN.Modules.Registration
 
             #region setting for show checkout page
             // The PayPal checkout-option textboxes win only when that option is checked. Otherwise
-            // the PayPal gateway textboxes supply the same stored keys.
+            // the PayPal gateway textboxes supply the merchant email and logo keys, and the
+            // gateway block above keeps the credential keys.
             bool showPPCheckout = chkShowPPCheckout.Checked;
             var ppMechantEmail = showPPCheckout ? txtShowPPMerchantEmail.Text : txtPPMerchantEmail.Text;
             var ppLogoURL = showPPCheckout ? txtShowPPLogoURL.Text : txtPPLogoURL.Text;
@@ -1124,12 +1125,16 @@ namespace Valvilio.DNN.Modules.Registration
             var ppSignature = showPPCheckout ? txtShowPPSignature.Text : txtPayPalSignature.Text;
             objModules.UpdateTabModuleSetting(TabModuleId, "PPMerchantEmail", ppMechantEmail);
             objModules.UpdateTabModuleSetting(TabModuleId, "PPLogoURL", ppLogoURL);
-            // PxPayUserId, PxPayKey and NMIGatewayURL are written a second time here, after the
-            // gateway block above. This later value is what remains stored. Moving this block
-            // above the gateway block would let the gateway-specific values win instead.
-            objModules.UpdateTabModuleSetting(TabModuleId, "PxPayUserId", ppUserName);
-            objModules.UpdateTabModuleSetting(TabModuleId, "PxPayKey", ppPassword);
-            objModules.UpdateTabModuleSetting(TabModuleId, "NMIGatewayURL", ppSignature);
+            // When the PayPal checkout option is checked, PxPayUserId, PxPayKey and NMIGatewayURL
+            // are written a second time here, after the gateway block above. This later value is
+            // what remains stored. Moving this block above the gateway block would let the
+            // gateway-specific values win instead.
+            if (showPPCheckout)
+            {
+                objModules.UpdateTabModuleSetting(TabModuleId, "PxPayUserId", ppUserName);
+                objModules.UpdateTabModuleSetting(TabModuleId, "PxPayKey", ppPassword);
+                objModules.UpdateTabModuleSetting(TabModuleId, "NMIGatewayURL", ppSignature);
+            }
             objModules.UpdateTabModuleSetting(TabModuleId, "ShowPPCheckout", showPPCheckout.ToString());
             objModules.UpdateTabModuleSetting(TabModuleId, "HidePPBilling", chkHidePyPlBilling.Checked.ToString());
             #endregion
