@@ -24,7 +24,7 @@ namespace Valvilio.DNN.Modules.Registration
         MyRegToolBox regToolBox = new MyRegToolBox();
         DotNetNuke.Services.Log.EventLog.EventLogController objEventLog = new DotNetNuke.Services.Log.EventLog.EventLogController();
         DotNetNuke.Entities.Portals.PortalSettings
-            PortalSettings = new DotNetNuke.Entities.Portals.PortalSettings();
+            PortalSettings = DotNetNuke.Entities.Portals.PortalSettings.Current;
         /// <summary>
         /// Upgrade a customers subscription of a customer by an admin.
         /// </summary>
@@ -240,12 +240,11 @@ namespace Valvilio.DNN.Modules.Registration
                                         int effectiveDaysNumber = 0;
                                         int roleID = 0;
 
-                                        // The expire and effective day lists are read by position
-                                        // and must have at least as many entries as there are role
-                                        // IDs, or indexing past their end throws. An empty setting
+                                        // The expire and effective day lists are read by position;
+                                        // a missing entry counts as 0. An empty setting
                                         // splits to one empty entry, which parses to 0.
-                                        int.TryParse(roleExpireDays[index], out expiryNumber);
-                                        int.TryParse(roleEffectiveDays[index], out effectiveDaysNumber);
+                                        int.TryParse(index < roleExpireDays.Length ? roleExpireDays[index] : "", out expiryNumber);
+                                        int.TryParse(index < roleEffectiveDays.Length ? roleEffectiveDays[index] : "", out effectiveDaysNumber);
                                         int.TryParse(roleIDs[i], out roleID);
 
                                         // A positive expire-days value wins over effective days.
@@ -317,7 +316,11 @@ namespace Valvilio.DNN.Modules.Registration
                                 DataCache.ClearCache();
                                 return new PaymentStatus { Success = true, Notes = aLog.SuccessMessage };
                             }
-                            else return new PaymentStatus { Notes = aSubCancel.ErrorMessage };
+                            else
+                            {
+                                Valvilio.Modules.Gateway.AuthARB.CancelSubscription.Run(merchantID, regKey, testMode, aLog.SubscriptionID);
+                                return new PaymentStatus { Notes = aSubCancel.ErrorMessage };
+                            }
                         }
                         else return new PaymentStatus { Notes = aLog.ErrorMessage };
 
