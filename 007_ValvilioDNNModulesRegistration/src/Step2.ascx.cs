@@ -255,7 +255,7 @@ namespace Valvilio.DNN.Modules.Registration
                             break;
                     }
 
-                    if (Settings["Moderate"].ToString() == "ModerateInvoices")
+                    if (Convert.ToString(Settings["Moderate"]) == "ModerateInvoices")
                         lblRecurDate1.Text = Localization.GetString("lblPendingDate.Text", LocalResourceFile);
                     else
                         lblRecurDate1.Text = recurDate.ToShortDateString();
@@ -277,7 +277,7 @@ namespace Valvilio.DNN.Modules.Registration
                 if (regCart.RecurringOccurances > 1)
                 {
                     lblRecurAmt2.Text = lblRecurAmt1.Text;
-                    if (Settings["Moderate"].ToString() == "ModerateInvoices")
+                    if (Convert.ToString(Settings["Moderate"]) == "ModerateInvoices")
                         lblRecurDate2.Text = Localization.GetString("lblPendingDate.Text", LocalResourceFile);
                     else
                         lblRecurDate2.Text = regCart.GetLastRecurDate(recurDate).ToShortDateString();
@@ -656,7 +656,7 @@ namespace Valvilio.DNN.Modules.Registration
                         Session["PayInFullDesc"] = payInFullInfo.PayInFullDesc;
                         regCartConfirm.Price = payInFullInfo.PayInFullPrice;
                         regCartConfirm.RecurAmount = regCartConfirm.Price;
-                        if (Settings["Moderate"].ToString() != "ModerateInvoices")
+                        if (Convert.ToString(Settings["Moderate"]) != "ModerateInvoices")
                             regCartConfirm.Recurring = false; //we want this to be a one time pay now transaction
                     }
 
@@ -1079,7 +1079,7 @@ namespace Valvilio.DNN.Modules.Registration
 
             var request = (HttpWebRequest)WebRequest.Create(postUrl);
             request.Method = "POST";
-            request.ContentLength = xmlData.Length;
+            request.ContentLength = Encoding.UTF8.GetByteCount(xmlData);
             request.ContentType = "application/x-www-form-urlencoded";
 
             // Encode username and password.
@@ -1390,13 +1390,13 @@ namespace Valvilio.DNN.Modules.Registration
             // Bind the payment methods so that AuthCIM ones get bound other instances match on payType
             BindPaymentMethods(pmt);
 
-            if (payType != "Checking" && payType != "Saving" && payType != "CheckWithAccount" && payType != "PO")
+            if (payType != "Checking" && payType != "Saving" && payType != "Savings" && payType != "CheckWithAccount" && payType != "PO")
             {
                 txtAccountNumber.Text = gwHelper.DecryptMyData(tInfo.AcctNo);
                 ddlExpireMonth.SelectedValue = tInfo.ExpRoute.Substring(0, 2);
                 ddlExpireYear.SelectedValue = tInfo.ExpRoute.Substring(2, 2);
             }
-            else if (payType == "Checking" || payType == "Saving" || payType == "CheckWithAccount")
+            else if (payType == "Checking" || payType == "Saving" || payType == "Savings" || payType == "CheckWithAccount")
             {
                 txtACHAccountNumber.Text = gwHelper.DecryptMyData(tInfo.AcctNo);
                 txtRoutingNo.Text = tInfo.ExpRoute;
