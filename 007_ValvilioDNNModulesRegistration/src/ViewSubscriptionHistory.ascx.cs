@@ -293,7 +293,7 @@ namespace Valvilio.DNN.Modules.Registration
             if (PrevOrderRowIndex >= 0)
             {
                 //Restore the color of the previously selected item.
-                GridViewRow row = grdSubscriptions.Rows[PrevOrderRowIndex];
+                GridViewRow row = PrevOrderRowIndex < grdSubscriptions.Rows.Count ? grdSubscriptions.Rows[PrevOrderRowIndex] : null;
                 if (row != null)
                     row.CssClass = "UnSelectedRowStyle";
 
@@ -348,8 +348,9 @@ namespace Valvilio.DNN.Modules.Registration
         protected void grdSubscriptions_RowCreated(object sender, GridViewRowEventArgs e)
         {            
             // The first data row whose MoreRecords is greater than 0 sets iMore, and later rows
-            // skip this block. While iMore stays 0, every created row recomputes the pager.
-            if (iMore == 0)
+            // skip this block. While iMore stays 0, every created row that carries a data item
+            // recomputes the pager.
+            if (iMore == 0 && e.Row.DataItem != null)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
                 {
