@@ -400,7 +400,7 @@ namespace Valvilio.DNN.Modules.Registration
             if (PrevOrderRowIndex >= 0)
             {
                 //reset previous row color
-                GridViewRow oPrevRow = grdSubscriptions.Rows[PrevOrderRowIndex];
+                GridViewRow oPrevRow = PrevOrderRowIndex < grdSubscriptions.Rows.Count ? grdSubscriptions.Rows[PrevOrderRowIndex] : null;
                 if (oPrevRow != null)
                 {
                     oPrevRow.CssClass = "UnSelectedRowStyle";
@@ -1040,8 +1040,8 @@ namespace Valvilio.DNN.Modules.Registration
                         int roleExpireDays = 0;
                         int roleEffectiveDays = 0;
                         int roleID = 0;
-                        int.TryParse(roleExpireDaysSplit[i], out roleExpireDays);
-                        int.TryParse(roleEffectiveDaysSplit[i], out roleEffectiveDays);
+                        int.TryParse(i < roleExpireDaysSplit.Length ? roleExpireDaysSplit[i] : null, out roleExpireDays);
+                        int.TryParse(i < roleEffectiveDaysSplit.Length ? roleEffectiveDaysSplit[i] : null, out roleEffectiveDays);
                         int.TryParse(roleIDs[x], out roleID);
                         if (roleExpireDays > 0 && roleID > 0)
                         {
