@@ -50,6 +50,11 @@ namespace Valvilio.DNN.Modules.Registration {
                 tblStep1Msg.Visible = false;
                 tblConfirmMsg.Visible = false;
             }
+            else if (ViewState["colCount"] != null) {
+                colCount = (int)ViewState["colCount"];
+                string[] cats = (string[])ViewState["catNames"];
+                cat1 = cats[0]; cat2 = cats[1]; cat3 = cats[2]; cat4 = cats[3];
+            }
         }
 
         private void BindGridInventory() {
@@ -78,6 +83,9 @@ namespace Valvilio.DNN.Modules.Registration {
                     ds.Tables[0].Columns[5].ColumnName = "Cat4";
                     DataGrid1.Columns[5].Visible = true;
                 }
+
+                ViewState["colCount"] = colCount;
+                ViewState["catNames"] = new string[] { cat1, cat2, cat3, cat4 };
 
                 Session["dsContacts"] = ds;
                 DataView dv = new DataView(ds.Tables[0]);
@@ -167,6 +175,7 @@ namespace Valvilio.DNN.Modules.Registration {
 
         private void BindSortData() {
             DataView dv = new DataView(((DataSet)Session["dsContacts"]).Tables[0]);
+            dv.RowFilter = (string)Session["sdavefilter"];
             dv.Sort = strOrderBy;
 
             Session["sdavesort"] = strOrderBy;
@@ -258,7 +267,14 @@ namespace Valvilio.DNN.Modules.Registration {
                 string fromDate = txtFromDate.Value.Replace("'", "''");
                 string toDate = txtToDate.Value.Replace("'", "''");
                 DataView dv = new DataView(((DataSet)Session["dsContacts"]).Tables[0]);
-                dv.RowFilter = "transdate >='" + fromDate + "' and transdate <='" + toDate + "'";
+                try {
+                    dv.RowFilter = "transdate >='" + fromDate + "' and transdate <='" + toDate + "'";
+                }
+                catch (Exception) {
+                    lblMessage.Text = "Please enter valid dates.";
+                    lblMessage.Visible = true;
+                    return;
+                }
 
                 Session["sdavefilter"] = "transdate >='" + fromDate + "' and transdate <='" + toDate + "'";
 
@@ -434,6 +450,11 @@ namespace Valvilio.DNN.Modules.Registration {
             grdWithdrawalConfirm.DataSource = dt;
             grdWithdrawalConfirm.DataBind();
 
+            pnlConfirmBtns.Visible = true;
+            pnlConfirmStatusBtns.Visible = false;
+            tblNotes.Visible = true;
+            tblConfirmMsg.Visible = false;
+
             mvMain.SetActiveView(viewConfirmWithdrawal);
         }
 
@@ -525,6 +546,7 @@ namespace Valvilio.DNN.Modules.Registration {
         }
 
         protected void btnConfirmStatusRedirect_Click(object sender, EventArgs e) {
+            BindGridInventory();
             mvMain.SetActiveView(viewManageInventory);
         }
 
