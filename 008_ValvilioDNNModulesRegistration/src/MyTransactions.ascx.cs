@@ -155,6 +155,7 @@ namespace Valvilio.DNN.Modules.Registration
 	    private void BindSortData()
 	    {
 		    DataView dv1 = new DataView(((DataSet)Session["dsContacts"]).Tables[0]);
+		    dv1.RowFilter = (string)Session["sdavefilter"];
 		    dv1.Sort = strOrderBy;
 		    Session["sdavesort"] = strOrderBy;
 		    DataGrid1.DataSource = dv1;
@@ -187,6 +188,8 @@ namespace Valvilio.DNN.Modules.Registration
 		    Label lblTID = ((Label)e.Item.FindControl("lblTID"));
 	
 		    rc.DeleteTranDetail(Convert.ToInt32(lblTID.Text));
+		    if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
+			    DataGrid1.CurrentPageIndex = DataGrid1.CurrentPageIndex - 1;
 
 		    lblMessage.Visible = false;
 
@@ -203,8 +206,16 @@ namespace Valvilio.DNN.Modules.Registration
 				    lblMessage.Visible = false;
 
 				    DataView dv = new DataView(((DataSet)Session["dsContacts"]).Tables[0]);
-				    dv.RowFilter = "transdate >='" + txtFromDate.Value + "' and transdate <='" + txtToDate.Value + "'";
-					 Session["sdavefilter"] = "transdate >='" + txtFromDate.Value + "' and transdate <='" + txtToDate.Value + "'";
+				    DateTime fromDate, toDate;
+				    if (!DateTime.TryParse(txtFromDate.Value, out fromDate) || !DateTime.TryParse(txtToDate.Value, out toDate))
+				    {
+					    lblMessage.Text = "Please enter valid dates.";
+					    lblMessage.Visible = true;
+					    return;
+				    }
+				    string dateFilter = "transdate >=#" + fromDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "# and transdate <=#" + toDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+				    dv.RowFilter = dateFilter;
+					 Session["sdavefilter"] = dateFilter;
 				    DataGrid1.DataSource = dv;
 				    DataGrid1.CurrentPageIndex = 0;
 				    DataGrid1.DataBind();
