@@ -62,8 +62,8 @@ namespace Valvilio.Modules.Gateway.AuthARB
             else
             {
                 var error = controller.GetErrorResponse();
-                output.ErrorCode = error.messages.message.FirstOrDefault()?.code;
-                output.ErrorMessage = error.messages.message.FirstOrDefault()?.text ?? "Unable to cancel this Subscription.";
+                output.ErrorCode = error?.messages?.message?.FirstOrDefault()?.code;
+                output.ErrorMessage = error?.messages?.message?.FirstOrDefault()?.text ?? "Unable to cancel this Subscription.";
             }
             return output;
         }

@@ -262,8 +262,8 @@ namespace Valvilio.Modules.Gateway.AuthARB
             else
             {
                 var error = controller.GetErrorResponse();
-                output.ErrorCode = error.messages.message.FirstOrDefault()?.code;
-                output.ErrorMessage = error.messages.message.FirstOrDefault()?.text ?? "Unable to create Subscription.";
+                output.ErrorCode = error?.messages?.message?.FirstOrDefault()?.code;
+                output.ErrorMessage = error?.messages?.message?.FirstOrDefault()?.text ?? "Unable to create Subscription.";
             }
             return output;
         }

@@ -103,8 +103,8 @@ namespace Valvilio.Modules.Gateway.AuthARB
                 // A null API response means the call did not produce a normal reply, so the error
                 // details come from GetErrorResponse instead.
                 var errorResponse = controller.GetErrorResponse();
-                AuthCIMResponse.ErrorCode = errorResponse.messages?.message?.FirstOrDefault()?.code;
-                AuthCIMResponse.ErrorMessage = (errorResponse.messages?.message?.FirstOrDefault()?.text) ?? "Unable to get this Subscription.";
+                AuthCIMResponse.ErrorCode = errorResponse?.messages?.message?.FirstOrDefault()?.code;
+                AuthCIMResponse.ErrorMessage = (errorResponse?.messages?.message?.FirstOrDefault()?.text) ?? "Unable to get this Subscription.";
             }
 
             return AuthCIMResponse;

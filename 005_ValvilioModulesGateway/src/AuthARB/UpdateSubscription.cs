@@ -85,8 +85,8 @@ namespace Valvilio.Modules.Gateway.AuthARB
                 // With no API response, the error code and text come from GetErrorResponse,
                 // falling back to a fixed message.
                 var errorResponse = controller.GetErrorResponse();
-                AuthCIMResponse.ErrorCode = errorResponse.messages?.message?.FirstOrDefault()?.code;
-                AuthCIMResponse.ErrorMessage = (errorResponse.messages?.message?.FirstOrDefault()?.text) ?? "Unable to update Subscription.";
+                AuthCIMResponse.ErrorCode = errorResponse?.messages?.message?.FirstOrDefault()?.code;
+                AuthCIMResponse.ErrorMessage = (errorResponse?.messages?.message?.FirstOrDefault()?.text) ?? "Unable to update Subscription.";
             }
 
             return AuthCIMResponse;

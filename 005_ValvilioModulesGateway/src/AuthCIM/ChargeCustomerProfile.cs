@@ -127,8 +127,8 @@ namespace Valvilio.Modules.Gateway.AuthCIM
                 // A null API response means no normal reply came back, so the details are taken
                 // from GetErrorResponse.
                 var errorResponse = controller.GetErrorResponse();
-                AuthCIMResponse.ErrorCode = errorResponse.messages?.message?.FirstOrDefault()?.code;
-                AuthCIMResponse.ErrorMessage = (errorResponse.messages?.message?.FirstOrDefault()?.text) ?? "No Response";
+                AuthCIMResponse.ErrorCode = errorResponse?.messages?.message?.FirstOrDefault()?.code;
+                AuthCIMResponse.ErrorMessage = (errorResponse?.messages?.message?.FirstOrDefault()?.text) ?? "No Response";
             }
 
             return AuthCIMResponse;

@@ -122,8 +122,8 @@ namespace Valvilio.Modules.Gateway.AuthCIM
             else
             {
                 var errorResponse = controller.GetErrorResponse();
-                returnResponse.ErrorCode = errorResponse.messages.message.FirstOrDefault()?.code;
-                returnResponse.ErrorMessage = errorResponse.messages.message.FirstOrDefault()?.text ?? "No Response";
+                returnResponse.ErrorCode = errorResponse?.messages?.message?.FirstOrDefault()?.code;
+                returnResponse.ErrorMessage = errorResponse?.messages?.message?.FirstOrDefault()?.text ?? "No Response";
             }
 
             return returnResponse;

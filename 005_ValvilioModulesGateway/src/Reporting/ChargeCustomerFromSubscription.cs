@@ -67,7 +67,7 @@ namespace Valvilio.Modules.Gateway.Reporting
                 // Without a parsed response, the error text is taken from the controller's error
                 // response.
                 ANetApiResponse errorResponse = controller.GetErrorResponse();
-                if (errorResponse.messages.message.Length > 0)
+                if (errorResponse?.messages?.message?.Length > 0)
                 {
                     ret.Notes = "Error: " + errorResponse.messages.message[0].code + " - " + errorResponse.messages.message[0].text;
                 }
