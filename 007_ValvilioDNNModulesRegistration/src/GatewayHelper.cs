@@ -40,13 +40,13 @@ namespace Valvilio.DNN.Modules.Registration
             });
             controller.Execute();
             var created = controller.GetApiResponse();
-            var messages = (created ?? controller.GetErrorResponse()).messages;
+            var messages = (created ?? controller.GetErrorResponse())?.messages;
             if (created != null && messages.resultCode == messageTypeEnum.Ok)
             {
                 regCustomerInfo.AuthCustomerID = created.customerProfileId;
                 return new AuthCIMResponse { Success = true, SuccessMessage = messages.message.FirstOrDefault()?.text, CustomerProfileID = created.customerProfileId };
             }
-            return new AuthCIMResponse { ErrorCode = messages.message.FirstOrDefault()?.code, ErrorMessage = messages.message.FirstOrDefault()?.text ?? "Failed" };
+            return new AuthCIMResponse { ErrorCode = messages?.message?.FirstOrDefault()?.code, ErrorMessage = messages?.message?.FirstOrDefault()?.text ?? "Failed" };
         }
 
         /// <summary>
