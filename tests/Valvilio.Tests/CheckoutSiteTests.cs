@@ -174,6 +174,7 @@ namespace Valvilio.Tests
 				var toPayPal = WebUtility.HtmlDecode(Checkout(site, user, product.ProductId, CardFields()));
 				var cancelReturn = new Uri(WebUtility.UrlDecode(Regex.Match(toPayPal, "cancel_return=([^&\"]+)").Groups[1].Value));
 
+				Assert.Contains("&state=IL&", toPayPal);
 				Assert.EndsWith("&hosted=1?success=0", cancelReturn.Query);
 				Assert.Contains("Your payment has been declined.", site.Get(cancelReturn.PathAndQuery));
 				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID " +

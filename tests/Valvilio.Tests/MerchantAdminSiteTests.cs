@@ -87,6 +87,14 @@ namespace Valvilio.Tests
 					("ddlCountry", "US"), ("ddlState", "TX"), ("txtZip", "73301"), ("txtEmail", "eve@example.com"), ("txtWorkPhone", "555-0100"));
 				Assert.Contains("<td>" + last + "</td>", screen.Html);
 				var employeeId = ModuleDomain.Execute("SELECT EmployeeID FROM Valvilio_BillMgrEmployee WHERE LastName = @0", last);
+
+				// An employee opened for editing and left is not overwritten by the next one added.
+				var row = Regex.Match(screen.Html, "<tr((?!</tr>).)*<td>" + last + "</td>.*?</tr>", RegexOptions.Singleline).Value;
+				var other = Unique("Staff");
+				screen.Post(Regex.Match(row, "grdEmployee\\$ctl\\d+\\$lnkEditEmployee").Value).Post("btnCancel").Post("btnShowAddScreen").Post("btnAddEmployee",
+					("txtFirstName", "Max"), ("txtLastName", other), ("txtAddress", "2 Main St"), ("txtCity", "Austin"), ("ddlCountry", "US"), ("ddlState", "TX"), ("txtZip", "73301"), ("txtEmail", "max@example.com"));
+				Assert.Equal(2, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_BillMgrEmployee WHERE LastName IN (@0, @1)", last, other));
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrEmployee WHERE LastName = @0", other);
 				var invoiceId = BillHours(employeeId, last, 7.5m);
 				try
 				{

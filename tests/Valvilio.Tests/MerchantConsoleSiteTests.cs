@@ -112,6 +112,7 @@ namespace Valvilio.Tests
 			{
 				var invoiceNo = AddInvoiceWithTwoLines(screen, data.CustomerId, data.ProductId);
 				Assert.Contains(Money(105.50m), ListedRow(screen, invoiceNo));
+				Assert.Contains("Please enter valid dates", screen.Post("btnFilter", ("txtFromDate", "soon"), ("txtToDate", "later")));
 
 				screen.Post("grdInvoice$ctl02$lnkEditInvoice");
 				screen.Post("btnShowAddPaymentScreen");
@@ -123,6 +124,12 @@ namespace Valvilio.Tests
 				var row = ListedRow(screen, invoiceNo);
 				Assert.Contains(Money(30m), row);
 				Assert.Contains(Money(75.50m), row);
+
+				// The paid payment, opened again from the invoice and saved, stays paid; its number is kept masked.
+				screen.Post("grdInvoice$ctl02$lnkEditInvoice");
+				Assert.Contains("Update Payment", screen.Post("grdPayment$ctl02$btnEditPayment"));
+				screen.Post("btnAddPayment");
+				Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_BillMgrPaymentHistory WHERE InvoiceNo = @0 AND Success = 1 AND MaskAcctNo = '1****6789'", invoiceNo));
 			}
 		}
 

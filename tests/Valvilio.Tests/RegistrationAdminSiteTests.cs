@@ -83,6 +83,12 @@ namespace Valvilio.Tests
 			page = Open("RegProSettings", "RegProSettings", out p);
 			Assert.Contains("value=\"Camp" + unique + "\"", page);
 			Assert.Contains("ctl=IPN&mid=" + module.ModuleId + "?Gateway=AUTHORIZE.NET", page);
+
+			// NMI's address is kept when the PayPal checkout option is off.
+			page = Post("RegProSettings", page, p + "ddlGateway", (p + "ddlGateway", "NMI"));
+			Post("RegProSettings", page, p + "btnSave", (p + "txtNMIGatewayURL", "http://127.0.0.1/nmi"));
+			Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM TabModuleSettings WHERE TabModuleID = @0 AND SettingName = 'NMIGatewayURL' AND SettingValue = @1",
+				tabModuleId, "http://127.0.0.1/nmi"));
 		}
 
 		[Fact]
