@@ -13,7 +13,7 @@ using Xunit;
 namespace Valvilio.Tests
 {
 	/// <summary>
-	/// The hosted gateways of issue 8: the request each posts to the provider's page and how each
+	/// The hosted gateways: the request each posts to the provider's page and how each
 	/// maps the provider's answer. Expected signatures were computed outside .NET (openssl, Python).
 	/// </summary>
 	public class HostedGatewayTests : IDisposable

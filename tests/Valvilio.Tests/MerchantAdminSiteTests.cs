@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Valvilio.Tests
 {
-	/// <summary>The Merchant Console's admin screens (issue 15) on the running site, signed in as admin.</summary>
+	/// <summary>The Merchant Console's admin screens on the running site, signed in as admin.</summary>
 	public class MerchantAdminSiteTests
 	{
 		/// <summary>One screen of the Merchant Console, by its control key, posted back as a browser posts its form.</summary>
