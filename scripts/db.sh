@@ -35,7 +35,7 @@ GRANT ALL ON valvilio.* TO 'valvilio'@'localhost';
 SQL
 
 # Install scripts, in order: the host's own schema, then the modules'.
-for script in stubs/DotNetNuke/Install/*.sql 0*/Install/*.sql; do
+for script in stubs/DotNetNuke/Install/*.sql */Install/*.sql; do
 	[ -f "$script" ] || continue
 	client valvilio < "$script"
 done

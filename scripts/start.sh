@@ -25,11 +25,11 @@ mkdir -p "$RUN/mail" && sed -i "s#@MAIL_DIR@#$RUN/mail#" "$SITE/web.config"
 # The Gava card service (007's card-recharge tasks): VALVILIO_GAVA_URL, else a responder on this machine (as the tests run one).
 sed -i "s#@DB_PORT@#$DB_PORT#; s#@GAVA_URL@#${VALVILIO_GAVA_URL:-http://127.0.0.1:$((DB_PORT + 5794))/GavaAPI.asmx}#" "$SITE/web.config"
 # Every built assembly of the solution but the tests, with the packages they use.
-for out in stubs/*/bin/Debug/net48 0*/bin/Debug/net48; do
+for out in stubs/*/bin/Debug/net48 */bin/Debug/net48; do
 	[ -d "$out" ] && cp -n "$out"/*.dll "$SITE/bin/" 2>/dev/null || true
 done
 # Each module folder: the files beside its manifest (markup, views, resources, the manifest itself), but no C# source.
-for manifest in 0*/src/*.dnn 0*/src/*/*.dnn; do
+for manifest in */src/*.dnn */src/*/*.dnn; do
 	[ -f "$manifest" ] || continue
 	folder=$(sed -n 's#.*<foldername>\(.*\)</foldername>.*#\1#p' "$manifest" | head -1)
 	mkdir -p "$SITE/DesktopModules/$folder"
@@ -38,7 +38,7 @@ done
 # Registration (007) loads its controls from ValvilioRegistration and reads its resources from EvvaRio: one folder, two names.
 ln -sfn ValvilioRegistration "$SITE/DesktopModules/EvvaRio"
 # 003's user controls, which the modules load from ~/DesktopModules/PelnoRio/Controls/.
-mkdir -p "$SITE/DesktopModules/PelnoRio/Controls" && cp 003_ValvilioModulesCommon/src/*.ascx "$SITE/DesktopModules/PelnoRio/Controls/"
+mkdir -p "$SITE/DesktopModules/PelnoRio/Controls" && cp Valvilio.Modules.Common/src/*.ascx "$SITE/DesktopModules/PelnoRio/Controls/"
 
 cat > "$RUN/nginx.conf" <<NGINX
 daemon on;
