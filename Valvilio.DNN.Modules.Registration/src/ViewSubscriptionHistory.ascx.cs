@@ -348,9 +348,8 @@ namespace Valvilio.DNN.Modules.Registration
         protected void grdSubscriptions_RowCreated(object sender, GridViewRowEventArgs e)
         {            
             // The first data row whose MoreRecords is greater than 0 sets iMore, and later rows
-            // skip this block. While iMore stays 0, every created row that carries a data item
-            // recomputes the pager.
-            if (iMore == 0 && e.Row.DataItem != null)
+            // skip this block. While iMore stays 0, every created row recomputes the pager.
+            if (iMore == 0)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
                 {
