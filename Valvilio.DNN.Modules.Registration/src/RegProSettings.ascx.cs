@@ -1120,9 +1120,6 @@ namespace Valvilio.DNN.Modules.Registration
             bool showPPCheckout = chkShowPPCheckout.Checked;
             var ppMechantEmail = showPPCheckout ? txtShowPPMerchantEmail.Text : txtPPMerchantEmail.Text;
             var ppLogoURL = showPPCheckout ? txtShowPPLogoURL.Text : txtPPLogoURL.Text;
-            var ppUserName = showPPCheckout ? txtShowPPUsername.Text : txtPayPalUserName.Text;
-            var ppPassword = showPPCheckout ? txtShowPPPassword.Text : txtPayPalPassword.Text;
-            var ppSignature = showPPCheckout ? txtShowPPSignature.Text : txtPayPalSignature.Text;
             objModules.UpdateTabModuleSetting(TabModuleId, "PPMerchantEmail", ppMechantEmail);
             objModules.UpdateTabModuleSetting(TabModuleId, "PPLogoURL", ppLogoURL);
             // When the PayPal checkout option is checked, PxPayUserId, PxPayKey and NMIGatewayURL
@@ -1131,9 +1128,9 @@ namespace Valvilio.DNN.Modules.Registration
             // gateway-specific values win instead.
             if (showPPCheckout)
             {
-                objModules.UpdateTabModuleSetting(TabModuleId, "PxPayUserId", ppUserName);
-                objModules.UpdateTabModuleSetting(TabModuleId, "PxPayKey", ppPassword);
-                objModules.UpdateTabModuleSetting(TabModuleId, "NMIGatewayURL", ppSignature);
+                objModules.UpdateTabModuleSetting(TabModuleId, "PxPayUserId", txtShowPPUsername.Text);
+                objModules.UpdateTabModuleSetting(TabModuleId, "PxPayKey", txtShowPPPassword.Text);
+                objModules.UpdateTabModuleSetting(TabModuleId, "NMIGatewayURL", txtShowPPSignature.Text);
             }
             objModules.UpdateTabModuleSetting(TabModuleId, "ShowPPCheckout", showPPCheckout.ToString());
             objModules.UpdateTabModuleSetting(TabModuleId, "HidePPBilling", chkHidePyPlBilling.Checked.ToString());

@@ -1250,20 +1250,13 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 			txtPayMsg.Text = payhist.Notes;
 			txtAdminNotes.Text = payhist.AdminNotes;
 
-			// The form title says whether an existing payment is open. Only then does the paid
-			// flag follow the stored success value, and processing is offered only when unpaid.
+			// An existing payment is open: the paid flag follows the stored success value, and
+			// processing is offered only when unpaid.
 			lblPayFormTitle.Text = "Update Payment";
-			if (lblPayFormTitle.Text == "Update Payment")
-				{
-				trModifiedBy.Visible = true;
-				trDateModified.Visible = true;
-				chkPaymentPaid.Checked = payhist.Success;
-				chkProcessPayment.Enabled = !payhist.Success;
-				}
-			else
-				{
-				chkPaymentPaid.Checked = false;
-				}
+			trModifiedBy.Visible = true;
+			trDateModified.Visible = true;
+			chkPaymentPaid.Checked = payhist.Success;
+			chkProcessPayment.Enabled = !payhist.Success;
 
 			mvPayment.SetActiveView(viewAddPayment);
 			}
