@@ -48,7 +48,10 @@ namespace Valvilio.Modules.Gateway
             {
                 _Status.TransID = HttpContext.Current.Request.Form["x_trans_id"];
             }
-            _Status.Success = (_Status.Status == "1");
+            // The posted answer counts only as the gateway records the transaction: approved, for this order and its total.
+            var recorded = _Status.Status == "1" ? new Reporting.GetTransactionDetails().GetTranDetailList(this.MerchantId, this.MerchantKey, this.TestMode, _Status.TransID) : null;
+            _Status.Success = recorded != null && recorded.responseCode == 1 && recorded.authAmount == System.Math.Round(ShoppingCart.Total, 2)
+                && recorded.order != null && recorded.order.invoiceNumber == ShoppingCart.OrderID.ToString();
             if (_Status.Success)
             {
                 if (HttpContext.Current.Request.Form["x_auth_code"] != null)

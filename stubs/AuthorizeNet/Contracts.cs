@@ -505,6 +505,8 @@ namespace AuthorizeNet.Api.Contracts.V1
     public class transactionDetailsType
     {
         public int responseCode { get; set; }
+        public decimal authAmount { get; set; }
+        public orderType order { get; set; }
         public string authCode { get; set; }
         public customerDataType customer { get; set; }
         public customerAddressType billTo { get; set; }

@@ -183,6 +183,25 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void AuthorizeNetSimReceiptThatTheGatewayDoesNotHoldIsDeclined()
+		{
+			Settings("Gateway", "AUTHNETHOSTED", "MerchantID", "login", "RegKey", "key", "CreditCard", "True", "Check", "False", "ShowPPCheckout", "False", "Moderate", "None");
+			var product = Product();
+			var user = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (var site = new SiteClient(followRedirects: false))
+			{
+				var toGateway = WebUtility.HtmlDecode(Checkout(site, user, product.ProductId, CardFields()));
+				var receipt = new Uri(WebUtility.UrlDecode(Regex.Match(toGateway, "x_receipt_link_url=([^&\"]+)").Groups[1].Value));
+				var answer = new FormUrlEncodedContent(new Dictionary<string, string> { ["x_response_code"] = "1", ["x_trans_id"] = "60000001", ["x_auth_code"] = "A1", ["x_amount"] = "25.00" });
+				site.Http.PostAsync(receipt.PathAndQuery, answer).Result.EnsureSuccessStatusCode();
+
+				Assert.Equal(1, Count("SELECT COUNT(*) FROM Valvilio_RegPaymentHistory p JOIN Valvilio_RegCustomer c ON c.CustomerID = p.CustomerID " +
+					"WHERE c.DNNLogin = @0 AND p.Status = 'DECLINED' AND p.Success = 0", user));
+				Assert.Equal(0, Count("SELECT COUNT(*) FROM UserRoles WHERE RoleID = @0", product.RoleId));
+			}
+		}
+
+		[Fact]
 		public void AuthorizeNetSilentPostAddsAPaymentHistoryRow()
 		{
 			var subscription = "SUB-" + Guid.NewGuid().ToString("N").Substring(0, 8);

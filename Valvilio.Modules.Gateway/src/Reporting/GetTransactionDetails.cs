@@ -229,7 +229,7 @@ namespace Valvilio.Modules.Gateway.Reporting
 
             // get the response from the service (errors contained if any)
             getTransactionDetailsResponse response = controller.GetApiResponse();
-            return response.transaction;
+            return response?.transaction;
         }
 
         /// <summary>
