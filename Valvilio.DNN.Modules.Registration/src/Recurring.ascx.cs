@@ -236,7 +236,14 @@ namespace Valvilio.DNN.Modules.Registration
                 objAuthorizeInfo.x_response_code != 1 &&
                 objAuthorizeInfo.x_response_code != DotNetNuke.Common.Utilities.Null.NullInteger )
             {
-                RemoveUserRoles(objAuthorizeInfo.x_cust_id);
+                // The post counts only as the gateway records the transaction: the same response code, for the same customer.
+                bool testMode;
+                bool.TryParse(Convert.ToString(Settings["TestMode"]), out testMode);
+                var recorded = new Valvilio.Modules.Gateway.Reporting.GetTransactionDetails().GetTranDetailList(Convert.ToString(Settings["MerchantID"]), Convert.ToString(Settings["RegKey"]), testMode, objAuthorizeInfo.x_trans_id);
+                if (recorded != null && recorded.responseCode == objAuthorizeInfo.x_response_code && recorded.customer != null && recorded.customer.id == objAuthorizeInfo.x_cust_id)
+                {
+                    RemoveUserRoles(objAuthorizeInfo.x_cust_id);
+                }
             }
 
 

@@ -254,10 +254,18 @@ namespace Valvilio.Tests
 		public void DeclinedRecurringPaymentPostIsLoggedToTheFileAndTheAuthorizeNetLog()
 		{
 			var log = Path.Combine(SiteClient.Root, ".site", "DesktopModules", "EvvaRio", "SilentPostUrl.log");
-			site.Get(Url("Recurring") + "&x_response_code=2&x_response_reason_text=Declined&x_subscription_id=S" + unique + "&x_trans_id=T" + unique + "&x_amount=19.95");
+			var userId = ModuleDomain.Execute("INSERT INTO Users (PortalID, Username, PasswordSalt, PasswordHash) VALUES (0, @0, '', ''); SELECT LAST_INSERT_ID()", "R" + unique);
+			var roleId = ModuleDomain.Execute("INSERT INTO Roles (PortalID, RoleName) VALUES (0, @0); SELECT LAST_INSERT_ID()", "Member " + unique);
+			ModuleDomain.Execute("INSERT INTO UserRoles (UserID, RoleID) VALUES (@0, @1); REPLACE INTO TabModuleSettings (TabModuleID, SettingName, SettingValue) VALUES (@2, 'Roles', @3)",
+				userId, roleId, tabModuleId, roleId + ",");
+			var customerId = AddCustomer("R" + unique);
+			ModuleDomain.Execute("UPDATE Valvilio_RegCustomer SET TabModuleId = @0 WHERE CustomerID = @1", tabModuleId, customerId);
+			site.Get(Url("Recurring") + "&x_response_code=2&x_response_reason_text=Declined&x_subscription_id=S" + unique + "&x_trans_id=T" + unique + "&x_amount=19.95&x_cust_id=" + customerId);
 
 			Assert.Contains("x_subscription_id=S" + unique, File.ReadAllText(log));
 			Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_RegAuthorizeNetLog WHERE x_trans_id = @0 AND x_response_code = 2 AND x_amount = 19.95", "T" + unique));
+			// The gateway holds no such declined transaction, so the customer keeps the module's roles.
+			Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM UserRoles WHERE UserID = @0 AND RoleID = @1", userId, roleId));
 		}
 
 		[Fact]
