@@ -48,6 +48,14 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void SubscriptionStatusOutsideTestModeIsAskedOfTheLiveServer()
+		{
+			GetSubscriptionStatus.Run("login", "key", false, "42");
+
+			Assert.Same(AuthorizeNet.Environment.PRODUCTION, AuthorizeNet.Api.Controllers.Bases.ApiOperationBase<AuthorizeNet.Api.Contracts.V1.ANetApiRequest, AuthorizeNet.Api.Contracts.V1.ANetApiResponse>.RunEnvironment);
+		}
+
+		[Fact]
 		public void GetCustomerProfileMapsTheErrorAnswerWithNoPayments()
 		{
 			var response = GetCustomerProfile.Run("login", "key", true, new Customer { CustomerID = 42, Email = "ann@example.com" });

@@ -14,12 +14,12 @@ namespace Valvilio.Modules.Gateway.AuthARB
         /// <summary>
         /// Gets the status of an existing subscription
         /// </summary>
-        public static ANetApiResponse Run(string ApiLoginID, string ApiTransactionKey, string subscriptionId)
+        public static ANetApiResponse Run(string ApiLoginID, string ApiTransactionKey, bool testMode, string subscriptionId)
         {
             Console.WriteLine("Get Subscription Status Sample");
 
-            // Define merchant information
-            ApiOperationBase<ANetApiRequest, ANetApiResponse>.RunEnvironment = AuthorizeNet.Environment.SANDBOX;
+            // Define merchant information: the sandbox in test mode, else the live server
+            ApiOperationBase<ANetApiRequest, ANetApiResponse>.RunEnvironment = testMode ? AuthorizeNet.Environment.SANDBOX : AuthorizeNet.Environment.PRODUCTION;
             ApiOperationBase<ANetApiRequest, ANetApiResponse>.MerchantAuthentication = new merchantAuthenticationType()
             {
                 name = ApiLoginID,
