@@ -48,6 +48,7 @@ namespace Valvilio.Modules.Gateway {
                     RecurPriceAmount = 0;
                     int startMonth = 1;
                     int startYear = 0;
+                    bool recurringFailed = false;
                     foreach ( IProduct product in ShoppingCart ) {
                         if ( product.Recurring ) {
                             IRecurringProduct recurringProduct = product as IRecurringProduct;
@@ -83,7 +84,14 @@ namespace Valvilio.Modules.Gateway {
                                         break;
                                     }
                             }
-                            status = ProcessRecurringTransaction(customer, account, recurringProduct, RecurPriceAmount, recurringProduct.SubscriptionInterval, recurringProduct.RecurringOccurances, recurStartDate);
+                            PaymentStatus recurringStatus = ProcessRecurringTransaction(customer, account, recurringProduct, RecurPriceAmount, recurringProduct.SubscriptionInterval, recurringProduct.RecurringOccurances, recurStartDate);
+                            // The sale above was charged: a failed recurring setup stays in its notes, and no later setup hides it.
+                            if ( !recurringStatus.Success ) {
+                                status.Notes = recurringStatus.Notes;
+                                recurringFailed = true;
+                            } else if ( !recurringFailed ) {
+                                status = recurringStatus;
+                            }
                         }
                     }
                 }
