@@ -381,8 +381,9 @@ namespace Valvilio.DNN.Modules.Registration
         /// <param name="merchantID">Login name for credit card gateway service</param>
         /// <param name="regKey">Password of login name for credit card gateway service</param>
         /// <param name="testMode">If in test mode to test against developer credit card gateway</param>
+        /// <param name="signature">API signature of the login name (PayPal)</param>
         /// <returns>Application"s payment status object</returns>
-        public PaymentStatusInfo OldCancelSubscription(int SubID, string TransID, string gateway, string merchantID, string regKey, bool testMode)
+        public PaymentStatusInfo OldCancelSubscription(int SubID, string TransID, string gateway, string merchantID, string regKey, bool testMode, string signature)
         {
             PaymentStatusInfo pStatus = new PaymentStatusInfo();
 
@@ -407,7 +408,7 @@ namespace Valvilio.DNN.Modules.Registration
                                    + "&VERSION=109.0"
                                    + "&PWD=" + regKey
                                    + "&USER=" + merchantID
-                                   + "&SIGNATURE=" + gateway
+                                   + "&SIGNATURE=" + signature
                                    + "&PROFILEID=" + TransID
                                    + "&ACTION=Cancel"
                                    + "&NOTE=Subscription cancelled via online store";
