@@ -26,7 +26,7 @@ namespace Valvilio.Modules.Gateway{
 			req.password = MerchantKey;
 			req.orderID = Guid.NewGuid().ToString().Substring(1,30);
 			req.customerIP = HttpContext.Current.Request.UserHostAddress;
-			req.amount = Convert.ToInt32(total);
+			req.amount = Convert.ToInt32(total * 100);
 
 			RegionInfo myRI1 = new RegionInfo(DefaultCountry);
 

@@ -79,6 +79,7 @@ namespace Valvilio.Tests
 
 			Assert.True(askedForAuthorization);
 			Assert.Equal("1234", Sent("websiteID"));
+			Assert.Equal("2550", Sent("amount"));
 			Assert.Equal("USD", Sent("currency"));
 			Assert.Equal("2030", Sent("cardExpireYear"));
 			Assert.True(authorized.Success);
