@@ -218,13 +218,13 @@ namespace Valvilio.DNN.Modules.Registration
             DataRow dr = dt.NewRow();
 
             int prodSelVal;
-            // A failed parse leaves 0. Only positive IDs add a line, so "-Select-" (0) and "Other"
-            // (-1) add nothing.
+            // A failed parse leaves 0. Positive IDs and "Other" (-1) add a line, so "-Select-" (0)
+            // adds nothing. "Other" has no product record: its line takes the free-text name and no price.
             int.TryParse(ddlProducts.SelectedValue, out prodSelVal);
 
-            if (prodSelVal > 0)
+            if (prodSelVal > 0 || prodSelVal == -1)
             {
-                RegProductsInfo product = pc.GetRegProducts(prodSelVal);
+                RegProductsInfo product = prodSelVal > 0 ? pc.GetRegProducts(prodSelVal) : new RegProductsInfo();
                 dr["ProductID"] = prodSelVal;
                 dr["ProductName"] = ddlProducts.SelectedItem;
                 dr["OtherProductName"] = txtOtherProduct.Text;

@@ -269,11 +269,14 @@ namespace Valvilio.Tests
 				var product = Product(Unique("Bar"), 10m);
 				var page = new Page(site, MyAccountPage(site));
 
+				var other = Unique("Spare");
 				page.Click("btnAddDeposit", ("ddlProducts", product.ToString()), ("txtQuantity", "3"));
+				page.Click("ddlProducts", ("ddlProducts", "-1")).Click("btnAddDeposit", ("ddlProducts", "-1"), ("txtOtherProduct", other), ("txtQuantity", "2"));
 				page.Click("btnDepositStep1Next").Click("btnDepositSubmit", ("txtNotes", "first deposit"));
 
 				Assert.Contains("Your deposit has been recorded.", page.Html);
 				Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_RegTransactionLines WHERE ProductID = @0 AND TranType = 'Deposit' AND Quantity = 3 AND DNNLogin = 'user'", product));
+				Assert.Equal(1, ModuleDomain.Execute("SELECT COUNT(*) FROM Valvilio_RegTransactionLines WHERE ProductName = @0 AND TranType = 'Deposit' AND Quantity = 2 AND DNNLogin = 'user'", other));
 			}
 		}
 
