@@ -299,6 +299,55 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void AgingReportZendeskActionOpensNoTicketWithoutAnActiveUserOfTheOrganization()
+		{
+			var stem = Unique("zo");
+			var logins = new[] { stem + "a", stem + "b", stem + "c" };
+			var userIds = logins.Select(login => ModuleDomain.Execute("INSERT INTO Users (PortalID, Username, FirstName, LastName, DisplayName, Email, PasswordSalt, PasswordHash) " +
+				"VALUES (0, @0, 'Ann', 'Lee', 'Ann Lee', 'ann@example.com', '', ''); SELECT LAST_INSERT_ID();", login)).ToArray();
+			var customerIds = logins.Select(login => ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrCustomer (CompanyName, FirstName, LastName, Email, DNNLogin, PortalID) " +
+				"VALUES ('Lee & Sons', 'Ann', 'Lee', 'ann@example.com', @0, 0); SELECT LAST_INSERT_ID();", login)).ToArray();
+			foreach (var customerId in customerIds)
+			{
+				ModuleDomain.Execute("INSERT INTO Valvilio_BillMgrInvoice (InvoiceNo, CustomerID, InvoiceDate, DueDate, GrandTotal, PayStatus, PortalId) " +
+					"VALUES (@0, @1, NOW() - INTERVAL 75 DAY, NOW() - INTERVAL 45 DAY, 100, 'Unpaid', 0)", stem, customerId);
+			}
+			ModuleDomain.Execute("INSERT IGNORE INTO Roles (PortalID, RoleName, Description) VALUES (0, 'BillMgrAdmin', 'Billing managers'); " +
+				"INSERT IGNORE INTO UserRoles (UserID, RoleID) SELECT 1, RoleID FROM Roles WHERE PortalID = 0 AND RoleName = 'BillMgrAdmin';");
+			// The customers' organizations in the order asked: 77 with an active user, 78 whose users can't be read, 79 with none active.
+			var searches = 0;
+			var zendesk = new Responder(path => path.EndsWith("/search.json") ? "{\"results\":[{\"id\":" + (77 + searches++) + "}]}"
+				: path.EndsWith("/organizations/77/users.json") ? "{\"users\":[{\"id\":501,\"active\":true,\"suspended\":false}]}"
+				: path.EndsWith("/organizations/79/users.json") ? "{\"users\":[{\"id\":502,\"active\":false},{\"id\":503,\"active\":true,\"suspended\":true}]}"
+				: path.EndsWith("/tickets.json") ? "{\"ticket\":{\"id\":9001,\"status\":\"open\"}}" : null);
+			try
+			{
+				using (var site = Admin())
+				{
+					var settings = new Screen(site, "BillMgrSettings").Post("chkEnableZendesk", ("chkEnableZendesk", "on"), ("rblIntegrationType", "Standalone"));
+					settings.Post("btnSave", ("chkEnableZendesk", "on"), ("rblIntegrationType", "Standalone"), ("txtZendeskBaseUrl", zendesk.Url + "api/v2"),
+						("txtZendeskUsername", "agent@example.com"), ("txtZendeskApiToken", "t0ken"));
+
+					var report = new Screen(site, "AgingReport").Post("btnFilter", ("txtSearch", stem));
+					var rows = logins.Select(login => "grdAccountStatement$" + Regex.Match(report.Html, "grdAccountStatement_(ctl\\d+)_lblDNNLogin[^\"]*\">" + login + "<").Groups[1].Value + "$chkSelect").ToArray();
+					report.Post("btnSubmit", ("txtSearch", stem), ("ddlAction", "Zendesk"), (rows[0], "on"), (rows[1], "on"));
+					report.Post("btnSubmit", ("txtSearch", stem), ("ddlAction", "Zendesk"), (rows[2], "on"));
+					Assert.Contains(">" + logins[2] + "<", report.Html);
+				}
+				var ticket = Assert.Single(zendesk.Requests, request => request.Path.EndsWith("/tickets.json"));
+				Assert.Equal(501, (int)JObject.Parse(ticket.Body)["ticket"]["requester_id"]);
+			}
+			finally
+			{
+				zendesk.Dispose();
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrInvoice WHERE InvoiceNo = @0", stem);
+				ModuleDomain.Execute("DELETE FROM Valvilio_BillMgrCustomer WHERE DNNLogin LIKE CONCAT(@0, '%')", stem);
+				ModuleDomain.Execute("DELETE FROM Valvilio_ActivityLog WHERE UserID IN (@0, @1, @2)", userIds[0], userIds[1], userIds[2]);
+				ModuleDomain.Execute("DELETE FROM Users WHERE Username LIKE CONCAT(@0, '%')", stem);
+			}
+		}
+
+		[Fact]
 		public void GatewaySettingSavedIsWhatAddInvoicePaysThrough()
 		{
 			var merchant = Unique("m");

@@ -340,6 +340,8 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                                                                                  );
                                     organizationUsersWebRequest.Method = "GET";
                                     organizationUsersWebRequest.Headers["Authorization"] = "Basic " + zendeskAuthorization;
+                                    // This row's users only: a failed request must not leave the previous row's users as requesters.
+                                    Zendesk.Users.Clear();
                                     try
                                     {
                                         using (WebResponse objResponse = organizationUsersWebRequest.GetResponse())
@@ -369,7 +371,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                                 #endregion
 
                                 #region CREATE TICKET
-                                if (Zendesk.Users.Count > 0)
+                                if (Zendesk.Users.Any(u => u.Active == true & u.Suspended == false))
                                 {
                                     //https://developer.zendesk.com/rest_api/docs/support/tickets#create-ticket-with-comment
                                     HttpWebRequest createTicketWebRequest = (HttpWebRequest)WebRequest.Create(
