@@ -199,6 +199,21 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void CardPaymentWithNoGatewaySettingGoesThroughTheManualGateway()
+		{
+			var data = Prerequisites();
+			using (var screen = new Screen())
+			{
+				AddInvoiceWithTwoLines(screen, data.CustomerId, data.ProductId);
+				ModuleDomain.Execute("DELETE s FROM TabModuleSettings s JOIN TabModules t ON t.TabModuleID = s.TabModuleID WHERE t.ModuleID = @0 AND s.SettingName IN " +
+					"('Gateway', 'MerchantID', 'MerchantKey', 'AppID', 'NMIGatewayURL', 'StoreNumber', 'StoreCurrency')", screen.Module.ModuleId);
+				screen.Post("btnShowAddPaymentScreen");
+				screen.Post("btnAddPayment", ("chkProcessPayment", "on"), ("txtAccountNumber", "4111111111111111"), ("txtCVV2", "123"), ("txtAmount", "30"));
+				Assert.Contains("<td>PENDING</td>", screen.Page);
+			}
+		}
+
+		[Fact]
 		public void InvoicePdfHoldsTheInvoiceNumberAndThePrintPageShowsTheCustomer()
 		{
 			var data = Prerequisites();

@@ -1581,19 +1581,19 @@ namespace Valvilio.DNN.Modules.MerchantConsole
 				product
 				};
 			gateway.ShoppingCart = cart;
-			gateway.HostedReturnUrl = Settings["Gateway"].ToString();
-			gateway.MerchantId = Settings["MerchantID"].ToString();
-			gateway.MerchantKey = Settings["MerchantKey"].ToString();
+			gateway.HostedReturnUrl = Convert.ToString(Settings["Gateway"]);
+			gateway.MerchantId = Convert.ToString(Settings["MerchantID"]);
+			gateway.MerchantKey = Convert.ToString(Settings["MerchantKey"]);
 
-			gateway.GatewayId = Settings["AppID"].ToString();
-			gateway.GatewayKey = Settings["NMIGatewayURL"].ToString();
+			gateway.GatewayId = Convert.ToString(Settings["AppID"]);
+			gateway.GatewayKey = Convert.ToString(Settings["NMIGatewayURL"]);
 			gateway.TestMode = GetSettingsValue("TestMode");
 			gateway.AuthorizeOnly = GetSettingsValue("AuthOnly");
 
 			gateway.StoreName = customer.CompanyName;
-			gateway.StoreNumber = Settings["StoreNumber"].ToString();
+			gateway.StoreNumber = Convert.ToString(Settings["StoreNumber"]);
 
-			gateway.StoreCulture = Settings["StoreCurrency"].ToString();
+			gateway.StoreCulture = Convert.ToString(Settings["StoreCurrency"]);
 
 			gateway.DefaultCountry = customer.Country;
 			gateway.CustomText = Settings["ReceiptLinkText"] as string;
