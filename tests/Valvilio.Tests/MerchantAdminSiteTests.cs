@@ -363,6 +363,14 @@ namespace Valvilio.Tests
 			{
 				using (var site = Admin())
 				{
+					var amazon = new Screen(site, "BillMgrSettings").Post("ddlGateway", ("ddlGateway", "AMAZONCHECKOUT"), ("rblIntegrationType", "Standalone"));
+					amazon.Post("btnSave", ("ddlGateway", "AMAZONCHECKOUT"), ("rblIntegrationType", "Standalone"), ("txtAmazonMerchantId", "S" + merchant),
+						("txtAmazonAccessKeyId", "AK" + merchant), ("txtAmazonSecretKey", "s3cret"));
+					var amazonSaved = new Screen(site, "BillMgrSettings").Html;
+					Assert.Contains("value=\"S" + merchant + "\"", amazonSaved);
+					Assert.Contains("value=\"AK" + merchant + "\"", amazonSaved);
+					Assert.Contains("value=\"s3cret\"", amazonSaved);
+
 					var settings = new Screen(site, "BillMgrSettings").Post("ddlGateway", ("ddlGateway", "NMI"), ("rblIntegrationType", "Standalone"));
 					settings.Post("btnSave", ("ddlGateway", "NMI"), ("rblIntegrationType", "Standalone"), ("txtMerchantID", merchant), ("txtRegKey", "k3y"), ("txtNMIGatewayURL", nmi.Url + "nmi"));
 					Assert.Contains("value=\"" + merchant + "\"", new Screen(site, "BillMgrSettings").Html);

@@ -242,14 +242,15 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                     if (Settings["MerchantID"] != null)
                         txtMerchantID.Text = txtPPPMerchantID.Text =
                             txtSageMID.Text = txtElavonMerchantID.Text = txtEwayCustomerID.Text =
-                                txtGoogleMerchantId.Text = (string) Settings["MerchantID"];
+                                txtGoogleMerchantId.Text = txtAmazonMerchantId.Text = (string) Settings["MerchantID"];
                     // "RegKey" is shared in the same way. On save it takes the partner, Sage key,
                     // connection ticket or Google key, depending on the gateway.
                     if (Settings["RegKey"] != null)
                         txtRegKey.Text = txtPPPPartner.Text = txtSageKey.Text = txtConnectionTicket.Text =
                             txtGoogleMerchantKey.Text = (string) Settings["RegKey"];
                     // QuickBooks keeps its own value under "AppID". Other gateways fill the
-                    // gateway ID box from "ElavonGatewayID" and the App ID box from "AppID".
+                    // gateway ID box from "ElavonGatewayID" and the App ID and Amazon access key
+                    // boxes from "AppID".
                     if (gateway == "QUICKBOOK")
                     {
                         if (Settings["AppID"] != null)
@@ -258,16 +259,16 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                     else
                     {
                         if (Settings["AppID"] != null)
-                            txtAppID.Text = Settings["AppID"].ToString();
+                            txtAppID.Text = txtAmazonAccessKeyId.Text = Settings["AppID"].ToString();
                         if (Settings["ElavonGatewayID"] != null)
                             txtElavonGatewayID.Text = Settings["ElavonGatewayID"].ToString();
                     }
 
-                    // "NMIGatewayURL" is also the slot for the PayPal signature and the
-                    // application name, so all three boxes show the same stored text.
+                    // "NMIGatewayURL" is also the slot for the PayPal signature, the application
+                    // name and the Amazon secret key, so all four boxes show the same stored text.
                     if (Settings["NMIGatewayURL"] != null)
                         txtNMIGatewayURL.Text = txtApplicationName.Text = txtPayPalSignature.Text =
-                            (string) Settings["NMIGatewayURL"];
+                            txtAmazonSecretKey.Text = (string) Settings["NMIGatewayURL"];
                     // The user name and password of several gateways share "PxPayUserId" and
                     // "PxPayKey".
                     if (Settings["PxPayUserId"] != null)
@@ -383,6 +384,11 @@ namespace Valvilio.DNN.Modules.MerchantConsole
             // PaymentGateways.xml.
             switch (gateway)
             {
+                case "AMAZONCHECKOUT":
+                    merchantId = txtAmazonMerchantId.Text;
+                    appId = txtAmazonAccessKeyId.Text;
+                    gatewayUrl = txtAmazonSecretKey.Text;
+                    break;
                 case "ANZHOSTED":
                     merchantId = txtElavonMerchantID.Text;
                     payPalUserName = txtElavonUserID.Text;
