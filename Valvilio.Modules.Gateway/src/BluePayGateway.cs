@@ -219,6 +219,13 @@ namespace Valvilio.Modules.Gateway
                                 bpResponse = responseStream.ReadToEnd();
                             }
                         }
+
+                        // The sale above was charged: a refused rebill stays in its notes, and no later rebill hides it.
+                        NameValueCollection rebill = HttpUtility.ParseQueryString("?" + bpResponse);
+                        if (rebill["STATUS"] != "1")
+                        {
+                            status.Notes = rebill.Get("MESSAGE");
+                        }
                     }
                 }
             }
