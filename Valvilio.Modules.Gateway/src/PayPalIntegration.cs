@@ -282,7 +282,18 @@ namespace Valvilio.Modules.Gateway
 
             decimal sngTotal = Math.Round(ShoppingCart.Total, 2); ;
 
-            CreditCardType objCreditCardType = GetCreditCardType(account.AccountNumber);
+            CreditCardType objCreditCardType;
+            try
+            {
+                objCreditCardType = GetCreditCardType(account.AccountNumber);
+            }
+            catch (ArgumentException)
+            {
+                // A brand other than the four below is declined before anything is sent.
+                objPaymentStatus.Status = "Declined";
+                objPaymentStatus.Notes = "Error: this card type is not accepted.";
+                return objPaymentStatus;
+            }
 
             Dictionary<CreditCardType, string> dicCreditTypes = new Dictionary<CreditCardType, string>();
             dicCreditTypes.Add(CreditCardType.Visa, "Visa");

@@ -38,7 +38,14 @@ namespace Valvilio.Modules.Gateway{
 			ue.CardExp = account.ExpireDate;
 			ue.UseSandbox = TestMode;
 
-			ue.Sale();
+			if (AuthorizeOnly)
+			{
+				ue.AuthOnly();
+			}
+			else
+			{
+				ue.Sale();
+			}
 
 			if (ue.ResultCode == "A")
 			{

@@ -1,5 +1,5 @@
-// Stand-in for the USAePay .NET API (USAePayAPI.USAePay): a sale is posted nowhere and answered declined, unless a test
-// has set StandIn.Approve.
+// Stand-in for the USAePay .NET API (USAePayAPI.USAePay): a sale or an authorization is posted nowhere and answered
+// declined, unless a test has set StandIn.Approve.
 using System.Threading;
 
 namespace USAePayAPI
@@ -10,6 +10,9 @@ namespace USAePayAPI
     public static class StandIn
     {
         public static bool Approve { get; set; }
+
+        /// <summary>The command of the last transaction: "sale" or "authonly".</summary>
+        public static string LastCommand { get; set; }
     }
 
     public class USAePay
@@ -40,6 +43,17 @@ namespace USAePayAPI
 
         public void Sale()
         {
+            Run("sale");
+        }
+
+        public void AuthOnly()
+        {
+            Run("authonly");
+        }
+
+        private void Run(string command)
+        {
+            StandIn.LastCommand = command;
             var refNum = Interlocked.Increment(ref _lastRefNum).ToString();
             ResultRefNum = refNum;
             if (StandIn.Approve)

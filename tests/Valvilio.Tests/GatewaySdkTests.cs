@@ -105,6 +105,30 @@ namespace Valvilio.Tests
 			Assert.False(string.IsNullOrEmpty(approved.TransID));
 		}
 
+		[Fact]
+		public void USAePayOnlyAuthorizesWhenTheStoreAuthorizesOnly()
+		{
+			var gateway = ValvilioDirectGateway.Create("USAEPAY");
+			gateway.AuthorizeOnly = true;
+			gateway.ShoppingCart = new Cart { Total = 25.50m };
+
+			gateway.Process(new Customer { Email = "ann@example.com" }, new Account { AccountNumber = "4111111111111111", ExpireDate = "1230", NameOnAccount = "Ann Lee" });
+
+			Assert.Equal("authonly", USAePayAPI.StandIn.LastCommand);
+		}
+
+		[Fact]
+		public void PayPalProDeclinesACardBrandItDoesNotTake()
+		{
+			var gateway = ValvilioDirectGateway.Create("PAYPAL");
+			gateway.ShoppingCart = new Cart { Total = 25.50m };
+
+			var status = gateway.Process(new Customer { Email = "ann@example.com" }, new Account { AccountNumber = "3530111333300000", ExpireDate = "1230", NameOnAccount = "Ann Lee" });
+
+			Assert.False(status.Success);
+			Assert.Equal("Declined", status.Status);
+		}
+
 		private static void Approve(bool approve)
 		{
 			AuthorizeNet.StandIn.Approve = approve;
