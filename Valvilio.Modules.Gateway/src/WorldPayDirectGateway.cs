@@ -124,8 +124,8 @@ namespace Valvilio.Modules.Gateway{
 
 			if (status.Success)
 			{
-				status.TransID = HttpContext.Current.Session["worldPayEchoData"].ToString();
-				status.AuthCode = HttpContext.Current.Session["worldPayEchoData"].ToString();
+				status.TransID = HttpContext.Current.Session["worldPayOrderCode"].ToString();
+				status.AuthCode = HttpContext.Current.Session["worldPayOrderCode"].ToString();
 			}
 
 			return status;

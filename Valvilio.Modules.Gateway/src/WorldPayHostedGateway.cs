@@ -67,7 +67,7 @@ namespace Valvilio.Modules.Gateway{
 
 			redirect += String.Format("&{0}={1}", "cartId", orderNumber);
 			redirect += String.Format("&{0}={1}", "amount",cartTotal);
-			redirect += String.Format("&{0}={1}", "currency","GBP");
+			redirect += String.Format("&{0}={1}", "currency", GetCurrency(string.IsNullOrEmpty(StoreCulture) ? "en-GB" : StoreCulture));
 
 			if (this.TestMode)
 			{

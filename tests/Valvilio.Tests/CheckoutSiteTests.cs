@@ -183,6 +183,18 @@ namespace Valvilio.Tests
 		}
 
 		[Fact]
+		public void WorldPayHostedPageIsAskedForTheStoreCurrency()
+		{
+			Settings("Gateway", "WORLDPAYHOSTED", "MerchantID", "1234", "StoreCurrency", "en-US", "CreditCard", "True", "Check", "False", "ShowPPCheckout", "False", "Moderate", "None");
+			var product = Product();
+			var user = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (var site = new SiteClient(followRedirects: false))
+			{
+				Assert.Contains("&currency=USD&", WebUtility.HtmlDecode(Checkout(site, user, product.ProductId, CardFields())));
+			}
+		}
+
+		[Fact]
 		public void AuthorizeNetSimReceiptThatTheGatewayDoesNotHoldIsDeclined()
 		{
 			Settings("Gateway", "AUTHNETHOSTED", "MerchantID", "login", "RegKey", "key", "CreditCard", "True", "Check", "False", "ShowPPCheckout", "False", "Moderate", "None");
