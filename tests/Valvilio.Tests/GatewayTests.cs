@@ -24,6 +24,12 @@ namespace Valvilio.Tests
 			public string Currency(string culture) => GetCurrency(culture);
 		}
 
+		/// <summary>Opens the MeS request's parser to the tests.</summary>
+		private sealed class ProbeMeSRequest : Valvilio.Modules.Gateway.MerchantESolutions.MerchanteSolutionsRequest
+		{
+			public void Parse(string response) => parseResponse(response);
+		}
+
 		[Fact]
 		public void FactoriesMakeTheGatewayOfTheCodeAndRefuseAnUnknownCode()
 		{
@@ -60,6 +66,17 @@ namespace Valvilio.Tests
 			Assert.Equal(CreditCardType.Discover, gateway.Card("6011111111111117"));
 			Assert.Equal(CreditCardType.Discover, gateway.Card("6500000000000002"));
 			Assert.Throws<ArgumentException>(() => gateway.Card("3530111333300000"));
+		}
+
+		[Fact]
+		public void MeSAnswerWithARepeatedFieldIsReadToItsEnd()
+		{
+			var request = new ProbeMeSRequest();
+
+			request.Parse("transaction_id=9&auth_response_text=Exact Match&auth_response_text=Approved&error_code=000");
+
+			Assert.False(request.hasError());
+			Assert.Equal("9", request.getResponseField("transaction_id"));
 		}
 
 		[Fact]

@@ -60,8 +60,8 @@ namespace Valvilio.Modules.Gateway.MerchantESolutions
 	             if (kvArray.Length < 2) {
 	                 continue;
 	             }
-	             // A repeated key makes Add throw, which aborts parsing of the remaining pairs.
-	             ResponseParams.Add(kvArray[0], kvArray[1]);
+	             // A repeated key keeps its last value, and the remaining pairs are still read.
+	             ResponseParams[kvArray[0]] = kvArray[1];
 	         }
 	     }
 	 }
