@@ -32,14 +32,15 @@ namespace Valvilio.DNN.Modules.Registration
             string targetFolder = GetTargetFolder();
             foreach (HttpPostedFile upload in uploads)
             {
+                // Anonymous visitors share one folder, so their files get a unique prefix.
                 RegFileUploadsInfo item = new RegFileUploadsInfo()
-                    { FileName = upload.FileName,
+                    { FileName = HttpContext.Current.User.Identity.IsAuthenticated ? upload.FileName : Guid.NewGuid().ToString("N") + "_" + Path.GetFileName(upload.FileName),
                       UserName = HttpContext.Current.User.Identity.Name,
                       CreateDate = DateTime.Now
                     };
                 this.Add(item);
                 // Only the bare file name is kept, so a client path cannot steer the save
-                // location. A file with the same name overwrites the earlier one.
+                // location. A signed-in user's file with the same name replaces that user's earlier one.
                 upload.SaveAs(Path.Combine(targetFolder, Path.GetFileName(item.FileName)));
             }
         }
