@@ -371,7 +371,8 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                                 #endregion
 
                                 #region CREATE TICKET
-                                if (Zendesk.Users.Any(u => u.Active == true & u.Suspended == false))
+                                ZendeskUser requester = Zendesk.Users.FirstOrDefault(u => u.Active == true & u.Suspended == false);
+                                if (requester != null)
                                 {
                                     //https://developer.zendesk.com/rest_api/docs/support/tickets#create-ticket-with-comment
                                     HttpWebRequest createTicketWebRequest = (HttpWebRequest)WebRequest.Create(
@@ -388,7 +389,7 @@ namespace Valvilio.DNN.Modules.MerchantConsole
                                             {
                                                 ticket = new ZendeskTicketRequest
                                                 {
-                                                    RequesterID = Zendesk.Users.Where(u => u.Active == true & u.Suspended == false).FirstOrDefault().ID,
+                                                    RequesterID = requester.ID,
                                                     Type = "task",
                                                     Priority = "normal",
                                                     Status = "open",
